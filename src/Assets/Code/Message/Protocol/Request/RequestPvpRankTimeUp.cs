@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using HellWarriorsBase.Message;
+using GallaTra.Message;
+using UnityEngine;
+
+public class RequestPvpRankTimeUp  : MessageRequest
+{
+    public RequestPvpRankTimeUp() : base() {
+        
+    }
+    public void Request() {
+        Dictionary<byte, object> messageContent = new Dictionary<byte, object>();
+        SetOperationRequest(
+            SystemParams.APP_CODE_SERVER,
+            (byte)30,
+            messageContent,
+            true,
+            false
+        );
+    }
+    protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param) {
+        if (returnCode != ReturnCode.Success) {
+            return;
+        }
+        MsgCountDownTimeUp cdTimeUp = ProtocolUtil.Deserialize<MsgCountDownTimeUp>(param[(byte)2]);
+        List<int> duihuanHeroGenList =ProtocolUtil.Deserialize<List<int>>(param[(byte)3]);
+        GetInstance<PvpRankTimeUpSignal>().Dispatch(cdTimeUp,duihuanHeroGenList);
+    }
+}

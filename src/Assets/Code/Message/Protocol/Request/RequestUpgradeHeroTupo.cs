@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using HellWarriorsBase.Message;
+using UnityEngine;
+
+public class RequestUpgradeHeroTupo : MessageRequest {
+    public RequestUpgradeHeroTupo() : base() {
+
+    }
+    public void Request(long heroId) {
+        Dictionary<byte, object> messageContent = new Dictionary<byte, object>();
+        messageContent.Add((byte)2, heroId);
+        messageContent.Add((byte)3,0);
+        SetOperationRequest(
+            SystemParams.APP_CODE_SERVER,
+            (byte)13,
+            messageContent,
+            true,
+            false
+        );
+    }
+    protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param) {
+        if (returnCode != ReturnCode.Success) {
+            return;
+        }
+        MsgPlayer player = dm.GetData<MsgPlayer>();
+        MsgUpgradeHero upgradeHero = ProtocolUtil.Deserialize<MsgUpgradeHero>(param[(byte)2]);
+        MsgPlayerUpdate playerUpdate = ProtocolUtil.Deserialize<MsgPlayerUpdate>(param[(byte)3]);
+        GetInstance<PlayerUpdateSignal>().Dispatch(playerUpdate);
+        GetInstance<UpgradeHeroTupoSignal>().Dispatch(playerUpdate.heroUpdateList[0].hero);
+    }
+}

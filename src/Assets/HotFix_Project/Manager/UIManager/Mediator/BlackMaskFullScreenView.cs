@@ -1,0 +1,11 @@
+using FairyGUI;
+using UnityEngine;
+using strange.extensions.dispatcher.eventdispatcher.api;
+
+public class BlackMaskFullScreenView : BaseUiView
+{
+    public override void OnCreate()
+    {
+        ui.RegisiterWindow<StaticWindow>(this, false, null);
+    }
+}

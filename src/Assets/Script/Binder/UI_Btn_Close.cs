@@ -1,0 +1,26 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace Common
+{
+	public class UI_Btn_Close : GButton
+	{
+		public const string URL = "ui://dnre49m6pvhg16";
+
+		public Controller m_button;
+		public GImage m_n1;
+
+		public static UI_Btn_Close CreateInstance()
+		{
+			return (UI_Btn_Close)UIPackage.CreateObject("Common", "Btn_Close");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_button = GetControllerAt(0);
+			m_n1 = (GImage)GetChildAt(0);
+		}
+	}
+}

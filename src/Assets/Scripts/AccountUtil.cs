@@ -1,0 +1,6 @@
+using System.Net.NetworkInformation;
+using UnityEngine;
+
+public class AccountUtil
+{
+}

@@ -1,0 +1,50 @@
+using ExitGames.Client.Photon;
+using HellWarriorsBase;
+using HellWarriorsBase.Message;
+using strange.extensions.context.api;
+using System.Collections.Generic;
+
+/// <summary>
+/// 购买面包
+/// </summary>
+public class RequestBuyMianbao : MessageRequest
+{
+    public RequestBuyMianbao() : base()
+    {
+    }
+
+    public void Request()
+    {
+        Dictionary<byte, object> data = new Dictionary<byte, object>();
+
+        this.SetOperationRequest(Actor.server, OperationRequestCode.BuyMianbao, data);
+    }
+
+    protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
+    {
+        if (returnCode != MsgReturnCode.Success)
+        {
+            return;
+        }
+
+        MsgPlayerUpdate player = ProtocolUtil.Deserialize<MsgPlayerUpdate>(param[ParameterCode.value]);
+        MsgCountDownTimeUp refreshTimeUp = ProtocolUtil.Deserialize<MsgCountDownTimeUp>(param[ParameterCode.value2]);
+
+        GetInstance<PlayerUpdateSignal>().Dispatch(player);
+        GetInstance<BuyMianbaoTimesRefreshTimeUpSignal>().Dispatch(refreshTimeUp);
+
+        for (int i = 0; i < player.propUpdateList.Count; i++)
+        {
+            if (player.propUpdateList[i].prop.dictId == HellWarriorsBase.Table.DictPropFilter.ZUANSHI_ID) // 钻石增加了
+            {
+                HellWarriorsBase.Table.DictProp dictProp = db.Get<HellWarriorsBase.Table.DictProp>(HellWarriorsBase.Table.DictPropFilter.ZUANSHI_ID);
+
+                this.ui.ShowWindowForce("PopupMessage",
+                    2,
+                    string.Format("{0}+{1}", dictProp.name, MathUtil.Simplify1000ToStr(player.propUpdateList[i].changedCount)),
+                    "#FFE033", "#E74700");
+                break;
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+using GallaTra.Message;
+
+public class ConnectServerSignal : Signal
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using HellWarriorsBase.Message;
+
+public class FightPvpRankCamera : FightRoleDeadCamera
+{
+    public void Init()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+public class FightHudNumberSignal : Signal<Transform, int, int, int>
+{
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Home
+{
+    public class UI_MaiZuanshiConfirm : GComponent
+    {
+        public UI_Panel_6 m_frame;
+        public GTextField m_text_desc;
+        public UI_Btn_X m_btn_canel;
+        public UI_Btn_V m_btn_confirm;
+        public const string URL = "ui://d5tdyxmsn4jle1dq";
+
+	public static UI_MaiZuanshiConfirm CreateInstance()
+		{
+			return (UI_MaiZuanshiConfirm)UIPackage.CreateObject("Home", "MaiZuanshiConfirm");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_frame = (UI_Panel_6)GetChildAt(0);
+			m_text_desc = (GTextField)GetChildAt(1);
+			m_btn_canel = (UI_Btn_X)GetChildAt(2);
+			m_btn_confirm = (UI_Btn_V)GetChildAt(3);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Home
+{
+    public class UI_Panel_11 : GLabel
+    {
+        public GGraph m_n14;
+        public GImage m_n0;
+        public UI_Btn_Close m_closeButton;
+        public GTextField m_title;
+        public const string URL = "ui://d5tdyxmshc3bgt";
+
+	public static UI_Panel_11 CreateInstance()
+		{
+			return (UI_Panel_11)UIPackage.CreateObject("Home", "Panel_11");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_n14 = (GGraph)GetChildAt(0);
+			m_n0 = (GImage)GetChildAt(1);
+			m_closeButton = (UI_Btn_Close)GetChildAt(2);
+			m_title = (GTextField)GetChildAt(3);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace Home
+{
+    public class UI_Panel_13 : GLabel
+    {
+        public GGraph m_n14;
+        public GImage m_n0;
+        public UI_Btn_Close m_closeButton;
+        public GTextField m_title;
+        public const string URL = "ui://d5tdyxmsozvch5";
+
+	public static UI_Panel_13 CreateInstance()
+		{
+			return (UI_Panel_13)UIPackage.CreateObject("Home", "Panel_13");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_n14 = (GGraph)GetChildAt(0);
+			m_n0 = (GImage)GetChildAt(1);
+			m_closeButton = (UI_Btn_Close)GetChildAt(2);
+			m_title = (GTextField)GetChildAt(3);
+		}
+	}
+}

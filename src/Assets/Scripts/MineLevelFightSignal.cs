@@ -1,0 +1,6 @@
+using strange.extensions.signal.impl;
+using HellWarriorsBase.Message;
+
+public class MineLevelFightSignal : Signal<FightRoleCamp>
+{
+}

@@ -1,0 +1,6 @@
+using System;
+using strange.extensions.signal.impl;
+
+public class MovePlayerToTileSignal : Signal<int, Action<int, Action>, Action<int>>
+{
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using strange.extensions.signal.impl;
+using HellWarriorsBase.Message;
+
+public class OpenLevelTileLifeChangeSignal : Signal<int, List<MsgFightLifeChange>>
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using strange.extensions.mediation.impl;
+
+public class ZhuanhuanConfirmMediator : BaseMediator<ZhuanhuanConfirmView>
+{
+
+}

@@ -1,0 +1,4 @@
+public class TranslucentMaskMediator : BaseMediator<TranslucentMaskView>
+{
+    
+}

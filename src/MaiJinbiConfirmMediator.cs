@@ -1,0 +1,4 @@
+public class MaiJinbiConfirmMediator : BaseMediator<MaiJinbiConfirmView>
+{
+
+}

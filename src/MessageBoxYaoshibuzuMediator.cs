@@ -1,0 +1,4 @@
+public class MessageBoxYaoshibuzuMediator : BaseMediator<MessageBoxYaoshibuzuView>
+{
+
+}

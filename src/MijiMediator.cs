@@ -1,0 +1,4 @@
+public class MijiMediator : BaseMediator<MijiView>
+{
+
+}

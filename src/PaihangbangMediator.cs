@@ -1,0 +1,15 @@
+public class PaihangbangMediator : BaseMediator<PaihangbangView>
+{
+    [Inject]
+    public CloseAboveHomeSignal CloseAboveHomeSignal { get; set; }
+
+    public override void OnRegister()
+    {
+        view.closeAboveHomeSignal.AddListener(CloseAboveHomeSignal.Dispatch);
+    }
+
+    public override void OnRemove()
+    {
+        view.closeAboveHomeSignal.RemoveListener(CloseAboveHomeSignal.Dispatch);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ApplicationUtil
+{
+    public static void Quit()
+    {
+        Application.Quit();
+    }
+}

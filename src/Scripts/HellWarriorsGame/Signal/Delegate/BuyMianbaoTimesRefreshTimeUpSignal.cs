@@ -1,0 +1,3 @@
+using HellWarriorsBase.Message;
+
+public class BuyMianbaoTimesRefreshTimeUpSignal : Signal<MsgCountDownTimeUp>{}

@@ -1,0 +1,4 @@
+using HellWarriorsBase.Message;
+using System.Collections.Generic;
+
+public class BuyZiyuanTimeUpSignal : Signal<MsgCountDownTimeUp, List<int>>{}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace HellWarriorsBase.Table
+{
+	public class DictLanguageText : Core.DictTableBase
+	{
+	}
+}

@@ -1,0 +1,7 @@
+using HellWarriors.net;
+using UnityEngine;
+using strange.extensions.mediation.impl;
+
+public class ZhandouShuomingMediator : BaseMediator<ZhandouShuomingView>
+{
+}

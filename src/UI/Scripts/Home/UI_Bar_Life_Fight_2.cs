@@ -1,0 +1,28 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace Home
+{
+    public class UI_Bar_Life_Fight_2 : GComponent
+    {
+        public const string URL = "ui://d5tdyxmsif909e";
+
+        public GImage m_bar;
+
+        public UI_Bar_Life_Fight_2()
+        {
+        }
+
+        public static UI_Bar_Life_Fight_2 CreateInstance()
+        {
+            return (UI_Bar_Life_Fight_2)UIPackage.CreateObject("Home", "Bar_Life_Fight_2");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_bar = (GImage)GetChildAt(0);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using strange.extensions.mediation.impl;
+
+public class QuitConfirmMediator : BaseMediator<QuitConfirmView>
+{
+    public QuitConfirmMediator()
+    {
+    }
+}

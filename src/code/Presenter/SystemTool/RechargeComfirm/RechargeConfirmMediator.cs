@@ -1,0 +1,9 @@
+using strange.extensions.mediation.impl;
+
+public class RechargeConfirmMediator : BaseMediator<RechargeConfirmView>
+{
+    public RechargeConfirmMediator()
+    {
+    }
+	
+}

@@ -1,0 +1,17 @@
+using strange.extensions.mediation.impl;
+
+public class RongheChakanMediator : BaseMediator<RongheChakanView>
+{
+    [Inject]
+    public CloseAboveHomeSignal CloseAboveHomeSignal { get; set; }
+
+    public override void OnRegister()
+    {
+        view.closeAboveHomeSignal.AddListener(CloseAboveHomeSignal.Dispatch);
+    }
+
+    public override void OnRemove()
+    {
+        view.closeAboveHomeSignal.RemoveListener(CloseAboveHomeSignal.Dispatch);
+    }
+}

@@ -1,0 +1,8 @@
+namespace HellWarriors.Enum
+{
+	// DictMineLevelTileGuide ids
+	public enum EnumTileGuideType
+	{
+		jie = 10,
+	}
+}

@@ -1,0 +1,50 @@
+// Window names: a window is named after its view (class name less "View"), which is also its component's name.
+public static class WinNames
+{
+	public const string BlackMask = "BlackMask";
+	public const string BlackMaskFullScreen = "BlackMaskFullScreen";
+	public const string Cover = "Cover";
+	public const string FightHud = "FightHud";
+	public const string FightTransition = "FightTransition";
+	public const string Gonggao = "Gonggao";
+	public const string Huodong = "Huodong";
+	public const string HuodongShuoming = "HuodongShuoming";
+	public const string Jiaoxue = "Jiaoxue";
+	public const string Jiegu = "Jiegu";
+	public const string JieguConfirm = "JieguConfirm";
+	public const string JinengHezuoShuoming = "JinengHezuoShuoming";
+	public const string LevelWin = "LevelWin";
+	public const string Login = "Login";
+	public const string LoginTengxun = "LoginTengxun";
+	public const string MaiBaoxiangConfirm = "MaiBaoxiangConfirm";
+	public const string MaiZiyuanConfirm = "MaiZiyuanConfirm";
+	public const string MaiZuanshiConfirm = "MaiZuanshiConfirm";
+	public const string PopupMessage = "PopupMessage";
+	public const string PvpFight = "PvpFight";
+	public const string PvpLost = "PvpLost";
+	public const string PvpWin = "PvpWin";
+	public const string QuitConfirm = "QuitConfirm";
+	public const string RechargeConfirm = "RechargeConfirm";
+	public const string RongheChakan = "RongheChakan";
+	public const string RongheShuoming = "RongheShuoming";
+	public const string Server = "Server";
+	public const string Shangcheng = "Shangcheng";
+	public const string TranslucentMask = "TranslucentMask";
+	public const string TranslucentMaskFullScreen = "TranslucentMaskFullScreen";
+	public const string Waiting = "Waiting";
+	public const string Xuanren = "Xuanren";
+	public const string YongbingShengji = "YongbingShengji";
+	public const string YongbingShuxing = "YongbingShuxing";
+	public const string YongbingTianfu = "YongbingTianfu";
+	public const string YongbingTupo = "YongbingTupo";
+	public const string YongbingXuanze = "YongbingXuanze";
+	public const string YongbingZhanshi = "YongbingZhanshi";
+	public const string YuanliShuoming = "YuanliShuoming";
+	public const string ZhandouShuoming = "ZhandouShuoming";
+	public const string Zhanlipin = "Zhanlipin";
+	public const string Zhaohuan = "Zhaohuan";
+	public const string ZhaohuanJiesuo = "ZhaohuanJiesuo";
+	public const string ZhaohuanYongbing = "ZhaohuanYongbing";
+	public const string ZhaohuanYongbingConfirm = "ZhaohuanYongbingConfirm";
+	public const string ZhaohuanYuanliConfirm = "ZhaohuanYuanliConfirm";
+}

@@ -1,0 +1,135 @@
+using strange.extensions.context.impl;
+using UnityEngine;
+
+// The game's context: signals to commands, the other signals as singletons, views to mediators.
+public class GameContext : BaseContext
+{
+	public GameContext(MonoBehaviour view) : base(view)
+	{
+	}
+
+	protected override void mapBindings()
+	{
+		commandBinder.Bind<FightBackSignal>().To<FightBackCommand>();
+		commandBinder.Bind<MainStartSignal>().To<MainStartCommand>().Once();
+		commandBinder.Bind<MineLevelNextSignal>().To<MineLevelNextCommand>();
+
+		injectionBinder.Bind<BuyJinbiTimesRefreshTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<BuyMianbaoTimesRefreshTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<BuyZiyuanTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<CameraPositionUpdateSignal>().ToSingleton();
+		injectionBinder.Bind<ChangeHomeTabSignal>().ToSingleton();
+		injectionBinder.Bind<ChangeHomeTabStateSignal>().ToSingleton();
+		injectionBinder.Bind<ChangeLanguageSignal>().ToSingleton();
+		injectionBinder.Bind<CheckUnfinishedSignal>().ToSingleton();
+		injectionBinder.Bind<CloseAboveHomeSignal>().ToSingleton();
+		injectionBinder.Bind<ConfirmBoxSignal>().ToSingleton();
+		injectionBinder.Bind<ConnectServerSignal>().ToSingleton();
+		injectionBinder.Bind<EmailRefreshTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<EmailStateChangeSignal>().ToSingleton();
+		injectionBinder.Bind<EnterMenuSignal>().ToSingleton();
+		injectionBinder.Bind<EnterMineLevelSignal>().ToSingleton();
+		injectionBinder.Bind<EnterPvpRankSignal>().ToSingleton();
+		injectionBinder.Bind<FightBossAppearSignal>().ToSingleton();
+		injectionBinder.Bind<FightEndSignal>().ToSingleton();
+		injectionBinder.Bind<FightHudNumberSignal>().ToSingleton();
+		injectionBinder.Bind<FightHudTextSignal>().ToSingleton();
+		injectionBinder.Bind<FightRoundSignal>().ToSingleton();
+		injectionBinder.Bind<FightUnitDeadSignal>().ToSingleton();
+		injectionBinder.Bind<GetRechargeSignal>().ToSingleton();
+		injectionBinder.Bind<JieAlertSignal>().ToSingleton();
+		injectionBinder.Bind<JieguSignal>().ToSingleton();
+		injectionBinder.Bind<LevelEndSignal>().ToSingleton();
+		injectionBinder.Bind<LoadingAsyncSignal>().ToSingleton();
+		injectionBinder.Bind<LoadingProgressChangedSignal>().ToSingleton();
+		injectionBinder.Bind<MessageBoxSignal>().ToSingleton();
+		injectionBinder.Bind<MianbaoAddCdTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<MineLevelRetrySignal>().ToSingleton();
+		injectionBinder.Bind<MovePlayerToTileSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileFightSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileFinishedSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileGetAttributeSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileGetBuffSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileGetHeroSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileGetPropSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileLifeChangeSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileMoveSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileRequestCallbackSignal>().ToSingleton();
+		injectionBinder.Bind<OpenLevelTileUnitDeadSignal>().ToSingleton();
+		injectionBinder.Bind<PlayerUpdateSignal>().ToSingleton();
+		injectionBinder.Bind<PopupMessageSignal>().ToSingleton();
+		injectionBinder.Bind<PvpRankCdTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<PvpRankLostSignal>().ToSingleton();
+		injectionBinder.Bind<PvpRankTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<PvpRankWinSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshHuodongBaoxiangCountDownSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshHuodongBaoxiangSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshHuodongZiyuanCountDownSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshHuodongZiyuanSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshPvpRankCdCountDownSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshPvpRankCdSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshPvpRankSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshWuxianLevelCountDownSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshWuxianLevelSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshWuxianyaoshiSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshYongbingZhaohuanSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshYuanliZhaohuanCountDownSignal>().ToSingleton();
+		injectionBinder.Bind<RefreshYuanliZhaohuanSignal>().ToSingleton();
+		injectionBinder.Bind<ReleaseFightSignal>().ToSingleton();
+		injectionBinder.Bind<RongheSignal>().ToSingleton();
+		injectionBinder.Bind<SelectServerSignal>().ToSingleton();
+		injectionBinder.Bind<ServerStateChangedSignal>().ToSingleton();
+		injectionBinder.Bind<SwitchHomeTabSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateBuffRemainTimesSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateCompletedPutongLevelSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateCompletedWuxianLevelSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateFightSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateFirstPlayerLifeSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateHeianRemainTimesSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateHuobaRemainTimesSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateLevelDepthSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateLevelGetAttributesSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateLevelGetHerosSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateLevelGetPropsSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateLevelPowerSignal>().ToSingleton();
+		injectionBinder.Bind<UpdatePlayerNameSignal>().ToSingleton();
+		injectionBinder.Bind<UpdatePowerSignal>().ToSingleton();
+		injectionBinder.Bind<UpdatePropsSignal>().ToSingleton();
+		injectionBinder.Bind<UpdatePvpRankSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateRechargeSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateShowGonggaoSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateUnlockSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateVipLevelSignal>().ToSingleton();
+		injectionBinder.Bind<UpdateZhenrongSignal>().ToSingleton();
+		injectionBinder.Bind<UpgradeHeroJuexingSignal>().ToSingleton();
+		injectionBinder.Bind<UpgradeHeroLevelSignal>().ToSingleton();
+		injectionBinder.Bind<UpgradeHeroQianghuaSignal>().ToSingleton();
+		injectionBinder.Bind<UpgradeHeroTupoSignal>().ToSingleton();
+		injectionBinder.Bind<UseYaoshiSignal>().ToSingleton();
+		injectionBinder.Bind<VipEndTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<WuxianLevelTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<YuanliZhaohuanTimeUpSignal>().ToSingleton();
+		injectionBinder.Bind<ZhenrongStateChangeSignal>().ToSingleton();
+		injectionBinder.Bind<ZhuanhuanSignal>().ToSingleton();
+
+		mediationBinder.Bind<LogoView>().To<LogoMediator>();
+		mediationBinder.Bind<CoverView>().To<CoverMediator>();
+		mediationBinder.Bind<GonggaoView>().To<GonggaoMediator>();
+		mediationBinder.Bind<IntroView>().To<IntroMediator>();
+		mediationBinder.Bind<ConfirmBoxView>().To<ConfirmBoxMediator>();
+		mediationBinder.Bind<MessageBoxView>().To<MessageBoxMediator>();
+		mediationBinder.Bind<PopupMessageView>().To<PopupMessageMediator>();
+		mediationBinder.Bind<FpsView>().To<FpsMediator>();
+		mediationBinder.Bind<WaitingView>().To<WaitingMediator>();
+		mediationBinder.Bind<StoryStartView>().To<StoryStartMediator>();
+		mediationBinder.Bind<BlackMaskView>().To<BlackMaskMediator>();
+		mediationBinder.Bind<BlackMaskFullScreenView>().To<BlackMaskFullScreenMediator>();
+		mediationBinder.Bind<TranslucentMaskView>().To<TranslucentMaskMediator>();
+		mediationBinder.Bind<TranslucentMaskFullScreenView>().To<TranslucentMaskFullScreenMediator>();
+	}
+
+	public override void Launch()
+	{
+		injectionBinder.GetInstance<MainStartSignal>().Dispatch();
+	}
+}

@@ -1,0 +1,216 @@
+// Stand-in game server's operations: one handler per op code, answering with the keys the client's request reads.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using ExitGames.Client.Photon;
+using HellWarriors.Enum;
+using HellWarriorsBase.Message;
+
+namespace GameServerStandIn
+{
+	static class Game
+	{
+		delegate OperationResponse Op(Player p, Dictionary<byte, object> param);
+
+		static readonly Dictionary<byte, Op> ops = new Dictionary<byte, Op>
+		{
+			{ OperationRequestCode.ServerTime, ServerTime },
+			{ OperationRequestCode.SetNewPlayer, SetNewPlayer },
+			{ OperationRequestCode.CreateMineLevel, CreateMineLevel },
+			{ OperationRequestCode.ChangeGroup, ChangeGroup },
+			{ OperationRequestCode.MianbaoAddCdTimeUp, MianbaoAddCdTimeUp },
+			{ OperationRequestCode.VipEndTimeUp, (p, param) => Ok(Proto(p.Cd("yueka")), p.msg.vipLevel) },
+			{ OperationRequestCode.WuxianLevelTimeUp, (p, param) => Ok(Proto(p.Cd("wuxianLevel"))) },
+			{ OperationRequestCode.YuanliZhaohuanTimeUp, (p, param) => Ok(Proto(p.Cd("yuanliZhaohuan")), Proto(p.msg.yuanliZhaohuanHeroGenList)) },
+			{ OperationRequestCode.BuyJinbiTimesRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("buyJinbiTimes"))) },
+			{ OperationRequestCode.BuyMianbaoTimesRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("buyMianbaoTimes"))) },
+			{ OperationRequestCode.BuyHuodongBaoxiangRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("huodongBaoxiang")), Proto(p.huodong.buyBaoxiangIdList)) },
+			{ OperationRequestCode.BuyHuodongZiyuanRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("huodongZiyuan")), Proto(p.huodong.buyZiyuanIdList)) },
+			{ OperationRequestCode.PvpRankTimeUp, (p, param) => Ok(Proto(p.Cd("pvpRank")), Proto(new List<int>())) },
+			{ OperationRequestCode.PvpRankCdTimeUp, (p, param) => Ok(Proto(p.Cd("pvpRankCd"))) },
+		};
+
+		static readonly object gate = new object();
+		static Dictionary<string, Player> players;
+
+		public static void Reset()
+		{
+			players = new Dictionary<string, Player>();
+		}
+
+		public static OperationResponse OnOperation(ServerPeer peer, OperationRequest request)
+		{
+			lock (gate)
+			{
+				OperationResponse res = Answer(peer, request);
+				res.Parameters = res.Parameters ?? new Dictionary<byte, object>();
+				return res;
+			}
+		}
+
+		static OperationResponse Answer(ServerPeer peer, OperationRequest request)
+		{
+			if (request.OperationCode == OperationRequestCode.LoginServer)
+			{
+				return Login(peer, request.Parameters);
+			}
+			var p = peer.state as Player;
+			Op op;
+			if (p == null || !ops.TryGetValue(request.OperationCode, out op))
+			{
+				return new OperationResponse { ReturnCode = 1, DebugMessage = p == null ? "not logged in" : "unknown operation " + request.OperationCode };
+			}
+			return op(p, request.Parameters ?? new Dictionary<byte, object>());
+		}
+
+		public static void OnDisconnect(ServerPeer peer)
+		{
+			lock (gate)
+			{
+				Drop(peer);
+			}
+		}
+
+		static void Drop(ServerPeer peer)
+		{
+			var p = peer.state as Player;
+			if (p != null && p.peer == peer)
+			{
+				p.peer = null;
+				p.emailTimer?.Dispose();
+			}
+		}
+
+		// Values under keys 2, 3, 4... in order.
+		static OperationResponse Ok(params object[] values)
+		{
+			var param = new Dictionary<byte, object>();
+			for (int i = 0; i < values.Length; i++)
+			{
+				param[(byte)(ParameterCode.value + i)] = values[i];
+			}
+			return new OperationResponse { ReturnCode = ReturnCode.Success, Parameters = param };
+		}
+
+		static byte[] Proto(object msg)
+		{
+			return ProtocolUtil.Serialize(msg);
+		}
+
+		static void Push(Player p, byte code, params object[] values)
+		{
+			if (p.peer != null)
+			{
+				p.peer.SendEvent(new EventData { Code = code, Parameters = Ok(values).Parameters });
+			}
+		}
+
+		// {2: user id[, 3: client majorVersion]} -> 2 MsgPlayer, 3 MsgMineLevel, 4 recharge records (none), 5 MsgHuodong[, 6 client version still served].
+		static OperationResponse Login(ServerPeer peer, Dictionary<byte, object> param)
+		{
+			string userId = (string)param[ParameterCode.value];
+			Player p;
+			if (!players.TryGetValue(userId, out p))
+			{
+				players[userId] = p = Player.Create(userId);
+			}
+			peer.state = p;
+			p.peer = peer;
+			p.emailTimer?.Dispose();
+			MsgCountDownTimeUp emailCd = p.Cd("emailRefresh");
+			p.emailTimer = new Timer(_ => EmailRefresh(p, peer), null, TimeSpan.FromSeconds(emailCd.waitingTime), Timeout.InfiniteTimeSpan);
+			OperationResponse res = Ok(Proto(p.LoginMsg()), Proto(p.mineLevel), null, Proto(p.huodong));
+			if (param.ContainsKey(ParameterCode.value2))
+			{
+				res.Parameters[(byte)6] = (int)param[ParameterCode.value2] >= GameServer.MajorVersion();
+			}
+			return res;
+		}
+
+		// Push 101 when the mail refresh time comes: a fresh countdown and the mail list.
+		static void EmailRefresh(Player p, ServerPeer peer)
+		{
+			lock (gate)
+			{
+				if (p.peer == peer)
+				{
+					Push(p, EventCode.EmailRefresh, Proto(p.Cd("emailRefresh")), Proto(p.msg.emailList));
+				}
+			}
+		}
+
+		static OperationResponse ServerTime(Player p, Dictionary<byte, object> param)
+		{
+			return Ok(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+		}
+
+		// {2: name, 3: DictHeroPreset id} -> 2 hero groups, 3 PU (the preset's hero), 4 name. A bad name gets push 103.
+		static OperationResponse SetNewPlayer(Player p, Dictionary<byte, object> param)
+		{
+			string name = ((string)param[ParameterCode.value] ?? string.Empty).Trim();
+			int heroId;
+			if (name.Length == 0 || !string.IsNullOrEmpty(p.msg.name) || !Player.presetHeroes.TryGetValue((int)param[ParameterCode.value2], out heroId))
+			{
+				Push(p, EventCode.Tishi, (int)EnumLanguageTextId.nameBuhefa, "SetNewPlayer refused: " + name);
+				return new OperationResponse { ReturnCode = 1 };
+			}
+			p.msg.name = name;
+			var pu = new MsgPlayerUpdate { heroUpdateList = new List<MsgHeroUpdate> { p.AddHero(heroId, 0) } };
+			return Ok(Proto(p.msg.heroGroups), Proto(pu), name);
+		}
+
+		// {2: DictMineLevel id} -> 2 MsgMineLevel (all tiles closed but the entrance), 3 PU (one bread) or the endless levels' countdown.
+		static OperationResponse CreateMineLevel(Player p, Dictionary<byte, object> param)
+		{
+			int id = (int)param[ParameterCode.value];
+			bool wuxian = id >= Player.wuxianLevelFirstId;
+			long bread = p.PropCount(EnumProp.mianbao);
+			if (!wuxian && bread <= 0)
+			{
+				Push(p, EventCode.Tishi, (int)EnumLanguageTextId.mianbaoBuzu, "no bread");
+				return new OperationResponse { ReturnCode = 1 };
+			}
+			int entrance = Player.levelWidth / 2;
+			var tiles = new int[Player.levelWidth * Player.levelHeight];
+			for (int i = 0; i < tiles.Length; i++)
+			{
+				tiles[i] = Player.levelTileId;
+			}
+			p.mineLevel = new MsgMineLevel
+			{
+				dictMineLevelId = id,
+				levelType = (int)(wuxian ? EnumGameLevelType.wuxian : EnumGameLevelType.putong),
+				tileIdArray = tiles,
+				tileIndex = entrance,
+				openedIndexList = new List<int> { entrance },
+				depth = 0,
+			};
+			object third = wuxian ? Proto(p.Cd("wuxianLevel"))
+				: Proto(new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate> { p.SetProp(EnumProp.mianbao, bread - 1) } });
+			return Ok(Proto(p.mineLevel), third);
+		}
+
+		// {2: group index}; the client reads no answer.
+		static OperationResponse ChangeGroup(Player p, Dictionary<byte, object> param)
+		{
+			int index = (int)param[ParameterCode.value];
+			if (index >= 0 && index < p.msg.heroGroups.Count)
+			{
+				p.msg.curGroupIndex = index;
+			}
+			return Ok();
+		}
+
+		// -> 2 fresh countdown, 3 PU: one more bread, up to the cap.
+		static OperationResponse MianbaoAddCdTimeUp(Player p, Dictionary<byte, object> param)
+		{
+			long bread = p.PropCount(EnumProp.mianbao);
+			var pu = new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate>() };
+			if (bread < Player.mianbaoMax)
+			{
+				pu.propUpdateList.Add(p.SetProp(EnumProp.mianbao, bread + 1));
+			}
+			return Ok(Proto(p.Cd("mianbaoAddCd")), Proto(pu));
+		}
+	}
+}

@@ -1,0 +1,84 @@
+// Stand-in for the login server's getServerState.php / updateServerState.php: the server list and each identifier's logins.
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+
+namespace GameServerStandIn
+{
+	static class LoginServer
+	{
+		class Account
+		{
+			public int lastLoginId;
+			public List<int> loginedIdList = new List<int>();
+		}
+
+		static Dictionary<string, Account> accounts;
+
+		public static void Reset()
+		{
+			accounts = new Dictionary<string, Account>();
+		}
+
+		static Account Get(JsonNode request)
+		{
+			string id = (string)request["identifier"] ?? string.Empty;
+			Account a;
+			if (!accounts.TryGetValue(id, out a))
+			{
+				accounts[id] = a = new Account();
+			}
+			return a;
+		}
+
+		// {identifier, language, version} -> the servers, this identifier's logins and a notice.
+		public static JsonNode GetServerState(JsonNode request)
+		{
+			bool chinese = (string)request["language"] == "chinese";
+			JsonObject param = State(Get(request), chinese);
+			param["msgGonggao"] = new JsonObject
+			{
+				["isShowGonggao"] = true,
+				["title"] = chinese ? "公告" : "Notice",
+				["content"] = chinese ? "欢迎来到地狱勇士！" : "Welcome to Hell Warriors!",
+			};
+			return new JsonObject { ["isOk"] = true, ["param"] = param };
+		}
+
+		// {identifier, serverId} -> records the login.
+		public static JsonNode UpdateServerState(JsonNode request)
+		{
+			Account a = Get(request);
+			int serverId = (int)request["serverId"];
+			a.lastLoginId = serverId;
+			if (!a.loginedIdList.Contains(serverId))
+			{
+				a.loginedIdList.Add(serverId);
+			}
+			return new JsonObject { ["isOk"] = true, ["param"] = State(a, true) };
+		}
+
+		static JsonObject State(Account a, bool chinese)
+		{
+			var servers = new JsonArray();
+			for (int id = 1; id <= 2; id++)
+			{
+				servers.Add(new JsonObject
+				{
+					["id"] = id,
+					["ip"] = GameServer.address,
+					["serverName"] = GameServer.appName,
+					["name"] = chinese ? id + "区" : "Server " + id,
+					["descr"] = id == 1 ? "" : (chinese ? "维护中" : "Maintenance"),
+					["isNew"] = id == 1,
+					["isOpened"] = id == 1,
+				});
+			}
+			var logined = new JsonArray();
+			foreach (int id in a.loginedIdList)
+			{
+				logined.Add(id);
+			}
+			return new JsonObject { ["msgServers"] = servers, ["lastLoginId"] = a.lastLoginId, ["loginedIdList"] = logined };
+		}
+	}
+}

@@ -1,0 +1,154 @@
+// Stand-in game server: one player per user id, kept in memory.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using ExitGames.Client.Photon;
+using HellWarriors.Enum;
+using HellWarriorsBase.Message;
+
+namespace GameServerStandIn
+{
+	class Player
+	{
+		// Countdown lengths in seconds, by timer name.
+		public static readonly Dictionary<string, double> periods = new Dictionary<string, double>
+		{
+			{ "wuxianLevel", 86400 }, { "yuanliZhaohuan", 86400 }, { "emailRefresh", 3600 }, { "yueka", 30 * 86400 },
+			{ "buyMianbaoTimes", 86400 }, { "mianbaoAddCd", 300 }, { "buyJinbiTimes", 86400 },
+			{ "huodongBaoxiang", 86400 }, { "huodongZiyuan", 86400 }, { "pvpRank", 86400 }, { "pvpRankCd", 600 },
+		};
+
+		// What the server's tables would say: the hero each DictHeroPreset id gives, the mine levels' size, the bread cap.
+		public static readonly Dictionary<int, int> presetHeroes = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 } };
+		public const int levelWidth = 5, levelHeight = 6, levelTileId = 1, wuxianLevelFirstId = 1001, mianbaoMax = 30;
+
+		public readonly string userId;
+		public readonly MsgPlayer msg;
+		public MsgMineLevel mineLevel = new MsgMineLevel();
+		public readonly MsgHuodong huodong = new MsgHuodong();
+		public ServerPeer peer;
+		public Timer emailTimer;
+		long lastId;
+		readonly Dictionary<string, DateTime> deadlines = new Dictionary<string, DateTime>();
+		readonly Dictionary<string, int> renewals = new Dictionary<string, int>();
+
+		public Player(string userId)
+		{
+			this.userId = userId;
+			msg = new MsgPlayer
+			{
+				id = Math.Abs((long)userId.GetHashCode()),
+				name = string.Empty,
+				maxGroupHeroCount = 3,
+				propDict = new Dictionary<long, MsgProp>(),
+				heroDict = new Dictionary<long, MsgHero>(),
+				heroGroups = new List<MsgHeroGroup>(),
+				completedPutongLevelList = new List<int>(),
+				emailList = new List<MsgEmail>(),
+				yuanliZhaohuanHeroGenList = new List<int>(),
+				gettedHeroGroupList = new List<int>(),
+				unlockArray = new bool[16],
+				rechargeTimesArray = new int[8],
+				tileGuideTimesArray = new int[16],
+			};
+			for (int i = 0; i < 3; i++)
+			{
+				msg.heroGroups.Add(new MsgHeroGroup { heroIdList = new List<long>(), attributeDict = new Dictionary<int, int[]>() });
+			}
+			SetProp(EnumProp.mianbao, mianbaoMax);
+			huodong.buyBaoxiangIdList = new List<int>();
+			huodong.buyZiyuanIdList = new List<int>();
+		}
+
+		// player1 is an existing player; every other id starts new, with no name.
+		public static Player Create(string userId)
+		{
+			var p = new Player(userId);
+			if (userId == "player1")
+			{
+				p.msg.name = "player1";
+				for (int dictId = 1; dictId <= 3; dictId++)
+				{
+					p.AddHero(dictId, 0);
+				}
+				p.SetProp(EnumProp.gold, 5000);
+				p.SetProp(EnumProp.zuanshi, 200);
+				p.msg.completedPutongLevelList.Add(1);
+				p.msg.openedMaxChapterId = 1;
+				p.msg.emailList.Add(new MsgEmail
+				{
+					id = p.NewId(),
+					remainDays = 7,
+					languageTextId = (int)EnumLanguageTextId.successfullyGet,
+					props = new List<MsgProp> { new MsgProp { dictId = EnumProp.zuanshi, number = 100 } },
+				});
+			}
+			return p;
+		}
+
+		public long NewId()
+		{
+			return ++lastId;
+		}
+
+		public MsgHeroUpdate AddHero(int dictId, int group)
+		{
+			var hero = new MsgHero { id = NewId(), dictId = dictId, level = 1, attributeDict = new Dictionary<int, int[]>() };
+			msg.heroDict[hero.id] = hero;
+			if (group >= 0)
+			{
+				msg.heroGroups[group].heroIdList.Add(hero.id);
+			}
+			return new MsgHeroUpdate { updateMode = (int)EnumDataUpdateMode.add, hero = hero };
+		}
+
+		public long PropCount(int dictId)
+		{
+			MsgProp prop;
+			return msg.propDict.TryGetValue(dictId, out prop) ? prop.number : 0;
+		}
+
+		// Sets a prop's number and returns the update the client applies.
+		public MsgPropUpdate SetProp(int dictId, long number)
+		{
+			long old = PropCount(dictId);
+			bool had = msg.propDict.ContainsKey(dictId);
+			var prop = new MsgProp { dictId = dictId, number = number };
+			msg.propDict[dictId] = prop;
+			var mode = !had ? EnumDataUpdateMode.add : number <= 0 ? EnumDataUpdateMode.remove : EnumDataUpdateMode.update;
+			if (number <= 0)
+			{
+				msg.propDict.Remove(dictId);
+			}
+			return new MsgPropUpdate { prop = prop, changedCount = number - old, updateMode = (int)mode };
+		}
+
+		// A fresh countdown: the time left to the timer's deadline, renewed when less than a second is left.
+		public MsgCountDownTimeUp Cd(string name)
+		{
+			DateTime now = DateTime.UtcNow;
+			DateTime end;
+			if (!deadlines.TryGetValue(name, out end) || (end - now).TotalSeconds < 1)
+			{
+				deadlines[name] = end = now.AddSeconds(periods[name]);
+				renewals[name] = renewals.TryGetValue(name, out int n) ? n + 1 : 0;
+			}
+			return new MsgCountDownTimeUp { refreshTimes = renewals[name], waitingTime = (end - now).TotalSeconds };
+		}
+
+		// The login form: every timer fresh.
+		public MsgPlayer LoginMsg()
+		{
+			msg.wuxianLevelTimeUp = Cd("wuxianLevel");
+			msg.yuanliZhaohuanTimeUp = Cd("yuanliZhaohuan");
+			msg.emailRefreshTimeUp = Cd("emailRefresh");
+			msg.yuekaTimeUp = Cd("yueka");
+			msg.buyMianbaoTimesRefreshTimeUp = Cd("buyMianbaoTimes");
+			msg.mianbaoAddCdTimeUp = Cd("mianbaoAddCd");
+			msg.buyJinbiTimesRefreshTimeUp = Cd("buyJinbiTimes");
+			huodong.huodongBaoxiangRefreshTimeUp = Cd("huodongBaoxiang");
+			huodong.huodongZiyuanRefreshTimeUp = Cd("huodongZiyuan");
+			return msg;
+		}
+	}
+}

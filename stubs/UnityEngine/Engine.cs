@@ -1,0 +1,151 @@
+// Stand-in for Unity's player services: Time, Screen, Application, PlayerPrefs, Debug, GUIUtility.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float timeScale = 1f;
+		public static float deltaTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
+		public static float time { get; private set; }
+		public static float unscaledTime { get; private set; }
+		/// Unscaled game time: the frame loop's clock, not the wall clock.
+		public static float realtimeSinceStartup => unscaledTime;
+		public static int frameCount { get; private set; }
+
+		internal static void Advance(float frame)
+		{
+			frameCount++;
+			unscaledDeltaTime = frame;
+			deltaTime = frame * timeScale;
+			unscaledTime += frame;
+			time += deltaTime;
+		}
+
+		internal static void Reset()
+		{
+			timeScale = 1f;
+			deltaTime = unscaledDeltaTime = time = unscaledTime = 0;
+			frameCount = 0;
+		}
+	}
+
+	public static class Screen
+	{
+		public static int width { get; private set; } = 640;
+		public static int height { get; private set; } = 1136;
+
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			Screen.width = width;
+			Screen.height = height;
+		}
+	}
+
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+
+	public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
+
+	public static class Application
+	{
+		public static RuntimePlatform platform =>
+			OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
+		public static bool isEditor => false;
+		public static bool isMobilePlatform => false;
+		public static bool isWebPlayer => false;
+		public static string absoluteURL => "";
+		public static string dataPath => UnityHost.assetsPath;
+		public static string streamingAssetsPath => UnityHost.assetsPath + "/StreamingAssets";
+		public static string persistentDataPath => UnityHost.dataPath;
+		public static string version => System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString(2) ?? "1.0";
+		public static bool runInBackground { get; set; }
+		public static int targetFrameRate { get; set; } = -1;
+
+		/// From the process's UI culture.
+		public static SystemLanguage systemLanguage
+		{
+			get
+			{
+				var c = CultureInfo.CurrentUICulture;
+				if (c.TwoLetterISOLanguageName == "zh")
+					return c.Name.Contains("Hant") || c.Name.EndsWith("TW") || c.Name.EndsWith("HK") || c.Name.EndsWith("MO")
+						? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
+				return c.TwoLetterISOLanguageName == "en" ? SystemLanguage.English : SystemLanguage.Unknown;
+			}
+		}
+
+		public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url);
+
+		public static void Quit() => UnityHost.quitRequested = true;
+	}
+
+	/// Kept in PlayerPrefs.json in the host's data folder, written on every change.
+	public static class PlayerPrefs
+	{
+		internal static Dictionary<string, string> cache;
+
+		static Dictionary<string, string> Prefs
+		{
+			get
+			{
+				if (cache != null) return cache;
+				var file = FilePath;
+				cache = File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file)) : new Dictionary<string, string>();
+				return cache;
+			}
+		}
+
+		static string FilePath => Path.Combine(UnityHost.dataPath, "PlayerPrefs.json");
+
+		static string Get(string key, char type) => Prefs.TryGetValue(key, out var v) && v[0] == type ? v.Substring(2) : null;
+
+		static void Set(string key, char type, string value)
+		{
+			Prefs[key] = type + ":" + value;
+			Save();
+		}
+
+		public static bool HasKey(string key) => Prefs.ContainsKey(key);
+		public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string v ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+		public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
+		public static float GetFloat(string key, float defaultValue = 0) => Get(key, 'f') is string v ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+		public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
+		public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
+		public static void SetString(string key, string value) => Set(key, 's', value ?? "");
+
+		public static void DeleteKey(string key)
+		{
+			if (Prefs.Remove(key)) Save();
+		}
+
+		public static void DeleteAll()
+		{
+			Prefs.Clear();
+			Save();
+		}
+
+		public static void Save()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(Prefs));
+		}
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) => Console.Error.WriteLine(message);
+		public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
+		public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+		public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
+	}
+
+	public static class GUIUtility
+	{
+		public static string systemCopyBuffer { get; set; } = "";
+	}
+}

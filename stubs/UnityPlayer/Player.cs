@@ -1,0 +1,220 @@
+// Stand-in for Unity's player: boots the game (the boot scene's GameRoot), runs the frame loop and
+// reads typed commands: click <path>, text <path> <value>, wait <seconds>, show, quit.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using FairyGUI;
+using UnityEngine;
+
+namespace UnityPlayer
+{
+	public class Player
+	{
+		const float maxSettle = 30f;
+
+		readonly TextWriter output;
+		List<string> onScreen = new List<string>();
+
+		// A fresh engine and game, PlayerPrefs and persistent data in dataPath (a new temp folder if null).
+		public Player(TextWriter output, string dataPath = null)
+		{
+			this.output = output;
+			UnityHost.Reset();
+			UnityHost.assetsPath = Path.Combine(RepoRoot(), "src", "Assets");
+			UnityHost.dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "HellWarriors-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(UnityHost.dataPath);
+			new GameObject("GameRoot").AddComponent<GameRoot>();
+			Settle();
+		}
+
+		public static string RepoRoot()
+		{
+			string dir = AppContext.BaseDirectory;
+			while (dir != null && !File.Exists(Path.Combine(dir, "HellWarriors.sln")))
+			{
+				dir = Path.GetDirectoryName(dir);
+			}
+			return dir ?? Directory.GetCurrentDirectory();
+		}
+
+		// Runs one command line; false once the game should stop.
+		public bool Run(string line)
+		{
+			string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+			{
+				return true;
+			}
+			switch (words[0])
+			{
+				case "click":
+				case "text":
+					GObject obj = words.Length > 1 ? Find(words[1]) : null;
+					if (obj == null)
+					{
+						output.WriteLine("? no " + (words.Length > 1 ? words[1] : "path"));
+						return true;
+					}
+					if (words[0] == "click")
+					{
+						obj.onClick.Call();
+					}
+					else if (obj is GTextInput input)
+					{
+						input.ReplaceText(words.Length > 2 ? words[2] : string.Empty);
+					}
+					else
+					{
+						obj.text = words.Length > 2 ? words[2] : string.Empty;
+					}
+					break;
+				case "wait":
+					float seconds;
+					if (words.Length < 2 || !float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+					{
+						output.WriteLine("? wait <seconds>");
+						return true;
+					}
+					for (float t = 0; t < seconds; t += UnityHost.frameTime)
+					{
+						Frame();
+					}
+					break;
+				case "show":
+					foreach (Window win in Windows())
+					{
+						output.WriteLine(win.name);
+						Print(win.contentPane, "  ", "");
+					}
+					break;
+				case "quit":
+					return false;
+				default:
+					output.WriteLine("? " + words[0]);
+					return true;
+			}
+			Settle();
+			return !UnityHost.quitRequested;
+		}
+
+		// Runs frames until nothing is pending (at most maxSettle seconds of game time).
+		void Settle()
+		{
+			Report();
+			for (float t = 0; UnityHost.IsBusy && t < maxSettle; t += UnityHost.frameTime)
+			{
+				Frame();
+			}
+		}
+
+		void Frame()
+		{
+			UnityHost.Frame();
+			Report();
+		}
+
+		// Prints the windows that opened (+) or closed (-) since the last look.
+		void Report()
+		{
+			List<string> now = new List<string>();
+			foreach (Window win in Windows())
+			{
+				now.Add(win.name);
+			}
+			foreach (string name in onScreen)
+			{
+				if (!now.Contains(name))
+				{
+					output.WriteLine("- " + name);
+				}
+			}
+			foreach (string name in now)
+			{
+				if (!onScreen.Contains(name))
+				{
+					output.WriteLine("+ " + name);
+				}
+			}
+			onScreen = now;
+		}
+
+		static List<Window> Windows()
+		{
+			List<Window> list = new List<Window>();
+			foreach (GObject child in GRoot.inst.GetChildren())
+			{
+				if (child is Window win && win.contentPane != null)
+				{
+					list.Add(win);
+				}
+			}
+			return list;
+		}
+
+		// A shown window's name, then child names (a list item by its index), joined by '/'.
+		public static GObject Find(string path)
+		{
+			string[] names = path.Split('/');
+			GObject obj = Windows().Find(w => w.name == names[0]);
+			obj = obj == null ? null : ((Window)obj).contentPane;
+			for (int i = 1; i < names.Length && obj != null; i++)
+			{
+				GComponent com = obj as GComponent;
+				int index;
+				obj = com == null ? null
+					: int.TryParse(names[i], out index) ? (index < com.numChildren ? com.GetChildAt(index) : null)
+					: com.GetChild(names[i]);
+			}
+			return obj;
+		}
+
+		void Print(GComponent com, string indent, string path)
+		{
+			if (com == null)
+			{
+				return;
+			}
+			for (int i = 0; i < com.numChildren; i++)
+			{
+				GObject child = com.GetChildAt(i);
+				if (!child.visible)
+				{
+					continue;
+				}
+				string childPath = path + (com is GList ? i.ToString() : child.name);
+				string text = child.text;
+				if (!string.IsNullOrEmpty(text) && !(child is GTextField && child.name == "title" && com.text == text))
+				{
+					output.WriteLine(indent + childPath + ": " + text);
+				}
+				Print(child as GComponent, indent, childPath + "/");
+			}
+		}
+	}
+
+	static class Program
+	{
+		static int Main(string[] args)
+		{
+			string data = Path.Combine(Path.GetTempPath(), "HellWarriors");
+			TextReader input = Console.In;
+			for (int i = 0; i < args.Length; i++)
+			{
+				if (args[i] == "--data" && i + 1 < args.Length)
+				{
+					data = args[++i];
+				}
+				else
+				{
+					input = File.OpenText(args[i]);
+				}
+			}
+			Player player = new Player(Console.Out, data);
+			string line;
+			while ((line = input.ReadLine()) != null && player.Run(line))
+			{
+			}
+			return 0;
+		}
+	}
+}

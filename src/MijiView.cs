@@ -42,7 +42,7 @@ public class MijiView : BaseUiView
                 new MsgProp{dictId = (int)EnumProp.gold, number = 500 * 1000},
             };
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "钻石+" + 500;
@@ -53,7 +53,7 @@ public class MijiView : BaseUiView
                 new MsgProp{dictId = (int)EnumProp.zuanshi, number = 500},
             };
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "面包+" + 500;
@@ -64,7 +64,7 @@ public class MijiView : BaseUiView
                 new MsgProp{dictId = (int)EnumProp.mianbao, number = 500},
             };
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "各道具+" + 500;
@@ -79,7 +79,7 @@ public class MijiView : BaseUiView
                 propList.Add(new MsgProp { dictId = dictPropList[i].id, number = 500 });
             }
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "金币+" + 500;
@@ -90,21 +90,21 @@ public class MijiView : BaseUiView
                 new MsgProp{dictId = (int)EnumProp.gold, number = 500},
             };
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "开启章节";
         item.onClick.Add(() =>
         {
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.newChapter);
+            request.Request((int)CheatsFilter.newChapter);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "删档";
         item.onClick.Add(() =>
         {
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.deleteData);
+            request.Request((int)CheatsFilter.deleteData);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "原力碎片+" + 500;
@@ -115,7 +115,7 @@ public class MijiView : BaseUiView
                 new MsgProp{dictId = (int)EnumProp.yuanlichipian, number = 500},
             };
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
         item = (UI_Btn_Yellow)list.AddItemFromPool();
         item.title = "勋章+" + 500;
@@ -126,7 +126,7 @@ public class MijiView : BaseUiView
                 new MsgProp{dictId = (int)EnumProp.xunzhang, number = 500},
             };
             RequestCheats request = new RequestCheats();
-            request.Request((int)UiCheatEnum.prop, propList);
+            request.Request((int)CheatsFilter.prop, propList);
         });
 
         item = (UI_Btn_Yellow)list.AddItemFromPool();

@@ -107,18 +107,19 @@ namespace FairyGUI
 			return context.isDefaultPrevented;
 		}
 	}
+}
 
-	// Add/Remove(EventCallback0) as extensions, so `onX.Add(delegate { ... })` binds EventCallback1 without CS0121.
-	public static class EventListenerExtensions
+// Add/Remove(EventCallback0) as extensions, so `onX.Add(delegate { ... })` binds EventCallback1 without CS0121;
+// global, since many scripts use the listeners without `using FairyGUI`.
+public static class EventListenerExtensions
+{
+	public static void Add(this FairyGUI.EventListener listener, FairyGUI.EventCallback0 callback)
 	{
-		public static void Add(this EventListener listener, EventCallback0 callback)
-		{
-			listener.AddCallback0(callback);
-		}
+		listener.AddCallback0(callback);
+	}
 
-		public static void Remove(this EventListener listener, EventCallback0 callback)
-		{
-			listener.RemoveCallback0(callback);
-		}
+	public static void Remove(this FairyGUI.EventListener listener, FairyGUI.EventCallback0 callback)
+	{
+		listener.RemoveCallback0(callback);
 	}
 }

@@ -8,7 +8,7 @@ using HellWarriorsBase.Message;
 
 namespace GameServerStandIn
 {
-	static class Game
+	static partial class Game
 	{
 		delegate OperationResponse Op(Player p, Dictionary<byte, object> param);
 
@@ -17,17 +17,42 @@ namespace GameServerStandIn
 			{ OperationRequestCode.ServerTime, ServerTime },
 			{ OperationRequestCode.SetNewPlayer, SetNewPlayer },
 			{ OperationRequestCode.CreateMineLevel, CreateMineLevel },
+			{ OperationRequestCode.OpenMineLevelTile, OpenMineLevelTile },
+			{ OperationRequestCode.OverMineLevel, OverMineLevel },
+			{ OperationRequestCode.Jiegu, Jiegu },
 			{ OperationRequestCode.ChangeGroup, ChangeGroup },
+			{ OperationRequestCode.UpgradeHeroLevel, UpgradeHeroLevel },
+			{ OperationRequestCode.UpgradeHeroJuexing, UpgradeHeroJuexing },
+			{ OperationRequestCode.UpgradeHeroTupo, UpgradeHeroTupo },
+			{ OperationRequestCode.UpgradeHeroQianghua, UpgradeHeroQianghua },
+			{ OperationRequestCode.UpdateGroupHero, UpdateGroupHero },
+			{ OperationRequestCode.BuyWeizhi, BuyWeizhi },
+			{ OperationRequestCode.Ronghe, Ronghe },
+			{ OperationRequestCode.Zhuanhuan, Zhuanhuan },
 			{ OperationRequestCode.MianbaoAddCdTimeUp, MianbaoAddCdTimeUp },
 			{ OperationRequestCode.VipEndTimeUp, (p, param) => Ok(Proto(p.Cd("yueka")), p.msg.vipLevel) },
 			{ OperationRequestCode.WuxianLevelTimeUp, (p, param) => Ok(Proto(p.Cd("wuxianLevel"))) },
-			{ OperationRequestCode.YuanliZhaohuanTimeUp, (p, param) => Ok(Proto(p.Cd("yuanliZhaohuan")), Proto(p.msg.yuanliZhaohuanHeroGenList)) },
+			{ OperationRequestCode.YuanliZhaohuanTimeUp, YuanliZhaohuanTimeUp },
+			{ OperationRequestCode.YuanliZhaohuan, YuanliZhaohuan },
+			{ OperationRequestCode.Choujiang, Choujiang },
+			{ OperationRequestCode.GetRecharge, GetRecharge },
+			{ OperationRequestCode.BuyHuodongBaoxiang, BuyHuodongBaoxiang },
+			{ OperationRequestCode.BuyHuodongZiyuan, BuyHuodongZiyuan },
 			{ OperationRequestCode.BuyJinbiTimesRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("buyJinbiTimes"))) },
 			{ OperationRequestCode.BuyMianbaoTimesRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("buyMianbaoTimes"))) },
 			{ OperationRequestCode.BuyHuodongBaoxiangRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("huodongBaoxiang")), Proto(p.huodong.buyBaoxiangIdList)) },
 			{ OperationRequestCode.BuyHuodongZiyuanRefreshTimeUp, (p, param) => Ok(Proto(p.Cd("huodongZiyuan")), Proto(p.huodong.buyZiyuanIdList)) },
-			{ OperationRequestCode.PvpRankTimeUp, (p, param) => Ok(Proto(p.Cd("pvpRank")), Proto(new List<int>())) },
-			{ OperationRequestCode.PvpRankCdTimeUp, (p, param) => Ok(Proto(p.Cd("pvpRankCd"))) },
+			{ OperationRequestCode.PvpRankTimeUp, PvpRankTimeUp },
+			{ OperationRequestCode.PvpRankCdTimeUp, PvpRankCdTimeUp },
+			{ OperationRequestCode.PvpRank, PvpRank },
+			{ OperationRequestCode.PvpRankFight, PvpRankFight },
+			{ OperationRequestCode.JingjichangDuihuan, JingjichangDuihuan },
+			{ OperationRequestCode.BuyProp, BuyProp },
+			{ OperationRequestCode.BuyJinbi, BuyJinbi },
+			{ OperationRequestCode.BuyMianbao, BuyMianbao },
+			{ OperationRequestCode.Cheats, Cheats },
+			{ OperationRequestCode.Duihuanma, Duihuanma },
+			{ OperationRequestCode.OpenEmail, OpenEmail },
 		};
 
 		static readonly object gate = new object();
@@ -36,6 +61,7 @@ namespace GameServerStandIn
 		public static void Reset()
 		{
 			players = new Dictionary<string, Player>();
+			board = null;
 		}
 
 		public static OperationResponse OnOperation(ServerPeer peer, OperationRequest request)
@@ -185,6 +211,7 @@ namespace GameServerStandIn
 				openedIndexList = new List<int> { entrance },
 				depth = 0,
 			};
+			NewLevel(p, p.mineLevel);
 			object third = wuxian ? Proto(p.Cd("wuxianLevel"))
 				: Proto(new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate> { p.SetProp(EnumProp.mianbao, bread - 1) } });
 			return Ok(Proto(p.mineLevel), third);

@@ -18,7 +18,7 @@ namespace GameServerStandIn
 
 		static HttpListener http;
 		static PhotonServer photon;
-		static string streamingAssetsPath;
+		internal static string streamingAssetsPath;
 		static readonly object gate = new object();
 
 		// The game server's "host:port", as the server list gives it.
@@ -81,7 +81,8 @@ namespace GameServerStandIn
 					lock (gate)
 					{
 						answer = path.EndsWith("/getServerState.php") ? LoginServer.GetServerState(request)
-							: path.EndsWith("/updateServerState.php") ? LoginServer.UpdateServerState(request) : null;
+							: path.EndsWith("/updateServerState.php") ? LoginServer.UpdateServerState(request)
+							: path.EndsWith("/pay.php") ? Game.Recharge(request) : null;
 					}
 					if (answer != null)
 					{

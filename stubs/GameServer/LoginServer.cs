@@ -60,7 +60,8 @@ namespace GameServerStandIn
 		static JsonObject State(Account a, bool chinese)
 		{
 			var servers = new JsonArray();
-			for (int id = 1; id <= 2; id++)
+			// three servers, the last one closed
+			for (int id = 1; id <= 3; id++)
 			{
 				servers.Add(new JsonObject
 				{
@@ -68,9 +69,9 @@ namespace GameServerStandIn
 					["ip"] = GameServer.address,
 					["serverName"] = GameServer.appName,
 					["name"] = chinese ? id + "区" : "Server " + id,
-					["descr"] = id == 1 ? "" : (chinese ? "维护中" : "Maintenance"),
-					["isNew"] = id == 1,
-					["isOpened"] = id == 1,
+					["descr"] = id < 3 ? "" : (chinese ? "维护中" : "Maintenance"),
+					["isNew"] = id == 2,
+					["isOpened"] = id < 3,
 				});
 			}
 			var logined = new JsonArray();

@@ -1,6 +1,7 @@
 // Stand-in game server: one player per user id, kept in memory.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using ExitGames.Client.Photon;
 using HellWarriors.Enum;
@@ -20,6 +21,8 @@ namespace GameServerStandIn
 
 		// What the server's tables would say: the hero each DictHeroPreset id gives, the mine levels' size, the bread cap.
 		public static readonly Dictionary<int, int> presetHeroes = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 } };
+		// Buys a day (DictPlayer.buyJinbiTimes/buyMianbaoTimes): these timers' refreshTimes are the buys left.
+		public static readonly Dictionary<string, int> dailyTimes = new Dictionary<string, int> { { "buyJinbiTimes", 3 }, { "buyMianbaoTimes", 3 } };
 		public const int levelWidth = 5, levelHeight = 6, levelTileId = 1, wuxianLevelFirstId = 1001, mianbaoMax = 30;
 
 		public readonly string userId;
@@ -28,9 +31,12 @@ namespace GameServerStandIn
 		public readonly MsgHuodong huodong = new MsgHuodong();
 		public ServerPeer peer;
 		public Timer emailTimer;
+		public int yuanliTimes, yuanliRenewal = -1;
 		long lastId;
 		readonly Dictionary<string, DateTime> deadlines = new Dictionary<string, DateTime>();
 		readonly Dictionary<string, int> renewals = new Dictionary<string, int>();
+		public readonly Dictionary<string, int> timesLeft = new Dictionary<string, int>();
+		public readonly HashSet<string> usedCodes = new HashSet<string>();
 
 		public Player(string userId)
 		{
@@ -64,7 +70,7 @@ namespace GameServerStandIn
 		public static Player Create(string userId)
 		{
 			var p = new Player(userId);
-			if (userId == "player1")
+			if (userId == "player1" || userId == "player7")
 			{
 				p.msg.name = "player1";
 				for (int dictId = 1; dictId <= 3; dictId++)
@@ -73,8 +79,11 @@ namespace GameServerStandIn
 				}
 				p.SetProp(EnumProp.gold, 5000);
 				p.SetProp(EnumProp.zuanshi, 200);
+				p.SetProp(EnumProp.mianbao, 20);
 				p.msg.completedPutongLevelList.Add(1);
 				p.msg.openedMaxChapterId = 1;
+				p.msg.unlockArray[EnumUnlockId.OPEN_JINGJI_SYSTEM] = true;
+				p.SetProp(EnumProp.xunzhang, 150);
 				p.msg.emailList.Add(new MsgEmail
 				{
 					id = p.NewId(),
@@ -83,6 +92,16 @@ namespace GameServerStandIn
 					props = new List<MsgProp> { new MsgProp { dictId = EnumProp.zuanshi, number = 100 } },
 				});
 			}
+			// player7 is player1 with two heroes out of the lineup, strengthening stones, and no empty group
+			if (userId == "player7")
+			{
+				p.AddHero(1, -1);
+				p.AddHero(2, -1);
+				p.SetProp(EnumProp.putongshengjishi, 20);
+				p.SetProp(10, 2);	// DictProp 10, the breakthrough stone
+				p.msg.heroGroups.ForEach(g => g.heroIdList = g.heroIdList.Count > 0 ? g.heroIdList : new List<long> { p.msg.heroGroups[0].heroIdList[0] });
+			}
+			Game.InitShop(p);
 			return p;
 		}
 
@@ -93,7 +112,9 @@ namespace GameServerStandIn
 
 		public MsgHeroUpdate AddHero(int dictId, int group)
 		{
-			var hero = new MsgHero { id = NewId(), dictId = dictId, level = 1, attributeDict = new Dictionary<int, int[]>() };
+			int talents = DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(dictId).tianfuArray.Length;
+			var hero = new MsgHero { id = NewId(), dictId = dictId, level = 1, grow = 100, tianfuLevelArray = Enumerable.Repeat(1, talents).ToArray(), attributeDict = new Dictionary<int, int[]>() };
+			HeroUtil.CalcHeroAttribute(hero);
 			msg.heroDict[hero.id] = hero;
 			if (group >= 0)
 			{
@@ -132,15 +153,20 @@ namespace GameServerStandIn
 			{
 				deadlines[name] = end = now.AddSeconds(periods[name]);
 				renewals[name] = renewals.TryGetValue(name, out int n) ? n + 1 : 0;
+				if (dailyTimes.ContainsKey(name))
+				{
+					timesLeft[name] = dailyTimes[name];
+				}
 			}
-			return new MsgCountDownTimeUp { refreshTimes = renewals[name], waitingTime = (end - now).TotalSeconds };
+			int times = timesLeft.TryGetValue(name, out int left) ? left : renewals[name];
+			return new MsgCountDownTimeUp { refreshTimes = times, waitingTime = (end - now).TotalSeconds };
 		}
 
 		// The login form: every timer fresh.
 		public MsgPlayer LoginMsg()
 		{
 			msg.wuxianLevelTimeUp = Cd("wuxianLevel");
-			msg.yuanliZhaohuanTimeUp = Cd("yuanliZhaohuan");
+			msg.yuanliZhaohuanTimeUp = Game.YuanliCd(this);
 			msg.emailRefreshTimeUp = Cd("emailRefresh");
 			msg.yuekaTimeUp = Cd("yueka");
 			msg.buyMianbaoTimesRefreshTimeUp = Cd("buyMianbaoTimes");

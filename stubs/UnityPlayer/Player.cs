@@ -1,9 +1,12 @@
 // Stand-in for Unity's player: boots the game (the boot scene's GameRoot), runs the frame loop and
 // reads typed commands: click <path>, text <path> <value>, wait <seconds>, show, quit.
+// It also starts the game's servers (the GameServer stand-in) on the addresses DebugSetting names.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using FairyGUI;
+using GameServerStandIn;
 using UnityEngine;
 
 namespace UnityPlayer
@@ -14,17 +17,54 @@ namespace UnityPlayer
 
 		readonly TextWriter output;
 		List<string> onScreen = new List<string>();
+		static bool serverRunning;
 
-		// A fresh engine and game, PlayerPrefs and persistent data in dataPath (a new temp folder if null).
-		public Player(TextWriter output, string dataPath = null)
+		static Player()
+		{
+			UnityHost.onReset += ResetGame;
+		}
+
+		// A fresh engine and game, PlayerPrefs and persistent data in dataPath (a new temp folder if null);
+		// fresh servers too, unless servers is false (then nothing answers).
+		public Player(TextWriter output, string dataPath = null, bool servers = true)
 		{
 			this.output = output;
 			UnityHost.Reset();
 			UnityHost.assetsPath = Path.Combine(RepoRoot(), "src", "Assets");
+			StopServers();
+			if (servers)
+			{
+				DebugSetting.ChannelConfiguration urls = DebugSetting.Instance.CurChannelConfiguration;
+				GameServer.Start(urls.loginUrl, urls.resUpdateUrl, Path.Combine(UnityHost.assetsPath, "StreamingAssets"));
+				serverRunning = true;
+			}
 			UnityHost.dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "HellWarriors-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(UnityHost.dataPath);
+			Scenes.HookUp();
 			new GameObject("GameRoot").AddComponent<GameRoot>();
 			Settle();
+		}
+
+		public static void StopServers()
+		{
+			if (serverRunning)
+			{
+				GameServer.Stop();
+				serverRunning = false;
+			}
+		}
+
+		// The game's statics that outlive a boot: UpdateManager's behaviour (made in its static constructor),
+		// the runtime data and the table db.
+		static void ResetGame()
+		{
+			const BindingFlags flags = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
+			if (!(typeof(UpdateManager).GetField("managerMono", flags).GetValue(null) as UpdateManagerMonoBehaviour))
+			{
+				typeof(UpdateManager).GetMethod("Init", flags).Invoke(null, null);
+			}
+			((System.Collections.IDictionary)typeof(DataManager).GetField("dataDict", flags).GetValue(DataManager.Instance)).Clear();
+			typeof(DbManager).GetField("conn", flags).SetValue(DbManager.Instance, null);
 		}
 
 		public static string RepoRoot()
@@ -87,6 +127,13 @@ namespace UnityPlayer
 						Print(win.contentPane, "  ", "");
 					}
 					break;
+				case "touch":
+					if (words.Length < 2 || !Scenes.Touch(line.Trim().Substring(6).Trim()))
+					{
+						output.WriteLine("? touch <x> <y> | touch <object>");
+						return true;
+					}
+					break;
 				case "quit":
 					return false;
 				default:
@@ -97,13 +144,15 @@ namespace UnityPlayer
 			return !UnityHost.quitRequested;
 		}
 
-		// Runs frames until nothing is pending (at most maxSettle seconds of game time).
+		// Runs frames until nothing is pending (at most maxSettle seconds of game time), a little wall time
+		// each, so that what waits on a server (HTTP, Photon) gets its answer within the game time it waits.
 		void Settle()
 		{
 			Report();
 			for (float t = 0; UnityHost.IsBusy && t < maxSettle; t += UnityHost.frameTime)
 			{
 				Frame();
+				System.Threading.Thread.Sleep(2);
 			}
 		}
 
@@ -204,6 +253,10 @@ namespace UnityPlayer
 				{
 					data = args[++i];
 				}
+				else if (args[i] == "--user" && i + 1 < args.Length)
+				{
+					UserManager.userId = args[++i];
+				}
 				else
 				{
 					input = File.OpenText(args[i]);
@@ -214,6 +267,7 @@ namespace UnityPlayer
 			while ((line = input.ReadLine()) != null && player.Run(line))
 			{
 			}
+			Player.StopServers();
 			return 0;
 		}
 	}

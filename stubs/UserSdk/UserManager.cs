@@ -49,10 +49,18 @@ public class UserManager
 	public void Pay(MsgDictRecharge recharge, DictProp prop, MsgGameServer server, MsgPlayer player, Action onSuccess, Action onFail)
 	{
 		Debug.Log("pay " + recharge.productId + " " + (paid ? "paid" : "unpaid"));
-		if (paid)
+		if (paid && NotifyPaid(recharge))
 			onSuccess();
 		else
 			onFail();
+	}
+
+	// As the billing platform does for a paid order: tells the game server (pay.php beside the login server), which sends the goods.
+	bool NotifyPaid(MsgDictRecharge recharge)
+	{
+		string url = System.IO.Path.Combine(DebugSetting.Instance.CurChannelConfiguration.loginUrl, "pay.php");
+		string answer = WebUtil.Post(url, new { identifier = userId, rechargeId = recharge.id, orderId = Guid.NewGuid().ToString("N") });
+		return answer.Contains("\"isOk\":true");
 	}
 
 	public void SetRoleData(long roleId, string roleName, int level, int serverId, string serverName)

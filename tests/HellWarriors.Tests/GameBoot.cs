@@ -13,9 +13,10 @@ public class GameBoot
 	public readonly StringWriter output = new StringWriter();
 	public readonly Player player;
 
-	public GameBoot()
+	// servers false: the stand-in servers are down, nothing answers.
+	public GameBoot(bool servers = true)
 	{
-		player = new Player(output);
+		player = new Player(output, null, servers);
 	}
 
 	public string Run(params string[] lines)

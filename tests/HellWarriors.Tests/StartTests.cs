@@ -32,7 +32,8 @@ public class StartTests
 		GameBoot game = new GameBoot();
 		game.Run("wait 5");
 		ui.ShowWindow("Gonggao", new GallaTra.Message.MsgGonggao { content = "notice" });
-		Assert.Contains("+ Gonggao", game.Run("wait 0.1"));
+		game.Run("wait 0.1");
+		Assert.True(ui.IsInShow("Gonggao"));
 		ProbeView probe = new UnityEngine.GameObject("Probe").AddComponent<ProbeView>();
 		ui.GetWindow("Gonggao").view = probe;
 		string log = game.Run("click Gonggao/frame/closeButton");

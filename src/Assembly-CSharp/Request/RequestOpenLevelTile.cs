@@ -90,8 +90,8 @@ class RequestOpenMineLevelTile : MessageRequest
 
 			if (mineLevel.levelType == (int)EnumGameLevelType.wuxian)
 			{
-				PlayerUtil.SetProp(player, EnumPropId.energy, PlayerUtil.GetPropCount(mineLevel.propDict, EnumPropId.energy));
-				GetInstance<UpdatePropsSignal>().Dispatch(new List<int>() { EnumPropId.energy });
+				PlayerUtil.SetProp(player, EnumProp.energy, PlayerUtil.GetPropCount(mineLevel.propDict, EnumProp.energy));
+				GetInstance<UpdatePropsSignal>().Dispatch(new List<int>() { EnumProp.energy });
 			}
 		}
 
@@ -108,7 +108,7 @@ class RequestOpenMineLevelTile : MessageRequest
 		{
 			if (levelResult == (int)EnumLevelResult.has_monster)
 			{
-				long temp2 = PlayerUtil.GetPropCount(mineLevel.propDict, EnumPropId.energy);
+				long temp2 = PlayerUtil.GetPropCount(mineLevel.propDict, EnumProp.energy);
 				if (jiGone && temp2 < 20L && player.tileGuideTimesArray[(int)EnumTileGuideType.jie] < db.Get<DictMineLevelTileGuide>(10).guideTimes)
 				{
 					player.tileGuideTimesArray[(int)EnumTileGuideType.jie]++;
@@ -116,7 +116,7 @@ class RequestOpenMineLevelTile : MessageRequest
 					ui.ShowWindow("Jiaoxue", 1, EnumTileGuideType.jie);
 				}
 
-				if (PlayerUtil.GetPropCount(mineLevel.propDict, EnumPropId.energy) < 10L)
+				if (PlayerUtil.GetPropCount(mineLevel.propDict, EnumProp.energy) < 10L)
 				{
 					GetInstance<JieAlertSignal>().Dispatch();
 				}
@@ -150,8 +150,8 @@ class RequestOpenMineLevelTile : MessageRequest
 
 			if (mineLevel.levelType == (int)EnumGameLevelType.wuxian)
 			{
-				PlayerUtil.SetProp(player, EnumPropId.energy, PlayerUtil.GetPropCount(mineLevel.propDict, EnumPropId.energy));
-				GetInstance<UpdatePropsSignal>().Dispatch(new List<int>() { EnumPropId.energy });
+				PlayerUtil.SetProp(player, EnumProp.energy, PlayerUtil.GetPropCount(mineLevel.propDict, EnumProp.energy));
+				GetInstance<UpdatePropsSignal>().Dispatch(new List<int>() { EnumProp.energy });
 			}
 		}
 		if (openLevelTile.levelHeroUpdateList != null && openLevelTile.levelHeroUpdateList.Count > 0)

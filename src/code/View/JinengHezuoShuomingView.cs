@@ -33,7 +33,7 @@ public class JinengHezuoShuomingView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (Home.UI_JinengHezuoShuoming)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiName.TranslucentMask);
+        m_main = (Home.UI_JinengHezuoShuoming)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_yongbing.onClick.Add(closeAboveHomeSignal.Dispatch);
     }
 

@@ -14,7 +14,7 @@ public class JinengShuomingView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (Home.UI_JinengShuoming)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiName.TranslucentMask);
+        m_main = (Home.UI_JinengShuoming)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
     }
 
     public override void OnShow()

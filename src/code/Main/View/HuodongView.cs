@@ -16,7 +16,7 @@ public class HuodongView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (Home.UI_Huodong)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiName.TranslucentMask);
+        m_main = (Home.UI_Huodong)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         OnCreateHuodong();
     }
 
@@ -36,7 +36,7 @@ public class HuodongView : BaseUiView
 
     private void OnShowHuodongShuoming()
     {
-        ui.ShowWindow(UiName.HuodongShuoming);
+        ui.ShowWindow(WinNames.HuodongShuoming);
     }
 
     private void OnShowHuodong()
@@ -47,7 +47,7 @@ public class HuodongView : BaseUiView
 
     public void RefreshHuodongBaoxiang()
     {
-        if (!ui.IsInShow(UiName.Huodong)) {
+        if (!ui.IsInShow(WinNames.Huodong)) {
             return;
         }
 
@@ -70,7 +70,7 @@ public class HuodongView : BaseUiView
 
     public void RefreshBaoxiangCountDown()
     {
-        if (!ui.IsInShow(UiName.Huodong)) {
+        if (!ui.IsInShow(WinNames.Huodong)) {
             return;
         }
 
@@ -98,7 +98,7 @@ public class HuodongView : BaseUiView
     {
         Home.UI_Btn_TehuibaoxiangItem item = (Home.UI_Btn_TehuibaoxiangItem)context.sender;
         if (item.grayed) {
-            ui.ShowWindowForce(UiName.PopupMessage, (int)EnumPopupMessageType.warn, LanguageUtil.GetText(EnumLanguageTextId.unableToRepeatBuy));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.warn, LanguageUtil.GetText(EnumLanguageTextId.unableToRepeatBuy));
             return;
         }
         DictHuodongBaoxiang dictBaoxiang = (DictHuodongBaoxiang)item.data;
@@ -107,9 +107,9 @@ public class HuodongView : BaseUiView
         if (item.m_ctrl_condition.selectedIndex == (int)EnumPropEnough.lack) {
             ConfirmBoxObject confirmBoxObject = new ConfirmBoxObject();
             confirmBoxObject.onOk = () => {
-                ui.ShowWindow(UiName.Shangcheng, false);
+                ui.ShowWindow(WinNames.Shangcheng, false);
             };
-            ui.ShowWindow(UiName.MaiZuanshiConfirm, confirmBoxObject);
+            ui.ShowWindow(WinNames.MaiZuanshiConfirm, confirmBoxObject);
         } else {
             ConfirmBoxObject confirmBoxObject = new ConfirmBoxObject() {
                 Title = dictBaoxiang.name,
@@ -124,13 +124,13 @@ public class HuodongView : BaseUiView
                     request.Request(dictBaoxiang.id);
                 },
             };
-            ui.ShowWindow(UiName.MaiBaoxiangConfirm, confirmBoxObject);
+            ui.ShowWindow(WinNames.MaiBaoxiangConfirm, confirmBoxObject);
         }
     }
 
     public void RefreshHuodongZiyuan()
     {
-        if (!ui.IsInShow(UiName.Huodong)) {
+        if (!ui.IsInShow(WinNames.Huodong)) {
             return;
         }
 
@@ -153,7 +153,7 @@ public class HuodongView : BaseUiView
 
     public void RefreshZiyuanCountDown()
     {
-        if (!ui.IsInShow(UiName.Huodong)) {
+        if (!ui.IsInShow(WinNames.Huodong)) {
             return;
         }
 
@@ -183,7 +183,7 @@ public class HuodongView : BaseUiView
     {
         Home.UI_Btn_TehuiziyuanItem item = (Home.UI_Btn_TehuiziyuanItem)context.sender;
         if (item.grayed) {
-            ui.ShowWindowForce(UiName.PopupMessage, (int)EnumPopupMessageType.warn, LanguageUtil.GetText(EnumLanguageTextId.unableToRepeatBuy));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.warn, LanguageUtil.GetText(EnumLanguageTextId.unableToRepeatBuy));
             return;
         }
         DictHuodongZiyuan dictZiyuan = (DictHuodongZiyuan)item.data;
@@ -192,9 +192,9 @@ public class HuodongView : BaseUiView
         if (item.m_ctrl_condition.selectedIndex == (int)EnumPropEnough.lack) {
             ConfirmBoxObject confirmBoxObject = new ConfirmBoxObject();
             confirmBoxObject.onOk = () => {
-                ui.ShowWindow(UiName.Shangcheng, false);
+                ui.ShowWindow(WinNames.Shangcheng, false);
             };
-            ui.ShowWindow(UiName.MaiZuanshiConfirm, confirmBoxObject);
+            ui.ShowWindow(WinNames.MaiZuanshiConfirm, confirmBoxObject);
         } else {
             ConfirmBoxObject confirmBoxObject = new ConfirmBoxObject() {
                 Title = dictZiyuan.name,
@@ -210,7 +210,7 @@ public class HuodongView : BaseUiView
                     request.Request(dictZiyuan.id);
                 },
             };
-            ui.ShowWindow(UiName.MaiZiyuanConfirm, confirmBoxObject);
+            ui.ShowWindow(WinNames.MaiZiyuanConfirm, confirmBoxObject);
         }
     }
 }

@@ -16,10 +16,10 @@ public class JiaoxueView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (Home.UI_Jiaoxue)ui.RegisiterWindow<MaskWindow>(this, true, UiName.TranslucentMask);
+        m_main = (Home.UI_Jiaoxue)ui.RegisiterWindow<MaskWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_tile_confirm.onClick.Add(OnTileGuideComfirm);
-        this.ui.GetWindow(UiName.Jiaoxue).onAddedToStage.Add(delegate { Time.timeScale = 0; });
-        this.ui.GetWindow(UiName.Jiaoxue).onRemovedFromStage.Add(delegate { Time.timeScale = 1; });
+        this.ui.GetWindow(WinNames.Jiaoxue).onAddedToStage.Add(delegate { Time.timeScale = 0; });
+        this.ui.GetWindow(WinNames.Jiaoxue).onRemovedFromStage.Add(delegate { Time.timeScale = 1; });
     }
 
     public override void OnShow()
@@ -36,6 +36,6 @@ public class JiaoxueView : BaseUiView
 
     private void OnTileGuideComfirm()
     {
-        ui.CloseWindow(UiName.Jiaoxue);
+        ui.CloseWindow(WinNames.Jiaoxue);
     }
 }

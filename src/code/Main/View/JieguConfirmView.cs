@@ -17,7 +17,7 @@ public class JieguConfirmView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (Home.UI_JieguConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiName.TranslucentMaskFullScreen);
+        m_main = (Home.UI_JieguConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMaskFullScreen);
         m_main.m_btn_canel.onClick.Add(OnLeftButton);
         m_main.m_btn_confirm.onClick.Add(OnRightButton);
     }
@@ -43,7 +43,7 @@ public class JieguConfirmView : BaseUiView
                 confirmBoxObject.onCancel();
             }
         }
-        ui.CloseWindow(UiName.JieguConfirm);
+        ui.CloseWindow(WinNames.JieguConfirm);
     }
 
     private void OnRightButton()
@@ -53,6 +53,6 @@ public class JieguConfirmView : BaseUiView
                 confirmBoxObject.onOk();
             }
         }
-        ui.CloseWindow(UiName.JieguConfirm);
+        ui.CloseWindow(WinNames.JieguConfirm);
     }
 }

@@ -4,6 +4,7 @@ using HellWarriorsBase.Message;
 using strange.extensions.mediation.impl;
 using System.Collections.Generic;
 using JALVEDOR.Game.GameDataCenter;
+using HellWarriorsBase.Table;
 
 public class JieguMediator : BaseMediator<JieguView>
 {
@@ -53,7 +54,7 @@ public class JieguView : BaseUiView, IJinengMaster
 
     public override void OnCreate()
     {
-        m_main = (Home.UI_Jiegu)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiName.TranslucentMask);
+        m_main = (Home.UI_Jiegu)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_list.onClickItem.Add(OnSelectedHeroItem);
         jineng = new HeroJinengObject(this, m_main.m_label_jineng);
         jineng.Create();
@@ -79,11 +80,11 @@ public class JieguView : BaseUiView, IJinengMaster
 
     public void JieguComplete()
     {
-        if (!ui.IsInShow(UiName.Jiegu)) {
+        if (!ui.IsInShow(WinNames.Jiegu)) {
             return;
         }
         DictProp dictProp = db.Get<DictProp>((int)EnumProp.itemLvupMaterial);
-        ui.ShowWindowForce(UiName.PopupMessage, (int)EnumPopupMessageType.prop, string.Format("{0}+{1}", dictProp.name, convertCount), "#FFE033", "#E74700");
+        ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.prop, string.Format("{0}+{1}", dictProp.name, convertCount), "#FFE033", "#E74700");
         Init();
     }
 
@@ -159,7 +160,7 @@ public class JieguView : BaseUiView, IJinengMaster
     private void OnClickJiegu()
     {
         if (selectedIndexList.Count == 0) {
-            ui.ShowWindowForce(UiName.PopupMessage, (int)EnumPopupMessageType.warn, LanguageUtil.GetText(EnumLanguageTextId.weixuanzeyongbing));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.warn, LanguageUtil.GetText(EnumLanguageTextId.weixuanzeyongbing));
         } else {
             int propConvertSum;
             List<long> selectedHeroIdList;
@@ -173,7 +174,7 @@ public class JieguView : BaseUiView, IJinengMaster
                 RequestJiegu request = new RequestJiegu();
                 request.Request(selectedHeroIdList);
             };
-            ui.ShowWindow(UiName.JieguConfirm, confirmBox);
+            ui.ShowWindow(WinNames.JieguConfirm, confirmBox);
         }
     }
 
@@ -194,12 +195,12 @@ public class JieguView : BaseUiView, IJinengMaster
     {
         MsgHero msgHero = SelectedHero;
         if (msgHero != null) {
-            ui.ShowWindow(UiName.YongbingTianfu, msgHero);
+            ui.ShowWindow(WinNames.YongbingTianfu, msgHero);
         }
     }
 
     public void ShowJinengHezuoShuoming(int skillComboId)
     {
-        ui.ShowWindow(UiName.JinengHezuoShuoming, skillComboId);
+        ui.ShowWindow(WinNames.JinengHezuoShuoming, skillComboId);
     }
 }

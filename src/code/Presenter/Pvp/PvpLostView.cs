@@ -16,7 +16,7 @@ public class PvpLostView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_PvpLost)ui.RegisiterWindow<MaskWindow>(this, true, WinCacheNames.TranslucentMask);
+        m_main = (UI_PvpLost)ui.RegisiterWindow<MaskWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_back.onClick.Add(() =>
         {
             ui.CloseWindow(WinNames.PvpLost);

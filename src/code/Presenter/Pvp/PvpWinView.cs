@@ -16,7 +16,7 @@ public class PvpWinView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_PvpWin)ui.RegisiterWindow<MaskWindow>(this, true, WinCacheNames.TranslucentMask);
+        m_main = (UI_PvpWin)ui.RegisiterWindow<MaskWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_back.onClick.Add(() =>
         {
             ui.CloseWindow(WinNames.LevelWin);

@@ -65,7 +65,7 @@ public class XuanrenView : BaseUiView
     private void OnClickRandomName()
     {
         DictMakeName dictMakeName = db.Get<DictMakeName>(1);
-        string nickname = HellWarriorsBase.MakeNameUtil.GetRandomName(dictMakeName.xingArray, dictMakeName.mingArray);
+        string nickname = MakeNameUtil.GetRandomName(dictMakeName.xingArray, dictMakeName.mingArray);
         m_main.m_text_inputName.text = nickname;
     }
 

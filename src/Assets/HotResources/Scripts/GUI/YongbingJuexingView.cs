@@ -66,7 +66,7 @@ public class YongbingJuexingView : BaseUiView
 
         m_main.m_bar_star.value = hero.juexingTimes * 100 / dictHero.maxJuexingTimes;
 
-        int oldFight = hero.fight;
+        long oldFight = hero.fight;
         m_main.m_label_fight.m_text_value.text = MathUtil.Simplify1000ToStr(oldFight);
 
         int oldLife = HeroUtil.GetShengming(hero.attributeDict, hero.grow);

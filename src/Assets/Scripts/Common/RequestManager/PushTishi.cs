@@ -64,7 +64,7 @@ class PushTishi : MessageRequest
         confirmObj.Content = string.Format(dictBuyJinbi.descr, MathUtil.Simplify1000ToStr(dictChapter.buyJinbiCount));
         confirmObj.onOk = () =>
         {
-            if (!PlayerUtil.IsPropReady(player.propDict, DictPropFilter.ZUANSHI_ID, dictBuyJinbi.costZuanshi))
+            if (!PlayerUtil.IsPropReady(player.propDict, HellWarriors.Enum.EnumProp.ZUANSHI_ID, dictBuyJinbi.costZuanshi))
             {
                 ConfirmBoxObject confirmObj1 = new ConfirmBoxObject();
                 confirmObj1.onOk = () =>

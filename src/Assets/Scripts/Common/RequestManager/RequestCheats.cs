@@ -49,7 +49,7 @@ class RequestCheats : MessageRequest
 
     protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
     {
-        if (returnCode != MsgReturnCode.Success)
+        if (returnCode != ReturnCode.Success)
         {
             return;
         }

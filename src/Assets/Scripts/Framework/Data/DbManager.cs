@@ -10,6 +10,18 @@ public class DbManager
 
 	private SQLiteConnection conn;
 
+	// Before the loading has changed it, the db is the shipped one of the language (like a db built into the scene).
+	private SQLiteConnection Conn
+	{
+		get
+		{
+			for (var e = BundleManager.LoadAssetAsync<TextAsset>("language/" + LanguageUtil.ReadLanguage() + "/db", "db", null, ChangeDb); conn == null && e.MoveNext(); )
+			{
+			}
+			return conn;
+		}
+	}
+
 	public void ChangeDb(TextAsset db)
 	{
 		var newConn = new SQLiteConnection(":memory:");
@@ -37,11 +49,11 @@ public class DbManager
 
 	public List<object> GetList<T>() where T : new()
 	{
-		return conn.Query(conn.GetMapping<T>(), "select * from " + typeof(T).Name);
+		return Conn.Query(Conn.GetMapping<T>(), "select * from " + typeof(T).Name);
 	}
 
 	public List<T> GetList<T>(string sql) where T : new()
 	{
-		return conn.Query<T>(sql);
+		return Conn.Query<T>(sql);
 	}
 }

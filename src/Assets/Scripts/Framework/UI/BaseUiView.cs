@@ -28,4 +28,15 @@ public class BaseUiView : View
 		o.y = o.parent.GlobalToLocal(Vector2.zero).y;
 		o.height = GRoot.inst.height;
 	}
+
+	// o's position in its window's content pane.
+	protected Vector2 GetXY(GObject o)
+	{
+		GComponent pane = o.parent;
+		while (pane.parent != null && !(pane.parent is Window) && !(pane.parent is GRoot))
+		{
+			pane = pane.parent;
+		}
+		return pane.GlobalToLocal(o.LocalToGlobal(Vector2.zero));
+	}
 }

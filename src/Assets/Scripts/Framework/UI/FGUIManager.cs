@@ -49,6 +49,13 @@ public class FGUIManager
 		}
 	}
 
+	// AddPackage as a loading task (a coroutine), a frame later.
+	public System.Collections.IEnumerator AddPackageAsync(string pkg, Action bindAll)
+	{
+		yield return null;
+		AddPackage(pkg, bindAll);
+	}
+
 	public GComponent RegisiterWindow<T>(BaseUiView view, bool isStack = true, string maskName = null) where T : BaseWindow, new()
 	{
 		string name = NameOf(view);
@@ -99,13 +106,14 @@ public class FGUIManager
 			win.HideImmediately();
 		}
 		win.view.args = args ?? new object[0];
-		win.view.OnShow();
 		int i = shown.Count;
 		while (i > 0 && Layer(shown[i - 1].name) > Layer(name))
 		{
 			i--;
 		}
 		shown.Insert(i, win);
+		// in the list first: views refresh in OnShow only when IsInShow
+		win.view.OnShow();
 		GRoot.inst.ShowWindow(win);
 		Arrange();
 		if (win.isStack && onShowWindowListChange != null)

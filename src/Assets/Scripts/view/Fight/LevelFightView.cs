@@ -69,13 +69,13 @@ public class LevelFightView : BaseUiView
 		dictMineLevel = db.Get<DictMineLevel> (mineLevel.dictMineLevelId);
 
 		SetFight (player.heroGroups [player.curGroupIndex].fight);
-		SetGold (PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumPropType.Jinbi));
-		SetDiamond (PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumPropType.Zuanshi));
+		SetGold (PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumProp.Jinbi));
+		SetDiamond (PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumProp.Zuanshi));
 		SetMianbao ();
         SetProp (PlayerUtil.GetAllPropCount(mineLevel.propDict, (int)EnumPropProperty.Normal, (int)EnumPropProperty.King) + PlayerUtil.GetAllHeroCount(mineLevel.heroDict));
-		SetHeianCount ((int)PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumDictPropId.b101));
-		SetHuobaCount ((int)PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumDictPropId.b102));
-		SetYaoshi ((int)PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumDictPropId.Yaoshi));
+		SetHeianCount ((int)PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumProp.b101));
+		SetHuobaCount ((int)PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumProp.b102));
+		SetYaoshi ((int)PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumProp.Yaoshi));
 		SetFeng (LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevel, (int)EnumFightAttributeType.feng), LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevelAdd, (int)EnumFightAttributeType.feng));
 		SetLin (LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevel, (int)EnumFightAttributeType.lin), LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevelAdd, (int)EnumFightAttributeType.lin));
 		SetHuo (LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevel, (int)EnumFightAttributeType.huo), LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevelAdd, (int)EnumFightAttributeType.huo));
@@ -112,11 +112,11 @@ public class LevelFightView : BaseUiView
 	{
 		switch ((EnumGameLevelType)dictMineLevel.levelType) {
 		case EnumGameLevelType.putong:
-			SetMianbao (PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumPropType.Speed));
+			SetMianbao (PlayerUtil.GetPropCount (mineLevel.propDict, (int)EnumProp.Speed));
 			break;
 		case EnumGameLevelType.wuxian:
 			MsgPlayer player = dm.GetData<MsgPlayer> ();
-			SetMianbao (PlayerUtil.GetPropCount (player.propDict, (int)EnumPropType.Speed));
+			SetMianbao (PlayerUtil.GetPropCount (player.propDict, (int)EnumProp.Speed));
 			break;
 		}
 	}
@@ -229,7 +229,7 @@ public class LevelFightView : BaseUiView
 		if (!ui.IsInShow ("LevelFight"))
 			return;
 
-		if (propUpdateIds.Contains ((int)EnumPropType.Speed)) {
+		if (propUpdateIds.Contains ((int)EnumProp.Speed)) {
 			SetMianbao ();
 		}
 	}
@@ -257,7 +257,7 @@ public class LevelFightView : BaseUiView
 		for (int i = 0; i < propUpdateList.Count; i++) {
 			MsgPropUpdate propUpdate = propUpdateList [i];
 			DictProp dictProp = db.Get<DictProp> (propUpdate.prop.dictId);
-			if (dictProp.id == (int)EnumDictPropId.Yaoshi)
+			if (dictProp.id == (int)EnumProp.Yaoshi)
 				FGUIIconFly.Instance.addShow.Emit (new PropIconFlyAdd (this), propUpdate.changedCount, propUpdate.flyNumber, from, dictProp, dictProp.flyAppearSound, dictProp.flyDisappearSound);
 			else
 				FGUIIconFly.Instance.add.Emit (new PropIconFlyAdd (this), propUpdate.changedCount, propUpdate.flyNumber, from, dictProp, dictProp.flyAppearSound, dictProp.flyDisappearSound);
@@ -337,7 +337,7 @@ public class LevelFightView : BaseUiView
 		Vector2 from = UiUtil.WorldToUiPoint (pos);
 		MsgMineLevel mineLevel = dm.GetData<MsgMineLevel> ();
 		DictMineLevel dictMineLevel = db.Get<DictMineLevel> (mineLevel.dictMineLevelId);
-		DictProp dictProp = db.Get<DictProp> ((int)EnumDictPropId.Yaoshi);
+		DictProp dictProp = db.Get<DictProp> ((int)EnumProp.Yaoshi);
 
 		FGUIIconFly.Instance.use.Emit (new YaoshiIconFlyUse (this, useEndCallback), dictMineLevel.yaoshiCount, 1, from, dictProp, dictProp.flyAppearSound, dictProp.flyDisappearSound);
 		UpdateUiPropIcon (dictProp, -dictMineLevel.yaoshiCount);

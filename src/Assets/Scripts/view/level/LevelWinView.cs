@@ -54,8 +54,8 @@ public class LevelWinView : BaseUiView
 		m_main.m_label_lin.title = string.Format ("[color=#FFFFFF]{0}[/color][color=#5ecb23]+{1}[/color]", LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevel, (int)HellWarriors.Enum.EnumFightAttributeType.lin), LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevelAdd, (int)HellWarriors.Enum.EnumFightAttributeType.lin));
 		m_main.m_label_huo.title = string.Format ("[color=#FFFFFF]{0}[/color][color=#5ecb23]+{1}[/color]", LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevel, (int)HellWarriors.Enum.EnumFightAttributeType.huo), LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevelAdd, (int)HellWarriors.Enum.EnumFightAttributeType.huo));
 		m_main.m_label_shan.title = string.Format ("[color=#FFFFFF]{0}[/color][color=#5ecb23]+{1}[/color]", LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevel, (int)HellWarriors.Enum.EnumFightAttributeType.shan), LevelUtil.GetFenglinhuoshanLevel (mineLevel.fenglinhuoshanLevelAdd, (int)HellWarriors.Enum.EnumFightAttributeType.shan));
-		m_main.m_label_gold.title = MathUtil.Simplify1000ToStr (PlayerUtil.GetPropCount (mineLevel.propDict, (int)HellWarriors.Enum.EnumPropType.Jinbi));
-		m_main.m_label_zuanshi.title = MathUtil.Simplify1000ToStr (PlayerUtil.GetPropCount (mineLevel.propDict, (int)HellWarriors.Enum.EnumPropType.Zuanshi));
+		m_main.m_label_gold.title = MathUtil.Simplify1000ToStr (PlayerUtil.GetPropCount (mineLevel.propDict, (int)HellWarriors.Enum.EnumProp.Jinbi));
+		m_main.m_label_zuanshi.title = MathUtil.Simplify1000ToStr (PlayerUtil.GetPropCount (mineLevel.propDict, (int)HellWarriors.Enum.EnumProp.Zuanshi));
 		long propNumber = 0;
 		m_main.m_list.RemoveChildrenToPool ();
 		foreach (var item in mineLevel.heroDict) {

@@ -134,10 +134,10 @@ public class ZhenrongView : BaseUiView, IJinengMaster
 
         Dictionary<long, MsgHero> heroDict = player.heroDict;
 
-        m_main.m_btn_fenglinhuoshan.m_text_feng.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, AttributeType.WUGONG) + HeroUtil.GetAttributeValue(group.attributeDict, AttributeType.WUGONG));
-        m_main.m_btn_fenglinhuoshan.m_text_lin.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, AttributeType.BINGFA) + HeroUtil.GetAttributeValue(group.attributeDict, AttributeType.BINGFA));
-        m_main.m_btn_fenglinhuoshan.m_text_huo.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, AttributeType.QISHU) + HeroUtil.GetAttributeValue(group.attributeDict, AttributeType.QISHU));
-        m_main.m_btn_fenglinhuoshan.m_text_shan.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, AttributeType.ZHENSHOU) + HeroUtil.GetAttributeValue(group.attributeDict, AttributeType.ZHENSHOU));
+        m_main.m_btn_fenglinhuoshan.m_text_feng.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, (int)EnumFightAttributeType.WUGONG) + HeroUtil.GetAttributeValue(group.attributeDict, (int)EnumFightAttributeType.WUGONG, 0));
+        m_main.m_btn_fenglinhuoshan.m_text_lin.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, (int)EnumFightAttributeType.BINGFA) + HeroUtil.GetAttributeValue(group.attributeDict, (int)EnumFightAttributeType.BINGFA, 0));
+        m_main.m_btn_fenglinhuoshan.m_text_huo.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, (int)EnumFightAttributeType.QISHU) + HeroUtil.GetAttributeValue(group.attributeDict, (int)EnumFightAttributeType.QISHU, 0));
+        m_main.m_btn_fenglinhuoshan.m_text_shan.text = string.Empty + (HeroUtil.GetGroupHerosAttributeFenglinhuoshan(player, m_main.m_ctrl_team.selectedIndex, (int)EnumFightAttributeType.ZHENSHOU) + HeroUtil.GetAttributeValue(group.attributeDict, (int)EnumFightAttributeType.ZHENSHOU, 0));
 
         SetZhenrongList(HeroIdList, 0, -1);
     }
@@ -375,7 +375,7 @@ public class ZhenrongView : BaseUiView, IJinengMaster
 
             updateFightSignal.Dispatch();
 
-            ui.ShowWindowForce("PopupMessage", (int)POPUP_MESSAGE_TYPE.INFO, string.Format("{0}{1}", LanguageUtil.GetText(EnumLanguageTextId.qiehuanzhi), GetTeam(player.curGroupIndex).title));
+            ui.ShowWindowForce("PopupMessage", (int)EnumPopupMessageType.INFO, string.Format("{0}{1}", LanguageUtil.GetText(EnumLanguageTextId.qiehuanzhi), GetTeam(player.curGroupIndex).title));
 
             SetSelectFirst();
             Init();
@@ -430,7 +430,7 @@ public class ZhenrongView : BaseUiView, IJinengMaster
         Dictionary<long, MsgHero> heroDict = HeroDict;
         if(heroIdList.Count == heroDict.Count)
         {
-            ui.ShowWindowForce("PopupMessage", (int)POPUP_MESSAGE_TYPE.INFO, LanguageUtil.GetText(EnumLanguageTextId.wukeyongyongbing));
+            ui.ShowWindowForce("PopupMessage", (int)EnumPopupMessageType.INFO, LanguageUtil.GetText(EnumLanguageTextId.wukeyongyongbing));
         }
         else
         {
@@ -468,7 +468,7 @@ public class ZhenrongView : BaseUiView, IJinengMaster
         {
             if(dictGroupHeroCount.completedSectionId > 0)
             {
-                ui.ShowWindowForce("PopupMessage", (int)POPUP_MESSAGE_TYPE.INFO, dictGroupHeroCount.descr);
+                ui.ShowWindowForce("PopupMessage", (int)EnumPopupMessageType.INFO, dictGroupHeroCount.descr);
             }
 
             if(dictGroupHeroCount.costPropList.Count > 0)
@@ -512,7 +512,7 @@ public class ZhenrongView : BaseUiView, IJinengMaster
         List<long> heroIdList = HeroIdList;
         if(heroIdList.Count == heroDict.Count)
         {
-            ui.ShowWindowForce("PopupMessage", (int)POPUP_MESSAGE_TYPE.INFO, LanguageUtil.GetText(EnumLanguageTextId.wukeyongyongbing));
+            ui.ShowWindowForce("PopupMessage", (int)EnumPopupMessageType.INFO, LanguageUtil.GetText(EnumLanguageTextId.wukeyongyongbing));
         }
         else
         {
@@ -534,7 +534,7 @@ public class ZhenrongView : BaseUiView, IJinengMaster
 
         if(heroIdList.Count == 1)
         {
-            ui.ShowWindowForce("PopupMessage", (int)POPUP_MESSAGE_TYPE.INFO, LanguageUtil.GetText(EnumLanguageTextId.zhenrongbunengkong));
+            ui.ShowWindowForce("PopupMessage", (int)EnumPopupMessageType.INFO, LanguageUtil.GetText(EnumLanguageTextId.zhenrongbunengkong));
             return;
         }
         else

@@ -4,6 +4,7 @@ using FairyGUI;
 using DG.Tweening;
 using Home;
 using HellWarriorsBase.Message;
+using GallaTra.Message;
 using HellWarriorsBase.Table;
 using HellWarriors.Enum;
 

@@ -22,15 +22,15 @@ public class ZhanlipinView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_Zhanlipin)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiResource.Common.TranslucentMask);
+        m_main = (UI_Zhanlipin)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_close.onClick.Add(OnBack);
         m_main.m_btn_quit.onClick.Add(OnQuit);
         m_main.m_btn_zhandoushuoming.onClick.Add(OnClickZhandoushuoming);
-        ui.GetWindow(UiId.Zhanlipin).onAddedToStage.Add(delegate
+        ui.GetWindow(WinNames.Zhanlipin).onAddedToStage.Add(delegate
         {
             Time.timeScale = 0;
         });
-        ui.GetWindow(UiId.Zhanlipin).onRemovedFromStage.Add(delegate
+        ui.GetWindow(WinNames.Zhanlipin).onRemovedFromStage.Add(delegate
         {
             Time.timeScale = 1;
         });
@@ -89,22 +89,22 @@ public class ZhanlipinView : BaseUiView
         var box = new ConfirmBoxObject();
         box.onOk = delegate
         {
-            ui.CloseWindow(UiId.Zhanlipin);
+            ui.CloseWindow(WinNames.Zhanlipin);
             MsgMineLevel mineLevel = dm.GetData<MsgMineLevel>();
             fightEndSignal.Dispatch();
             var requestOverMineLevel = new RequestOverMineLevel();
             requestOverMineLevel.Request(mineLevel.tileIndex, false);
         };
-        ui.ShowWindow(UiId.QuitConfirm, box);
+        ui.ShowWindow(WinNames.QuitConfirm, box);
     }
     private void OnBack()
     {
-        ui.CloseWindow(UiId.Zhanlipin);
+        ui.CloseWindow(WinNames.Zhanlipin);
     }
 
     private void OnClickZhandoushuoming()
     {
-        ui.CloseWindow(UiId.Zhanlipin);
-        ui.ShowWindow(UiId.ZhandouShuoming);
+        ui.CloseWindow(WinNames.Zhanlipin);
+        ui.ShowWindow(WinNames.ZhandouShuoming);
     }
 }

@@ -33,7 +33,7 @@ public class ZhaohuanJiesuoView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_ZhaohuanJiesuo)ui.RegisiterWindow<MaskWindow>(this, true, UiResource.Common.BlackMask);
+        m_main = (UI_ZhaohuanJiesuo)ui.RegisiterWindow<MaskWindow>(this, true, WinNames.BlackMask);
         m_main.m_btn_zhaohuan.onClick.Add(closeAboveHomeSignal.Dispatch);
     }
 

@@ -51,7 +51,7 @@ public class ZhaohuanView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_Zhaohuan)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiResource.Common.TranslucentMask);
+        m_main = (UI_Zhaohuan)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         OnCreateZhaohuan();
     }
 
@@ -68,7 +68,7 @@ public class ZhaohuanView : BaseUiView
 
     private void OnCreateZhaohuan()
     {
-        m_main.m_frame.m_closeButton.onClick.Add(() => { changeHomeTabSignal.Dispatch((int)EnumFrameIndex.Zhaohuan); });
+        m_main.m_frame.m_closeButton.onClick.Add(() => { changeHomeTabSignal.Dispatch((int)EnumHomeTab.Zhaohuan); });
         m_main.m_label.m_btn_jiesuo.onClick.Add(OnShowZhaohuanJiesuo);
         m_main.m_label.m_btn_yuanlishuoming.onClick.Add(OnShowYuanliShuoming);
     }
@@ -81,18 +81,18 @@ public class ZhaohuanView : BaseUiView
 
     private void OnShowZhaohuanJiesuo()
     {
-        ui.ShowWindow(UiId.ZhaohuanJiesuo);
+        ui.ShowWindow(WinNames.ZhaohuanJiesuo);
     }
 
     private void OnShowYuanliShuoming()
     {
-        ui.ShowWindow(UiId.YuanliShuoming);
+        ui.ShowWindow(WinNames.YuanliShuoming);
     }
 
 
     public void RefreshYongbingZhaohuan()
     {
-        if (!ui.IsInShow(UiId.Zhaohuan)) return;
+        if (!ui.IsInShow(WinNames.Zhaohuan)) return;
         MsgPlayer player = dm.GetData<MsgPlayer>();
         var m = m_main;
         var list = m.m_label.m_list_yongbing;
@@ -110,7 +110,7 @@ public class ZhaohuanView : BaseUiView
     {
         var item = (UI_Btn_ZhaohuanYongbongItem)listYongbing.AddItemFromPool();
         item.SetPivot(0.5f, 0.5f);
-        var conditionMet = PlayerUtil.IsPropReady(player.propDict, (int)EnumOriginPropId.ZUANSHI, dictChoujiang.choujiangCost);
+        var conditionMet = PlayerUtil.IsPropReady(player.propDict, (int)EnumProp.ZUANSHI, dictChoujiang.choujiangCost);
         item.m_ctrl_condition.selectedIndex = conditionMet ? 1 : 0;
         item.icon = FGUIManager.Instance.GetIconUrl("Home", dictChoujiang.icon);
         item.m_text_name.text = dictChoujiang.name;
@@ -124,7 +124,7 @@ public class ZhaohuanView : BaseUiView
 
     public void RefreshYuanliZhaohuan()
     {
-        if (!ui.IsInShow(UiId.Zhaohuan)) return;
+        if (!ui.IsInShow(WinNames.Zhaohuan)) return;
         MsgPlayer player = dm.GetData<MsgPlayer>();
         var m = m_main;
         m.m_label.m_text_remainTimes.text = string.Empty + player.yuanliZhaohuanTimeUp.refreshTimes;
@@ -139,7 +139,7 @@ public class ZhaohuanView : BaseUiView
             var hero = db.Get<DictHero>(gen.dictHeroId);
             var item = (UI_Btn_ZhaohuanYuanliItem)list.AddItemFromPool();
             item.SetPivot(0.5f, 0.5f);
-            var conditionMet = PlayerUtil.IsPropReady(player.propDict, (int)EnumOriginPropId.YUANLISUIPIAN, hero.yuanliZhaohuanCost);
+            var conditionMet = PlayerUtil.IsPropReady(player.propDict, (int)EnumProp.YUANLISUIPIAN, hero.yuanliZhaohuanCost);
             isAnyOneCanZhaohuan |= conditionMet;
             item.m_ctrl_condition.selectedIndex = conditionMet ? 1 : 0;
             UiUtil.SetHeroIcon(item.m_icon, hero);
@@ -156,10 +156,10 @@ public class ZhaohuanView : BaseUiView
 
     public void RefreshYuanliZhaohuanCountDown()
     {
-        if (!ui.IsInShow(UiId.Zhaohuan)) return;
+        if (!ui.IsInShow(WinNames.Zhaohuan)) return;
         MsgPlayer player = dm.GetData<MsgPlayer>();
         var m = m_main;
-        m.m_label.m_label_suipian.text = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(player.propDict, (int)EnumOriginPropId.YUANLISUIPIAN));
+        m.m_label.m_label_suipian.text = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(player.propDict, (int)EnumProp.YUANLISUIPIAN));
         m.m_label.m_text_refreshTime.text = MathUtil.DoubleToCountDownStr(player.yuanliZhaohuanTimeUp.waitingTime);
     }
 
@@ -173,14 +173,14 @@ public class ZhaohuanView : BaseUiView
         var dictPlayer = PlayerUtil.GetDictPlayer(player);
         if (player.heroDict.Count >= dictPlayer.maxHeroCount)
         {
-            ui.ShowWindowForce(UiId.PopupMessage, (int)EnumPopupMessage.TOAST, LanguageUtil.GetText(EnumLanguageTextId.chaochuyongbingshangxian));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.TOAST, LanguageUtil.GetText(EnumLanguageTextId.chaochuyongbingshangxian));
             return;
         }
         if (item.m_ctrl_condition.selectedIndex == 0)
         {
             ConfirmBoxObject box = new ConfirmBoxObject();
-            box.onOk = () => { ui.ShowWindow(UiId.Shangcheng, false); };
-            ui.ShowWindow(UiId.MaiZuanshiConfirm, box);
+            box.onOk = () => { ui.ShowWindow(WinNames.Shangcheng, false); };
+            ui.ShowWindow(WinNames.MaiZuanshiConfirm, box);
         }
         else
         {
@@ -195,7 +195,7 @@ public class ZhaohuanView : BaseUiView
                     request.Request(dictChoujiang.id);
                 }
             };
-            ui.ShowWindow(UiId.ZhaohuanYongbingConfirm, box);
+            ui.ShowWindow(WinNames.ZhaohuanYongbingConfirm, box);
         }
     }
 
@@ -205,18 +205,18 @@ public class ZhaohuanView : BaseUiView
         UI_Btn_ZhaohuanYuanliItem item = (UI_Btn_ZhaohuanYuanliItem)context.sender;
         if (player.yuanliZhaohuanTimeUp.refreshTimes <= 0)
         {
-            ui.ShowWindowForce(UiId.PopupMessage, (int)EnumPopupMessage.TOAST, LanguageUtil.GetText(EnumLanguageTextId.zhaohuanCishuBuzu));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.TOAST, LanguageUtil.GetText(EnumLanguageTextId.zhaohuanCishuBuzu));
             return;
         }
         var dictPlayer = PlayerUtil.GetDictPlayer(player);
         if (player.heroDict.Count >= dictPlayer.maxHeroCount)
         {
-            ui.ShowWindowForce(UiId.PopupMessage, (int)EnumPopupMessage.TOAST, LanguageUtil.GetText(EnumLanguageTextId.chaochuyongbingshangxian));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.TOAST, LanguageUtil.GetText(EnumLanguageTextId.chaochuyongbingshangxian));
             return;
         }
         if (item.m_ctrl_condition.selectedIndex == 0)
         {
-            ui.ShowWindowForce(UiId.PopupMessage, (int)EnumPopupMessage.TOAST, LanguageUtil.GetText(EnumLanguageTextId.yuanlisuipianBuzu));
+            ui.ShowWindowForce(WinNames.PopupMessage, (int)EnumPopupMessageType.TOAST, LanguageUtil.GetText(EnumLanguageTextId.yuanlisuipianBuzu));
             return;
         }
         var m = m_main;
@@ -232,6 +232,6 @@ public class ZhaohuanView : BaseUiView
                 request.Request(gen.id);
             }
         };
-        ui.ShowWindow(UiId.ZhaohuanYuanliConfirm, clickBox);
+        ui.ShowWindow(WinNames.ZhaohuanYuanliConfirm, clickBox);
     }
 }

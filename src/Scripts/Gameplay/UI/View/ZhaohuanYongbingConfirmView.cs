@@ -22,7 +22,7 @@ public class ZhaohuanYongbingConfirmView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_ZhaohuanYongbingConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiResource.Common.TranslucentMaskFullScreen);
+        m_main = (UI_ZhaohuanYongbingConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMaskFullScreen);
         m_main.m_btn_canel.onClick.Add(OnCanel);
         m_main.m_btn_confirm.onClick.Add(OnOk);
     }
@@ -48,7 +48,7 @@ public class ZhaohuanYongbingConfirmView : BaseUiView
         {
             confirmBoxObject.onCancel();
         }
-        ui.CloseWindow(UiId.ZhaohuanYongbingConfirm);
+        ui.CloseWindow(WinNames.ZhaohuanYongbingConfirm);
     }
 
     private void OnOk()
@@ -57,6 +57,6 @@ public class ZhaohuanYongbingConfirmView : BaseUiView
         {
             confirmBoxObject.onOk();
         }
-        ui.CloseWindow(UiId.ZhaohuanYongbingConfirm);
+        ui.CloseWindow(WinNames.ZhaohuanYongbingConfirm);
     }
 }

@@ -29,7 +29,7 @@ public class ZhaohuanYongbingView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_ZhaohuanYongbing)ui.RegisiterWindow<MaskWindow>(this, true, UiResource.Common.BlackMaskFullScreen);
+        m_main = (UI_ZhaohuanYongbing)ui.RegisiterWindow<MaskWindow>(this, true, WinNames.BlackMaskFullScreen);
     }
 
     public override void OnShow()
@@ -103,7 +103,7 @@ public class ZhaohuanYongbingView : BaseUiView
                 if (!player.gettedHeroGroupList.Contains(dictHero.heroGroupId))
                 {
                     player.gettedHeroGroupList.Add(dictHero.heroGroupId);
-                    ui.ShowWindow(UiId.YongbingZhanshi, heroUpdate.hero, new Action(NextItemAnim));
+                    ui.ShowWindow(WinNames.YongbingZhanshi, heroUpdate.hero, new Action(NextItemAnim));
                 }
                 else
                 {

@@ -22,7 +22,7 @@ public class ZhaohuanYuanliConfirmView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_ZhaohuanYuanliConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiResource.Common.TranslucentMaskFullScreen);
+        m_main = (UI_ZhaohuanYuanliConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMaskFullScreen);
         m_main.m_btn_canel.onClick.Add(OnCanel);
         m_main.m_btn_confirm.onClick.Add(OnOk);
     }
@@ -49,7 +49,7 @@ public class ZhaohuanYuanliConfirmView : BaseUiView
         {
             confirmBoxObject.onCancel();
         }
-        ui.CloseWindow(UiId.ZhaohuanYuanliConfirm);
+        ui.CloseWindow(WinNames.ZhaohuanYuanliConfirm);
     }
 
     private void OnOk()
@@ -58,6 +58,6 @@ public class ZhaohuanYuanliConfirmView : BaseUiView
         {
             confirmBoxObject.onOk();
         }
-        ui.CloseWindow(UiId.ZhaohuanYuanliConfirm);
+        ui.CloseWindow(WinNames.ZhaohuanYuanliConfirm);
     }
 }

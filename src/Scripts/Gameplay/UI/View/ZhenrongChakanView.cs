@@ -35,7 +35,7 @@ public class ZhenrongChakanView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_ZhenrongChakan)ui.RegisiterWindow<MaskZoomWindow>(this, true, UiResource.Common.TranslucentMask);
+        m_main = (UI_ZhenrongChakan)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_jingji.onClick.Add(closeAboveHomeSignal.Dispatch);
     }
 

@@ -21,7 +21,7 @@ public class YuekaView : BaseUiView
 		DictPlayer dictPlayer_1 = PlayerUtil.GetDictPlayer (1);
 
 		var award_item = (UI_YuekaAwardItem)m_main.m_awardList.GetChildAt (0);
-		DictProp dictProp_2 = db.Get<DictProp> ((int)PropId.zuanshi_bangding);
+		DictProp dictProp_2 = db.Get<DictProp> ((int)EnumProp.zuanshi_bangding);
 		award_item.m_icon_prop.m_ctrl_state.selectedIndex = 1;
 		award_item.m_icon_prop.icon = FGUIManager.Instance.GetIconUrl ("Home", dictProp_2.icon);
 		award_item.m_icon_prop.m_text_count.text = string.Empty + dictPlayer_1.awardZuanshiCount;
@@ -29,7 +29,7 @@ public class YuekaView : BaseUiView
 		award_item.m_text_desc.text = dictProp_2.descr;
 
 		award_item = (UI_YuekaAwardItem)m_main.m_awardList.GetChildAt (1);
-		DictProp dictProp_5 = db.Get<DictProp> ((int)PropId.yuanlisuipian);
+		DictProp dictProp_5 = db.Get<DictProp> ((int)EnumProp.yuanlisuipian);
 		award_item.m_icon_prop.m_ctrl_state.selectedIndex = 1;
 		award_item.m_icon_prop.icon = FGUIManager.Instance.GetIconUrl ("Home", dictProp_5.icon);
 		award_item.m_icon_prop.m_text_count.text = string.Empty + dictPlayer_1.awardYuanlisuipianCount;

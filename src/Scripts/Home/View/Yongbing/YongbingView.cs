@@ -40,7 +40,7 @@ public class YongbingView : BaseUiView
     {
         m_main.m_frame.m_closeButton.onClick.Add(delegate
         {
-            changeHomeTabSignal.Dispatch(HomeTab.shouye.ToInt());
+            changeHomeTabSignal.Dispatch(EnumHomeTab.shouye.ToInt());
         });
         for (int i = 0; i < m_main.m_list.numItems; i++)
         {
@@ -128,7 +128,7 @@ public class YongbingView : BaseUiView
     public void UpdateProps(List<int> propUpdateIds)
     {
         if (!ui.IsInShow("Yongbing")) return;
-        if (propUpdateIds.Contains(ItemType.item.ToInt()) || propUpdateIds.Contains(ItemType.zuanshi.ToInt()))
+        if (propUpdateIds.Contains(EnumProp.item) || propUpdateIds.Contains(EnumProp.zuanshi))
         {
             RefreshZhenrongStateChange();
         }

@@ -12,7 +12,7 @@ public class QuitConfirmView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_QuitConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinCacheNames.TranslucentMaskFullScreen);
+        m_main = (UI_QuitConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMaskFullScreen);
         m_main.m_btn_canel.onClick.Add(OnCanel);
         m_main.m_btn_ok.onClick.Add(OnOk);
     }

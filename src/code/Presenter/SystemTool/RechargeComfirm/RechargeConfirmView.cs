@@ -12,7 +12,7 @@ public class RechargeConfirmView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_RechargeConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinCacheNames.TranslucentMaskFullScreen);
+        m_main = (UI_RechargeConfirm)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMaskFullScreen);
         m_main.m_btn_canel.onClick.Add(OnLeftButton);
         m_main.m_btn_confirm.onClick.Add(OnRightButton);
     }

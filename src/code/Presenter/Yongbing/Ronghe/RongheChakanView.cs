@@ -22,7 +22,7 @@ public class RongheChakanView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_RongheChakan)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinCacheNames.TranslucentMask);
+        m_main = (UI_RongheChakan)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_yongbing.onClick.Add(closeAboveHomeSignal.Dispatch);
     }
 

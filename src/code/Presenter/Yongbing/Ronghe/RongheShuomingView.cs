@@ -15,7 +15,7 @@ public class RongheShuomingView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_RongheShuoming)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinCacheNames.TranslucentMask);
+        m_main = (UI_RongheShuoming)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_yongbing.onClick.Add(closeAboveHomeSignal.Dispatch);
     }
 }

@@ -31,7 +31,7 @@ public class RongheView : BaseUiView
 
     public override void OnCreate()
     {
-        m_main = (UI_Ronghe)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinCacheNames.TranslucentMask);
+        m_main = (UI_Ronghe)ui.RegisiterWindow<MaskZoomWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_shuoming.onClick.Add(OnClickRongheShuoming);
         m_main.m_btn_first.onClick.Add(OnClickFirst);
         m_main.m_btn_second.onClick.Add(OnClickSecond);

@@ -16,7 +16,7 @@ public class RequestPvpRankFight : MessageRequest {
     public void Request(int enemyRanking, long enemyId) {
         this.enemyRanking = enemyRanking;
         this.enemyId = enemyId;
-        ui.ShowWindow(WindowType.FightTransition, new object[] {
+        ui.ShowWindow(WinNames.FightTransition, new object[] {
             new Action(OnShown)
         });
     }
@@ -25,7 +25,7 @@ public class RequestPvpRankFight : MessageRequest {
         messageContent.Add((byte)2, enemyRanking);
         messageContent.Add((byte)3, enemyId);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)18,
             messageContent,
             true,
@@ -45,8 +45,8 @@ public class RequestPvpRankFight : MessageRequest {
                 GetInstance<PvpRankTimeUpSignal>().Dispatch(pvpRankInfo.refreshTimeUp,pvpRankInfo.duihuanHeroGenList);
                 GetInstance<PvpRankCdTimeUpSignal>().Dispatch(pvpRankInfo.cdTimeUp);
                 GetInstance<UpdatePvpRankSignal>().Dispatch();
-                ui.ShowWindowForce(WindowType.PopupMessage, new object[] {
-                        PopupType.OK,
+                ui.ShowWindowForce(WinNames.PopupMessage, new object[] {
+                        EnumPopupMessageType.OK,
                         LanguageUtil.GetText(text)
                     });
             }
@@ -60,15 +60,15 @@ public class RequestPvpRankFight : MessageRequest {
                 GetInstance<UpdatePvpRankSignal>().Dispatch();
                 FightPvpRank.onFightBegin = delegate {
                     ui.CloseBackupWindow();
-                    ui.ShowWindow(WindowType.PvpFight);
+                    ui.ShowWindow(WinNames.PvpFight);
                     GetInstance<EnterPvpRankSignal>().Dispatch(pvpFight, delegate {
                         if (pvpFight.fightProcess.fightResult == 1) {
-                            ui.ShowWindow(WindowType.PvpWin);
+                            ui.ShowWindow(WinNames.PvpWin);
                         } else {
-                            ui.ShowWindow(WindowType.PvpLost);
+                            ui.ShowWindow(WinNames.PvpLost);
                         }
                     });
-                    ui.CloseWindow(WindowType.FightTransition);
+                    ui.CloseWindow(WinNames.FightTransition);
                 };
                 SceneManager.LoadScene(SceneType.FightPvpRank.ToString());
                 GameGlobal gameGlobal = dm.GetData<GameGlobal>();

@@ -12,7 +12,7 @@ public class RequestRonghe : MessageRequest {
         messageContent.Add((byte)2, firstHeroId);
         messageContent.Add((byte)3, secondHeroId);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)24,
             messageContent,
             true,

@@ -14,9 +14,9 @@ public class RequestServerState : MessageRequest {
     public void Request() {
         if (DebugSetting.Instance.isTengxun) {
             Action actionWX = () => {
-                ui.CloseWindow(WindowType.LoginTengxun);
+                ui.CloseWindow(WinNames.LoginTengxun);
                 string Text = UserManager.Instance is GameCenterUserImpl ? LanguageUtil.GetText(EnumLanguageTextId.dengluGamecenter) : String.Empty;
-                ui.ShowWindowForce(WindowType.Waiting, new object[] {
+                ui.ShowWindowForce(WinNames.Waiting, new object[] {
                     true,Text
                 });
                 UserManager.Instance.Login((isSuccess, userId) => {
@@ -29,9 +29,9 @@ public class RequestServerState : MessageRequest {
                 });
             };
             Action actionQQ = () => {
-                ui.CloseWindow(WindowType.LoginTengxun);
+                ui.CloseWindow(WinNames.LoginTengxun);
                 string Text = UserManager.Instance is GameCenterUserImpl ? LanguageUtil.GetText(EnumLanguageTextId.dengluGamecenter) : String.Empty;
-                ui.ShowWindowForce(WindowType.Waiting, new object[] {
+                ui.ShowWindowForce(WinNames.Waiting, new object[] {
                     true,Text
                 });
                 UserManager.Instance.Loginwx((isSuccess, userId) => {
@@ -44,13 +44,13 @@ public class RequestServerState : MessageRequest {
                 });
                 
             };
-            ui.ShowWindow(WindowType.LoginTengxun, new object[] {
+            ui.ShowWindow(WinNames.LoginTengxun, new object[] {
                 actionWX, actionQQ
             });
 
         } else {
             string Text = UserManager.Instance is GameCenterUserImpl ? LanguageUtil.GetText(EnumLanguageTextId.dengluGamecenter) : String.Empty;
-            ui.ShowWindowForce(WindowType.Waiting, new object[] {
+            ui.ShowWindowForce(WinNames.Waiting, new object[] {
                 true,Text
             });
             UserManager.Instance.Login((isSuccess, userId) => {
@@ -79,7 +79,7 @@ public class RequestServerState : MessageRequest {
             GetServerState();
             return;
         }
-        ui.CloseWindow(WindowType.Waiting);
+        ui.CloseWindow(WinNames.Waiting);
         GetServerStateSuccess param = jsonReceive.param;
         List<MsgGameServer> msgServers = param.msgServers;
         int lastLoginId = param.lastLoginId;
@@ -98,8 +98,8 @@ public class RequestServerState : MessageRequest {
         }
         GetInstance<ServerStateChangedSignal>().Dispatch(msgServers, loginedIdList);
         ui.CloseAllShowWindow();
-        ui.ShowWindow(WindowType.Cover);
-        ui.ShowWindow(WindowType.Login);
+        ui.ShowWindow(WinNames.Cover);
+        ui.ShowWindow(WinNames.Login);
 
 
         if (showGonggao && msgGonggao != null) {
@@ -110,7 +110,7 @@ public class RequestServerState : MessageRequest {
                 PlayerPrefs.SetInt("isShowGonggao",1);
             }
 
-            ui.ShowWindow(WindowType.Gonggao, new object[] {
+            ui.ShowWindow(WinNames.Gonggao, new object[] {
                 msgGonggao
             });
 

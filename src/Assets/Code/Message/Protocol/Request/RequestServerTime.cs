@@ -8,7 +8,7 @@ public class RequestServerTime : MessageRequest {
     public void Request() {
         Dictionary<byte, object> messageContent = new Dictionary<byte, object>();
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)10,
             messageContent,
             true,

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using HellWarriorsBase.Message;
+using GallaTra.Message;
 using UnityEngine;
 using System;
 
@@ -13,7 +14,7 @@ public class RequestSetNewPlayer : MessageRequest {
         messageContent.Add((byte)2, name);
         messageContent.Add((byte)3, heroPresetId);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)35,
             messageContent,
             true,
@@ -32,7 +33,7 @@ public class RequestSetNewPlayer : MessageRequest {
         player.name = newName;
         GetInstance<UpdatePlayerNameSignal>().Dispatch();
         GetInstance<PlayerUpdateSignal>().Dispatch(update);
-        ui.CloseWindow(WindowType.Xuanren);
+        ui.CloseWindow(WinNames.Xuanren);
         MsgGameServer server =dm.GetData<MsgGameServer>();
         UserManager.Instance.SetDataCreateRole(player.id,player.name,1,server.id,server.name,0,player.vipLevel,"无帮派",(long)TimeUtil.ConvertDateTimeToDouble(DateTime.Now),-1);
         UserManager.Instance.SetDataLevelUp(player.id,player.name,1,server.id,server.name,0,player.vipLevel,"无帮派",-1,-1);

@@ -11,7 +11,7 @@ public class RequestUpdateGroupHero : MessageRequest {
         messageContent.Add((byte)2, groupIndex);
         messageContent.Add((byte)3, ProtocolUtil.Serialize(updates));
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)21,
             messageContent,
             true,

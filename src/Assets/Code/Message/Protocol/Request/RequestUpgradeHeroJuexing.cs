@@ -11,8 +11,8 @@ public class RequestUpgradeHeroJuexing : MessageRequest {
         messageContent.Add((byte)2, heroId);
         messageContent.Add((byte)3, false);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
-            (byte)12,
+            Actor.server,
+            OperationRequestCode.UpgradeHeroJuexing,
             messageContent,
             true,
             false

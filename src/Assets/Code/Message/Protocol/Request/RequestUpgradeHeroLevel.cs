@@ -11,7 +11,7 @@ public class RequestUpgradeHeroLevel : MessageRequest {
         messageContent.Add((byte)2, heroId);
         messageContent.Add((byte)3, isMore);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)12,
             messageContent,
             true,

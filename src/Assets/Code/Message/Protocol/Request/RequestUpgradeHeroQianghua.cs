@@ -11,7 +11,7 @@ public class RequestUpgradeHeroQianghua : MessageRequest {
         messageContent.Add((byte)2, heroId);
         messageContent.Add((byte)3, addRate);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)13,
             messageContent,
             true,

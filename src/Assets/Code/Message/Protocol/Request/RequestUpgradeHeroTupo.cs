@@ -11,8 +11,8 @@ public class RequestUpgradeHeroTupo : MessageRequest {
         messageContent.Add((byte)2, heroId);
         messageContent.Add((byte)3,0);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
-            (byte)13,
+            Actor.server,
+            OperationRequestCode.UpgradeHeroTupo,
             messageContent,
             true,
             false

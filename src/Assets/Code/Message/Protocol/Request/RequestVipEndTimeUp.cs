@@ -10,7 +10,7 @@ public class RequestVipEndTimeUp  : MessageRequest
     public void Request() {
         Dictionary<byte, object> messageContent = new Dictionary<byte, object>();
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)37,
             messageContent,
             true,

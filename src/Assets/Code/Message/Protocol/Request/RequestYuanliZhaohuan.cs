@@ -11,7 +11,7 @@ public class RequestYuanliZhaohuan : MessageRequest {
         Dictionary<byte, object> messageContent = new Dictionary<byte, object>();
         messageContent.Add((byte)2, heroGenId);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)27,
             messageContent,
             true,
@@ -34,7 +34,7 @@ public class RequestYuanliZhaohuan : MessageRequest {
         GetInstance<YuanliZhaohuanTimeUpSignal>().Dispatch(cdTimeUp,zhaohuanHeroGenList);
 
         if(msgPlayerUpdate.heroUpdateList!=null && msgPlayerUpdate.heroUpdateList.Count>0){
-            ui.ShowWindow(WindowType.ZhaohuanYongbing,new object[] {
+            ui.ShowWindow(WinNames.ZhaohuanYongbing,new object[] {
                 msgPlayerUpdate.heroUpdateList
             });
         }

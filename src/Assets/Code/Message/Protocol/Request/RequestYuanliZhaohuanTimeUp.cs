@@ -11,7 +11,7 @@ public class RequestYuanliZhaohuanTimeUp  : MessageRequest
     public void Request() {
         Dictionary<byte, object> messageContent = new Dictionary<byte, object>();
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)28,
             messageContent,
             true,

@@ -13,7 +13,7 @@ public class RequestZhuanhuan  : MessageRequest
         messageContent.Add((byte)2, firstHeroId);
         messageContent.Add((byte)3, secondHeroId);
         SetOperationRequest(
-            SystemParams.APP_CODE_SERVER,
+            Actor.server,
             (byte)22,
             messageContent,
             true,

@@ -3,6 +3,7 @@ using FairyGUI;
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using HellWarriors.Enum;
+using HellWarriorsBase.Table;
 
 public class FightHudView : BaseUiView
 {

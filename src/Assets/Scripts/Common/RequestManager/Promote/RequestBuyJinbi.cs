@@ -21,7 +21,7 @@ public class RequestBuyJinbi : MessageRequest
 
     protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
     {
-        if (returnCode != MsgReturnCode.Success)
+        if (returnCode != ReturnCode.Success)
         {
             return;
         }
@@ -34,9 +34,9 @@ public class RequestBuyJinbi : MessageRequest
 
         for (int i = 0; i < player.propUpdateList.Count; i++)
         {
-            if (player.propUpdateList[i].prop.dictId == HellWarriorsBase.Table.DictPropFilter.JINBI_ID) // 金币增加了
+            if (player.propUpdateList[i].prop.dictId == HellWarriors.Enum.EnumProp.JINBI_ID) // 金币增加了
             {
-                HellWarriorsBase.Table.DictProp dictProp = db.Get<HellWarriorsBase.Table.DictProp>(HellWarriorsBase.Table.DictPropFilter.JINBI_ID);
+                HellWarriorsBase.Table.DictProp dictProp = db.Get<HellWarriorsBase.Table.DictProp>(HellWarriors.Enum.EnumProp.JINBI_ID);
 
                 this.ui.ShowWindowForce("PopupMessage",
                     2,

@@ -22,7 +22,7 @@ public class RequestBuyMianbao : MessageRequest
 
     protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
     {
-        if (returnCode != MsgReturnCode.Success)
+        if (returnCode != ReturnCode.Success)
         {
             return;
         }
@@ -35,9 +35,9 @@ public class RequestBuyMianbao : MessageRequest
 
         for (int i = 0; i < player.propUpdateList.Count; i++)
         {
-            if (player.propUpdateList[i].prop.dictId == HellWarriorsBase.Table.DictPropFilter.ZUANSHI_ID) // 钻石增加了
+            if (player.propUpdateList[i].prop.dictId == HellWarriors.Enum.EnumProp.ZUANSHI_ID) // 钻石增加了
             {
-                HellWarriorsBase.Table.DictProp dictProp = db.Get<HellWarriorsBase.Table.DictProp>(HellWarriorsBase.Table.DictPropFilter.ZUANSHI_ID);
+                HellWarriorsBase.Table.DictProp dictProp = db.Get<HellWarriorsBase.Table.DictProp>(HellWarriors.Enum.EnumProp.ZUANSHI_ID);
 
                 this.ui.ShowWindowForce("PopupMessage",
                     2,

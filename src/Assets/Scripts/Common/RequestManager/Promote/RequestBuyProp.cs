@@ -25,7 +25,7 @@ public class RequestBuyProp : MessageRequest
 
     protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
     {
-        if (returnCode != MsgReturnCode.Success)
+        if (returnCode != ReturnCode.Success)
         {
             return;
         }

@@ -22,7 +22,7 @@ public class RequestBuyWeizhi : MessageRequest
 
     protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
     {
-        if (returnCode != MsgReturnCode.Success)
+        if (returnCode != ReturnCode.Success)
         {
             return;
         }

@@ -21,7 +21,7 @@ public class RequestBuyHuodongBaoxiangRefreshTimeUp : MessageRequest
 
     protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
     {
-        if (returnCode != MsgReturnCode.Success)
+        if (returnCode != ReturnCode.Success)
         {
             return;
         }

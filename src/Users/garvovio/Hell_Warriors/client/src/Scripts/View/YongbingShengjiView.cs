@@ -261,7 +261,7 @@ public class YongbingShengjiView : BaseUiView
 
         if (player.buyJinbiTimesRefreshTimeUp.refreshTimes <= 0)
         {
-            ui.ShowWindowForce("PopupMessage", (int)EnumShowType.text, LanguageUtil.GetText(EnumLanguageTextId.goumaiCishuBuzu));
+            ui.ShowWindowForce("PopupMessage", (int)EnumPopupMessageType.text, LanguageUtil.GetText(EnumLanguageTextId.goumaiCishuBuzu));
             return;
         }
 
@@ -275,7 +275,7 @@ public class YongbingShengjiView : BaseUiView
         confirm.Content = string.Format(dictBuyJinbi.descr, MathUtil.Simplify1000ToStr(chapterDict.buyJinbiCount));
         confirm.onOk = () =>
         {
-            if (!PlayerUtil.IsPropReady(player.propDict, (long)EnumPropId.zuanshi, dictBuyJinbi.costZuanshi))
+            if (!PlayerUtil.IsPropReady(player.propDict, (long)EnumProp.zuanshi, dictBuyJinbi.costZuanshi))
             {
                 ConfirmBoxObject confirmBoxObject = new ConfirmBoxObject();
                 confirmBoxObject.onOk = () =>
@@ -336,7 +336,7 @@ public class YongbingShengjiView : BaseUiView
 
     public void Refresh()
     {
-        if (!ui.IsInShow(UiWindowKeys.YongbingShengji))
+        if (!ui.IsInShow(WinNames.YongbingShengji))
         {
             return;
         }
@@ -384,7 +384,7 @@ public class YongbingShengjiView : BaseUiView
 
     public void RefreshZhenrongStateChange()
     {
-        if (!ui.IsInShow(UiWindowKeys.YongbingShengji))
+        if (!ui.IsInShow(WinNames.YongbingShengji))
         {
             return;
         }
@@ -395,11 +395,11 @@ public class YongbingShengjiView : BaseUiView
 
     public void UpdateProps(List<int> propUpdateIds)
     {
-        if (!ui.IsInShow(UiWindowKeys.YongbingShengji))
+        if (!ui.IsInShow(WinNames.YongbingShengji))
         {
             return;
         }
-        if (propUpdateIds.Contains((int)EnumPropId.gold) || propUpdateIds.Contains((int)EnumPropId.putongshengjishi))
+        if (propUpdateIds.Contains((int)EnumProp.gold) || propUpdateIds.Contains((int)EnumProp.putongshengjishi))
         {
             RefreshZhenrongStateChange();
         }

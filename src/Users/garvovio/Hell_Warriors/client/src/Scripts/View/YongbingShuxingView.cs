@@ -43,7 +43,7 @@ public class YongbingShuxingView : BaseUiView
 
     void OnClickZhandoushuoming()
     {
-        ui.CloseWindow(UiWindowKeys.YongbingShuxing);
-        ui.ShowWindow(UiWindowKeys.ZhandouShuoming);
+        ui.CloseWindow(WinNames.YongbingShuxing);
+        ui.ShowWindow(WinNames.ZhandouShuoming);
     }
 }

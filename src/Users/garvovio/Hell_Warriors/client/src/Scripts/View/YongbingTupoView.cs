@@ -160,13 +160,13 @@ public class YongbingTupoView : BaseUiView
         }
         else
         {
-            ui.ShowWindowForce("PopupMessage", (int)HellWarriors.Enum.EnumShowType.text, LanguageUtil.GetText(HellWarriors.Enum.EnumLanguageTextId.cailiaoBuzu));
+            ui.ShowWindowForce("PopupMessage", (int)HellWarriors.Enum.EnumPopupMessageType.text, LanguageUtil.GetText(HellWarriors.Enum.EnumLanguageTextId.cailiaoBuzu));
         }
     }
 
     public void UpgradeHeroTupo(MsgHero hero)
     {
-        if (!ui.IsInShow(UiWindowKeys.YongbingTupo))
+        if (!ui.IsInShow(WinNames.YongbingTupo))
         {
             return;
         }
@@ -181,7 +181,7 @@ public class YongbingTupoView : BaseUiView
 
             MasterAudio.PlaySound("sound_ui_10");
 
-            ui.ShowWindowForce("PopupMessage", (int)HellWarriors.Enum.EnumShowType.color, LanguageUtil.GetText(HellWarriors.Enum.EnumLanguageTextId.tupochenggong), "#F130E4", "#5B2A80");
+            ui.ShowWindowForce("PopupMessage", (int)HellWarriors.Enum.EnumPopupMessageType.color, LanguageUtil.GetText(HellWarriors.Enum.EnumLanguageTextId.tupochenggong), "#F130E4", "#5B2A80");
 
             effect = UiUtil.LoadGameobjectFromPool("ui", "eff_ui_shanguang3", m_main.m_effect_root);
         });
@@ -196,12 +196,12 @@ public class YongbingTupoView : BaseUiView
 
     public void UpdateProps(List<int> propUpdateIds)
     {
-        if (!ui.IsInShow(UiWindowKeys.YongbingTupo))
+        if (!ui.IsInShow(WinNames.YongbingTupo))
         {
             return;
         }
-        if (propUpdateIds.Contains((int)HellWarriors.Enum.EnumPropId.gold) 
-            || propUpdateIds.Contains((int)HellWarriors.Enum.EnumPropId.putongshengjishi))
+        if (propUpdateIds.Contains((int)HellWarriors.Enum.EnumProp.gold) 
+            || propUpdateIds.Contains((int)HellWarriors.Enum.EnumProp.putongshengjishi))
         {
             Init();
         }

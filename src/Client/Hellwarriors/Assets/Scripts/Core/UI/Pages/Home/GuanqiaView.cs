@@ -127,7 +127,7 @@ public class GuanqiaView : BaseUiView
 		DictMineLevel dictMineLevel = (DictMineLevel)sender.data;
 
 		// 免爆不足, 弹出提示
-		if (!PlayerUtil.IsPropReady(playerMsg.propDict, EnumPropId.MIANBAO, dictMineLevel.costPower))
+		if (!PlayerUtil.IsPropReady(playerMsg.propDict, EnumProp.MIANBAO, dictMineLevel.costPower))
 		{
 			ui.ShowWindowForce("PopupMessage", EnumPopupMessageType.Error, LanguageUtil.GetText(EnumLanguageTextId.mianbaoBuzu));
 			return;

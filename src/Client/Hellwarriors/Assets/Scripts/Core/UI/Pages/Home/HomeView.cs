@@ -61,7 +61,7 @@ public class HomeView : BaseUiView
 			return;
 		}
 
-		int propCount = PlayerUtil.GetPropCount(playerMsg.propDict, EnumPropId.MIANBAO); 
+		long propCount = PlayerUtil.GetPropCount(playerMsg.propDict, EnumProp.MIANBAO); 
 		if (propCount >= dictPlayer.maxMianbaoCount) 
 		{
 			ui.ShowWindowForce("PopupMessage", EnumPopupMessageType.Error, LanguageUtil.GetText(EnumLanguageTextId.mianbaoShangxian));
@@ -79,7 +79,7 @@ public class HomeView : BaseUiView
 		confirmObj.onOk = delegate () 
 		{
 			// 购买免爆, 钻石不足
-			if (!PlayerUtil.IsPropReady(playerMsg.propDict, EnumPropId.DIAMOND, dictBuyMianbao.costZuanshi)) 
+			if (!PlayerUtil.IsPropReady(playerMsg.propDict, EnumProp.DIAMOND, dictBuyMianbao.costZuanshi)) 
 			{
 				ConfirmBoxObject noZuanshiConfirmObj = new ConfirmBoxObject();
 				noZuanshiConfirmObj.onOk = delegate() 
@@ -126,7 +126,7 @@ public class HomeView : BaseUiView
 		confirmObj.onOk = delegate () 
 		{
 			// 购买金币, 钻石不足
-			if (!PlayerUtil.IsPropReady(playerMsg.propDict, EnumPropId.DIAMOND, dictBuyJinbi.costZuanshi)) 
+			if (!PlayerUtil.IsPropReady(playerMsg.propDict, EnumProp.DIAMOND, dictBuyJinbi.costZuanshi)) 
 			{
 				ConfirmBoxObject noZuanshiConfirmObj = new ConfirmBoxObject();
 				noZuanshiConfirmObj.onOk = delegate() 
@@ -213,9 +213,9 @@ public class HomeView : BaseUiView
 		MsgPlayer playerMsg = dm.GetData<MsgPlayer>();
 		if (playerMsg == null) return;
 
-		if (propUpdateIds.Contains(EnumPropId.GOLD)) UpdateGold();
-		if (propUpdateIds.Contains(EnumPropId.DIAMOND)) UpdateDiamond();
-		if (propUpdateIds.Contains(EnumPropId.MIANBAO)) UpdatePower();
+		if (propUpdateIds.Contains(EnumProp.GOLD)) UpdateGold();
+		if (propUpdateIds.Contains(EnumProp.DIAMOND)) UpdateDiamond();
+		if (propUpdateIds.Contains(EnumProp.MIANBAO)) UpdatePower();
 	}
 
 	public void UpdateFight()
@@ -227,19 +227,19 @@ public class HomeView : BaseUiView
 	public void UpdateGold()
 	{
 		MsgPlayer playerMsg = dm.GetData<MsgPlayer>();
-		m_main.m_label_gold.text = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(playerMsg.propDict, EnumPropId.GOLD));
+		m_main.m_label_gold.text = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(playerMsg.propDict, EnumProp.GOLD));
 	}
 	
 	public void UpdateDiamond()
 	{
 		MsgPlayer playerMsg = dm.GetData<MsgPlayer>();
-		m_main.m_label_zuanshi.title = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(playerMsg.propDict, EnumPropId.DIAMOND));
+		m_main.m_label_zuanshi.title = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(playerMsg.propDict, EnumProp.DIAMOND));
 	}
 
 	public void UpdatePower()
 	{
 		MsgPlayer playerMsg = dm.GetData<MsgPlayer>();
-		m_main.m_label_mianbao.title = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(playerMsg.propDict, EnumPropId.MIANBAO));
+		m_main.m_label_mianbao.title = MathUtil.Simplify1000ToStr(PlayerUtil.GetPropCount(playerMsg.propDict, EnumProp.MIANBAO));
 	}
 
 	public void UpdateUnlock()

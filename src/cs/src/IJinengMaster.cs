@@ -1,0 +1,9 @@
+using HellWarriorsBase.Message;
+
+// A screen showing a hero's skills through HeroJinengObject.
+public interface IJinengMaster
+{
+	MsgHero SelectedHero { get; }
+	void ShowJinengHezuoShuoming(int skillComboId);
+	void ShowYongbingTianfu();
+}

@@ -1,0 +1,140 @@
+using System.Collections;
+using System.Reflection;
+using HellWarriors.Enum;
+using HellWarriorsBase.Message;
+using UnityEngine;
+using UnityPlayer;
+
+// The mine level: entering it, its tiles, monster fights, the end and back Home, resuming after a dropped connection.
+// Level 1's tiles (the stand-in server's layout, 5 wide): 0 gold, 1 key, 2 entrance, 3 monster, 4 hero,
+// 5 attribute, 6 buff, 7 dirt, 8 strong monster, 12 the portal.
+[Collection("Game")]
+public class FightTests
+{
+	static FGUIManager ui { get { return FGUIManager.Instance; } }
+
+	static MsgMineLevel Level { get { return DataManager.Instance.GetData<MsgMineLevel>(); } }
+
+	static MsgPlayer Self { get { return DataManager.Instance.GetData<MsgPlayer>(); } }
+
+	static long Count(System.Collections.Generic.Dictionary<long, MsgProp> props, int id)
+	{
+		MsgProp p;
+		return props.TryGetValue(id, out p) ? p.number : 0;
+	}
+
+	// Home, chapter 1, its first stage, the tutorial closed.
+	static GameBoot EnterLevel()
+	{
+		GameBoot game = new GameBoot();
+		game.Run("wait 10", "click Gonggao/frame/closeButton", "click Login/btn_login", "wait 3",
+			"click Zhucheng/btn_maoxian", "click Zhangjie/list/0", "click Guanqia/list/1", "click Jiaoxue/frame/closeButton", "wait 1");
+		return game;
+	}
+
+	static string Open(GameBoot game, params int[] tiles)
+	{
+		string log = string.Empty;
+		foreach (int tile in tiles)
+		{
+			log += game.Run("touch FightLevelTile " + tile, "wait 8");
+		}
+		return log;
+	}
+
+	[Fact]
+	public void EnteringALevelShowsTheFightAndItsTiles()
+	{
+		GameBoot game = new GameBoot();
+		game.Run("wait 10", "click Gonggao/frame/closeButton", "click Login/btn_login", "wait 3", "click Zhucheng/btn_maoxian", "click Zhangjie/list/0");
+		long bread = Count(Self.propDict, EnumProp.mianbao);
+		string log = game.Run("click Guanqia/list/1");
+		Assert.Contains("+ FightTransition", log);
+		Assert.Contains("+ Jiaoxue", log);
+		Assert.True(ui.IsInShow("LevelFight") && ui.IsInShow("FightHud"), log);
+		Assert.False(ui.IsInShow("Home"));
+		Assert.Equal(1, Level.dictMineLevelId);
+		Assert.Equal(bread - 1, Count(Self.propDict, EnumProp.mianbao));
+		Assert.NotNull(GameObject.Find("FightLevelTile 3"));
+		Assert.Equal("1/6", Player.Find("LevelFight/txt_depth").text);
+	}
+
+	[Fact]
+	public void EachTileKindGivesWhatItHolds()
+	{
+		GameBoot game = EnterLevel();
+		string log = Open(game, 1, 0, 5, 6, 3, 4);
+		Assert.Equal(1, Count(Level.propDict, EnumProp.Yaoshi));
+		Assert.Equal(50, Count(Level.propDict, EnumProp.gold));
+		Assert.Single(Level.heroDict);
+		Assert.Contains("Key+1", log);
+		Assert.Contains("LevelHeroUpdate", log);
+		Assert.Contains("fightResult:1", log);
+		Assert.Equal(new[] { 2, 1, 0, 5, 6, 3, 4 }, Level.openedIndexList.ToArray());
+		Assert.True(ui.IsInShow("LevelFight"));
+	}
+
+	[Fact]
+	public void AWonFightLeavesTheMonstersDeadAndTheLevelGoingOn()
+	{
+		GameBoot game = EnterLevel();
+		string log = Open(game, 3);
+		Assert.Contains("Fight Begin", log);
+		Assert.Contains("DeletUnit   camp:2, index:1", log);
+		Assert.DoesNotContain("DeletUnit   camp:1", log);
+		Assert.True(ui.IsInShow("LevelFight"));
+		Assert.False(ui.IsInShow("LevelLost"));
+	}
+
+	[Fact]
+	public void ALostFightEndsTheLevelAndBackGoesHome()
+	{
+		GameBoot game = EnterLevel();
+		string log = Open(game, 3, 8);
+		Assert.Contains("fightResult:2", log);
+		Assert.Contains("+ LevelLost", log);
+		log = game.Run("click LevelLost/btn_back", "wait 3");
+		Assert.True(ui.IsInShow("Home") && ui.IsInShow("Zhucheng"), log);
+		Assert.False(ui.IsInShow("LevelFight"));
+	}
+
+	[Fact]
+	public void ThePortalEndsTheLevelWithItsSpoilsAndBackGoesHome()
+	{
+		GameBoot game = EnterLevel();
+		long gold = Count(Self.propDict, EnumProp.gold);
+		string log = Open(game, 1, 0, 3, 7, 12);
+		Assert.Contains("+ ChuansongConfirm", log);
+		log = game.Run("click ChuansongConfirm/btn_ok", "wait 3");
+		Assert.Contains("+ LevelWin", log);
+		Assert.Equal(gold + 50, Count(Self.propDict, EnumProp.gold));
+		log = game.Run("click LevelWin/btn_back", "wait 3");
+		Assert.True(ui.IsInShow("Home") && ui.IsInShow("Zhucheng"), log);
+		Assert.False(ui.IsInShow("LevelFight"));
+		Assert.Equal(0, Level.dictMineLevelId);
+	}
+
+	[Fact]
+	public void ADroppedConnectionResumesTheUnfinishedLevel()
+	{
+		GameBoot game = EnterLevel();
+		Open(game, 1);
+		DropConnections();
+		string log = game.Run("wait 5");
+		Assert.Contains("+ FightTransition", log);
+		Assert.True(ui.IsInShow("LevelFight"), log);
+		Assert.Contains(1, Level.openedIndexList);
+		Assert.Equal(1, Count(Level.propDict, EnumProp.Yaoshi));
+	}
+
+	// The game server stand-in closing every connection, as a server restart would.
+	static void DropConnections()
+	{
+		const BindingFlags flags = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
+		object photon = typeof(GameServerStandIn.GameServer).GetField("photon", flags).GetValue(null);
+		foreach (object peer in new ArrayList((IList)photon.GetType().GetField("peers", flags).GetValue(photon)))
+		{
+			((System.IDisposable)peer.GetType().GetField("client", flags).GetValue(peer)).Dispose();
+		}
+	}
+}

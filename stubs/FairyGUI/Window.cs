@@ -287,7 +287,7 @@ namespace FairyGUI
 			void Update()
 			{
 				if (_inst != null && _inst._engine == this)
-					_inst.Update(Time.deltaTime);
+					_inst.Update(Time.unscaledDeltaTime); // FairyGUI timers ignore Time.timeScale
 			}
 		}
 

@@ -91,7 +91,9 @@ namespace GameServerStandIn
 					res.levelPropUpdateList = new List<MsgPropUpdate> { AddLevelProp(p, EnumProp.Yaoshi, 1) };
 					break;
 				case hero:
-					var h = new MsgHero { id = p.NewId(), dictId = 2, level = 1, attributeDict = new Dictionary<int, int[]>() };
+					// a hero like a summoned one, kept by the level until it ends
+					MsgHero h = p.AddHero(2, -1).hero;
+					p.msg.heroDict.Remove(h.id);
 					level.heroDict[h.id] = h;
 					res.levelHeroUpdateList = new List<MsgHeroUpdate> { new MsgHeroUpdate { updateMode = (int)EnumDataUpdateMode.add, hero = h } };
 					break;
@@ -111,12 +113,14 @@ namespace GameServerStandIn
 					res.isBoss = tile == boss;
 					break;
 				case portal:
-					res.isChuansong = true;
+					// an endless level asks where to go (ChuansongConfirm); a common level is won
+					res.isChuansong = level.levelType == (int)EnumGameLevelType.wuxian;
+					res.levelResult = res.isChuansong ? 0 : (int)EnumLevelResult.success;
 					break;
 			}
-			if (res.levelResult == (int)EnumLevelResult.fail)
+			if (res.levelResult == (int)EnumLevelResult.fail || res.levelResult == (int)EnumLevelResult.success)
 			{
-				res.endInfo = EndLevel(p, false);
+				res.endInfo = EndLevel(p, res.levelResult == (int)EnumLevelResult.success);
 			}
 			return Ok(Proto(res));
 		}

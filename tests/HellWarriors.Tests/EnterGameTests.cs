@@ -130,7 +130,11 @@ public class EnterGameTests : IDisposable
 		string log = game.Run("click Xuanren/btn_start");
 		Assert.Contains("- Xuanren", log);
 		Assert.Equal("Hero7", player.name);
-		Assert.Equal("Hero7", Player.Find("Zhucheng/text_name").text);
+		// the new player's first level comes at once, Home put aside for after it
+		Assert.Contains("+ FightTransition", log);
+		Assert.True(ui.IsInShow("LevelFight"), log);
+		Assert.Equal(1, DataManager.Instance.GetData<MsgMineLevel>().dictMineLevelId);
+		Assert.Equal("Hero7", ui.GetWindow("Zhucheng").contentPane.GetChild("text_name").text);
 		MsgHero hero = player.heroDict[player.heroGroups[0].heroIdList[0]];
 		Assert.Equal(2, hero.dictId);
 	}

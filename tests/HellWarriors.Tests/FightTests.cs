@@ -37,9 +37,24 @@ public class FightTests
 		string log = string.Empty;
 		foreach (int tile in tiles)
 		{
-			log += game.Run("touch FightLevelTile " + tile, "wait 8");
+			log += Run(game, "touch FightLevelTile " + tile, "wait 8");
 		}
 		return log;
+	}
+
+	// What the host shows on its console: the windows and the game's Debug log (standard error) in between.
+	static string Run(GameBoot game, params string[] lines)
+	{
+		System.IO.TextWriter stderr = System.Console.Error;
+		System.Console.SetError(game.output);
+		try
+		{
+			return game.Run(lines);
+		}
+		finally
+		{
+			System.Console.SetError(stderr);
+		}
 	}
 
 	[Fact]
@@ -104,14 +119,12 @@ public class FightTests
 		GameBoot game = EnterLevel();
 		long gold = Count(Self.propDict, EnumProp.gold);
 		string log = Open(game, 1, 0, 3, 7, 12);
-		Assert.Contains("+ ChuansongConfirm", log);
-		log = game.Run("click ChuansongConfirm/btn_ok", "wait 3");
 		Assert.Contains("+ LevelWin", log);
 		Assert.Equal(gold + 50, Count(Self.propDict, EnumProp.gold));
 		log = game.Run("click LevelWin/btn_back", "wait 3");
 		Assert.True(ui.IsInShow("Home") && ui.IsInShow("Zhucheng"), log);
 		Assert.False(ui.IsInShow("LevelFight"));
-		Assert.Equal(0, Level.dictMineLevelId);
+		Assert.False(DataManager.Instance.GetData<GameGlobal>().isFighting);
 	}
 
 	[Fact]

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using DarkTonic.MasterAudio;
+using ExitGames.Client.Photon;
 using FairyGUI;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
@@ -134,6 +136,9 @@ public class HomeTests
 		game.Run("click Miji/cheatsList/5", "wait 1");
 		Assert.Equal(2, Self.openedMaxChapterId);
 		Assert.Contains(5, Self.completedPutongLevelList);
+		game.Run("click Home/label_gold/btn_buy");
+		Assert.Contains("20K", Text("MaiJinbiConfirm/text_desc"));
+		game.Run("click MaiJinbiConfirm/btn_canel");
 		string log = game.Run("click Miji/cheatsList/6", "wait 10");
 		Assert.Contains("- Home", log);
 		Assert.Contains("+ Login", log);
@@ -156,7 +161,7 @@ public class HomeTests
 	public void ReceivingAMailAddsItsProps()
 	{
 		GameBoot game = EnterHome();
-		Assert.Contains("+ Youxiang", game.Run("click Zhucheng/zhucheng/btn_youjian"));
+		Assert.Contains("+ Youxiang", game.Run("click Zhucheng/zhucheng/zhucheng/btn_youjian"));
 		GList list = (GList)Player.Find("Youxiang/list");
 		Assert.Equal(1, list.numItems);
 		Assert.Equal("7", Text("Youxiang/list/0/text_remainDay"));
@@ -166,6 +171,21 @@ public class HomeTests
 		Assert.Equal(300, Count(EnumProp.zuanshi));
 		Assert.Equal("300", Text("Home/label_zuanshi"));
 		Assert.Contains(DbManager.Instance.Get<HellWarriorsBase.Table.DictProp>(EnumProp.zuanshi).name + "x100", Popup(1));
+	}
+
+	// The server's push 101 (its mail refresh time) brings the mail list, which the open Youxiang shows.
+	[Fact]
+	public void MailRefreshPushUpdatesTheList()
+	{
+		GameBoot game = EnterHome();
+		game.Run("click Zhucheng/zhucheng/zhucheng/btn_youjian");
+		List<MsgEmail> mails = new List<MsgEmail>(Self.emailList) { new MsgEmail { id = 99, remainDays = 3, languageTextId = (int)EnumLanguageTextId.duihuanchenggong } };
+		var param = new Dictionary<byte, object> { { 2, ProtocolUtil.Serialize(new MsgCountDownTimeUp { waitingTime = 3600 }) }, { 3, ProtocolUtil.Serialize(mails) } };
+		MessageManager.Instance.OnPushResponse(new EventData { Code = 101, Parameters = param });
+		game.Run("wait 0.1");
+		Assert.Equal(2, ((GList)Player.Find("Youxiang/list")).numItems);
+		Assert.Equal("3", Text("Youxiang/list/1/text_remainDay"));
+		Assert.Equal(LanguageText(EnumLanguageTextId.duihuanchenggong), Text("Youxiang/list/1/text_name"));
 	}
 
 	[Fact]
@@ -182,8 +202,10 @@ public class HomeTests
 		Assert.Equal(1, list.numItems);
 		Assert.Equal(DbManager.Instance.Get<HellWarriorsBase.Table.DictProp>(EnumProp.rmb).name, Text("Beibao/text_name"));
 		Assert.Equal("500", Text("Beibao/list/0/label_prop/text_count"));
+		// resources: medals (150 + 500) and the force shards player1 starts with, by orderId
 		game.Run("click Beibao/tab_res");
-		Assert.Equal(1, list.numItems);
+		Assert.Equal(2, list.numItems);
+		Assert.Equal("650", Text("Beibao/list/0/label_prop/text_count"));
 		Assert.Equal(DbManager.Instance.Get<HellWarriorsBase.Table.DictProp>(EnumProp.xunzhang).name, Text("Beibao/text_name"));
 	}
 

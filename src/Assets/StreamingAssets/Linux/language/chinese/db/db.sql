@@ -101,15 +101,15 @@ INSERT INTO DictBuyMianbao (id, name, descr, mianbaoCount, costZuanshi) VALUES (
 
 -- DictProp
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (1, '金币', '用于升级佣兵', 0, 'icon_jinbi', 1, 1, 1, 'icon_jinbi', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (2, '钻石', '用于购买金币、面包和召唤', 0, 'icon_zuanshi', 1, 2, 1, 'icon_zuanshi', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (3, '面包', '进入关卡消耗面包', 0, 'icon_mianbao', 1, 3, 1, 'icon_mianbao', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (4, '勋章', '竞技场兑换佣兵', 0, 'icon_xunzhang', 4, 4, 1, 'icon_xunzhang', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (5, '原力碎片', '用于原力召唤', 0, 'icon_yuanlisuipian', 4, 5, 1, 'icon_yuanlisuipian', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (6, '普通升级石', '用于强化佣兵', 0, 'icon_shengjishi', 3, 6, 1, 'icon_shengjishi', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (7, '钥匙', '打开关卡中的宝箱', 0, 'icon_yaoshi', 3, 7, 1, 'icon_yaoshi', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (8, '黑暗', '关卡中视野变小', 0, 'icon_heian', 3, 8, 1, 'icon_heian', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (9, '火把', '照亮关卡', 0, 'icon_huoba', 3, 9, 1, 'icon_huoba', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (10, '高级升级石', '用于突破佣兵', 0, 'icon_gaojishengjishi', 3, 10, 1, 'icon_gaojishengjishi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (2, '钻石', '用于购买金币、面包和召唤', 0, 'icon_zuanshi', 1, 2, 2, 'icon_zuanshi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (3, '面包', '进入关卡消耗面包', 0, 'icon_mianbao', 1, 3, 3, 'icon_mianbao', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (4, '勋章', '竞技场兑换佣兵', 0, 'icon_xunzhang', 4, 4, 4, 'icon_xunzhang', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (5, '原力碎片', '用于原力召唤', 0, 'icon_yuanlisuipian', 4, 5, 4, 'icon_yuanlisuipian', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (6, '普通升级石', '用于强化佣兵', 0, 'icon_shengjishi', 3, 6, 4, 'icon_shengjishi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (7, '钥匙', '打开关卡中的宝箱', 0, 'icon_yaoshi', 3, 7, 5, 'icon_yaoshi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (8, '黑暗', '关卡中视野变小', 0, 'icon_heian', 3, 8, 4, 'icon_heian', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (9, '火把', '照亮关卡', 0, 'icon_huoba', 3, 9, 4, 'icon_huoba', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (10, '高级升级石', '用于突破佣兵', 0, 'icon_gaojishengjishi', 3, 10, 4, 'icon_gaojishengjishi', '', '', '');
 
 -- DictUnlock
 INSERT INTO DictUnlock (id, name, descr, unlockDataStr) VALUES (1, '竞技场', '开启第2章后开启竞技场', '0_2');
@@ -164,6 +164,7 @@ INSERT INTO DictMakeName (id, name, descr, xingListStr, mingListStr, feifaListSt
 
 -- DictChapter
 INSERT INTO DictChapter (id, name, descr, fightLimit, jiesuoYongbingListStr, yuanliZhaohuanGenGroupId, jingjichangDuihuanGenGroupId, choujiangIdListStr, backgroundRes, clearAwardStr, buyJinbiCount) VALUES (1, '第一章', '地下城入口', 0, '1_2_3', 1, 1, '1_2', 'bg_chapter_1', '', 10000);
+INSERT INTO DictChapter (id, name, descr, fightLimit, jiesuoYongbingListStr, yuanliZhaohuanGenGroupId, jingjichangDuihuanGenGroupId, choujiangIdListStr, backgroundRes, clearAwardStr, buyJinbiCount) VALUES (2, '第二章', '地下矿坑', 500, '', 1, 1, '1_2', 'bg_chapter_2', '', 20000);
 
 -- DictChoujiang
 INSERT INTO DictChoujiang (id, name, descr, icon, allTimes, firstHeroGenGroupStr, firstTimes, specialHeroGenGroupStr, specialTimes, otherHeroGenGroupStr, choujiangCost, choujiangType) VALUES (1, '普通召唤', '召唤1名佣兵', 'icon_choujiang_1', 1, '', 0, '2', 0, '1', 50, 1);
@@ -194,7 +195,7 @@ INSERT INTO DictHuodongZiyuan (id, name, descr, icon, propId, count, cost, ziyua
 -- DictMineLevel
 INSERT INTO DictMineLevel (id, name, descr, levelType, chapterId, sectionId, wuxianLevelId, bossId, width, height, costPower, fixedTileListStr, bossTileIndexListStr, randomTileGroupListStr, randomTileListStr, fillTileListStr, backTileListStr, powerOverBuffId, planeResListStr, yaoshiCount, clearAwardStr) VALUES (1, '1-1 矿洞入口', '', 1, 1, 1, 0, 2, 5, 6, 1, '', '3_2', '', '', '1', '', 0, 'plane_1;plane_2', 1, '1_100');
 INSERT INTO DictMineLevel (id, name, descr, levelType, chapterId, sectionId, wuxianLevelId, bossId, width, height, costPower, fixedTileListStr, bossTileIndexListStr, randomTileGroupListStr, randomTileListStr, fillTileListStr, backTileListStr, powerOverBuffId, planeResListStr, yaoshiCount, clearAwardStr) VALUES (2, '1-2 深井', '', 1, 1, 2, 0, 2, 5, 6, 1, '', '3_2', '', '', '1', '', 0, 'plane_1;plane_2', 1, '1_150');
-INSERT INTO DictMineLevel (id, name, descr, levelType, chapterId, sectionId, wuxianLevelId, bossId, width, height, costPower, fixedTileListStr, bossTileIndexListStr, randomTileGroupListStr, randomTileListStr, fillTileListStr, backTileListStr, powerOverBuffId, planeResListStr, yaoshiCount, clearAwardStr) VALUES (1001, '无限关卡', '', 2, 1, 0, 1, 2, 5, 6, 0, '', '3_2', '', '', '1', '', 0, 'plane_1;plane_2', 1, '');
+INSERT INTO DictMineLevel (id, name, descr, levelType, chapterId, sectionId, wuxianLevelId, bossId, width, height, costPower, fixedTileListStr, bossTileIndexListStr, randomTileGroupListStr, randomTileListStr, fillTileListStr, backTileListStr, powerOverBuffId, planeResListStr, yaoshiCount, clearAwardStr) VALUES (1001, '无限关卡', '', 2, 0, 0, 1, 2, 5, 6, 0, '', '3_2', '', '', '1', '', 0, 'plane_1;plane_2', 1, '');
 
 -- DictMineLevelTile
 INSERT INTO DictMineLevelTile (id, name, descr, costPower, bossListStr, monsterListStr, propListStr, attributeListStr, buffListStr, heroListStr, heianStr, huobaStr, chuansongStr, hitTimes, resName, resMonsterId, propResName, remainResName, colorRange, beHitEffect, deadEffect, beHitSound, deadSound, tileGuideId) VALUES (1, '泥土', '', 1, '', '', '', '', '', '', '', '', '', 1, 'brick_dirt', 0, '!', 'brickRemain_dirt', '200_200_200|255_255_255', 'tx_brick_hit', 'tx_brick_dead', 'sound_brick_hit', 'sound_brick_dead', 0);

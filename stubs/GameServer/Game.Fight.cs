@@ -28,11 +28,23 @@ namespace GameServerStandIn
 		const int heroLife = 100, heroAttack = 25, yaoshiNeeded = 1;
 
 		// The tiles, the player's group as fight units and the level's own props of a new level.
-		static void NewLevel(Player p, MsgMineLevel level)
+		// Through an endless level's portal (last) the next one keeps the group's life and the spoils, not the keys.
+		static void NewLevel(Player p, MsgMineLevel level, MsgMineLevel last)
 		{
 			for (int i = 0; i < level.tileIdArray.Length; i++)
 			{
 				level.tileIdArray[i] = i < layout.Length ? layout[i] : dirt;
+			}
+			bool wuxian = level.levelType == (int)EnumGameLevelType.wuxian;
+			if (wuxian && last.levelType == level.levelType && last.openedIndexList.Exists(i => last.tileIdArray[i] == portal))
+			{
+				level.fightUnits = last.fightUnits;
+				level.propDict = last.propDict;
+				level.propDict.Remove(EnumProp.Yaoshi);
+				level.heroDict = last.heroDict;
+				level.fenglinhuoshanLevel = last.fenglinhuoshanLevel;
+				level.fenglinhuoshanLevelAdd = last.fenglinhuoshanLevelAdd;
+				return;
 			}
 			level.fightUnits = new List<MsgFightUnit>();
 			foreach (long id in p.msg.heroGroups[p.msg.curGroupIndex].heroIdList)
@@ -40,7 +52,9 @@ namespace GameServerStandIn
 				int dictId = p.msg.heroDict[id].dictId;
 				level.fightUnits.Add(new MsgFightUnit { name = "hero" + dictId, resName = "hero_" + dictId, maxLife = heroLife, curLife = heroLife, roleEffectId = 1, quality = 1, buffDict = new Dictionary<int, int>() });
 			}
-			level.propDict = new Dictionary<long, MsgProp> { { EnumProp.mianbao, new MsgProp { dictId = EnumProp.mianbao, number = 30 } } };
+			// an endless level spends the player's own bread
+			long bread = wuxian ? p.PropCount(EnumProp.mianbao) : 30;
+			level.propDict = new Dictionary<long, MsgProp> { { EnumProp.mianbao, new MsgProp { dictId = EnumProp.mianbao, number = bread } } };
 			level.heroDict = new Dictionary<long, MsgHero>();
 			level.fenglinhuoshanLevel = new Dictionary<int, int[]>();
 			level.fenglinhuoshanLevelAdd = new Dictionary<int, int[]>();
@@ -82,6 +96,11 @@ namespace GameServerStandIn
 			level.depth = Math.Max(level.depth, index / Player.levelWidth);
 			res.depth = level.depth;
 			res.levelPowerUpdateList = new List<MsgPropUpdate> { AddLevelProp(p, EnumProp.mianbao, -1) };
+			bool wuxian = level.levelType == (int)EnumGameLevelType.wuxian;
+			if (wuxian)
+			{
+				p.SetProp(EnumProp.mianbao, LevelProp(p, EnumProp.mianbao));
+			}
 			switch (tile)
 			{
 				case gold:
@@ -113,9 +132,14 @@ namespace GameServerStandIn
 					res.isBoss = tile == boss;
 					break;
 				case portal:
-					// an endless level asks where to go (ChuansongConfirm); a common level is won
-					res.isChuansong = level.levelType == (int)EnumGameLevelType.wuxian;
-					res.levelResult = res.isChuansong ? 0 : (int)EnumLevelResult.success;
+					// an endless level is passed and asks where to go (ChuansongConfirm); a common level is won
+					res.isChuansong = wuxian;
+					res.levelResult = wuxian ? 0 : (int)EnumLevelResult.success;
+					if (wuxian)
+					{
+						int passed = DbManager.Instance.Get<HellWarriorsBase.Table.DictMineLevel>(level.dictMineLevelId).wuxianLevelId;
+						p.msg.completedMaxWuxianLevelId = Math.Max(p.msg.completedMaxWuxianLevelId, passed);
+					}
 					break;
 			}
 			if (res.levelResult == (int)EnumLevelResult.fail || res.levelResult == (int)EnumLevelResult.success)
@@ -200,7 +224,7 @@ namespace GameServerStandIn
 				{
 					pu.heroUpdateList.Add(p.AddHero(h.dictId, -1));
 				}
-				if (!p.msg.completedPutongLevelList.Contains(level.dictMineLevelId))
+				if (level.levelType == (int)EnumGameLevelType.putong && !p.msg.completedPutongLevelList.Contains(level.dictMineLevelId))
 				{
 					p.msg.completedPutongLevelList.Add(level.dictMineLevelId);
 				}
@@ -218,7 +242,7 @@ namespace GameServerStandIn
 			return Ok(win, Proto(EndLevel(p, true)));
 		}
 
-		// {2: hero ids} -> 2 PU: the heroes are let go for their convert props (yuanli fragments).
+		// {2: hero ids} -> 2 PU: the heroes are let go for their DictHero.convertPropCount upgrade stones.
 		static OperationResponse Jiegu(Player p, Dictionary<byte, object> param)
 		{
 			var ids = ProtocolUtil.Deserialize<List<long>>((byte[])param[ParameterCode.value]) ?? new List<long>();
@@ -235,12 +259,12 @@ namespace GameServerStandIn
 						g.heroIdList.Remove(id);
 					}
 					pu.heroUpdateList.Add(new MsgHeroUpdate { updateMode = (int)EnumDataUpdateMode.remove, hero = h });
-					count += 10;
+					count += DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(h.dictId).convertPropCount;
 				}
 			}
 			if (count > 0)
 			{
-				pu.propUpdateList.Add(p.SetProp(EnumProp.yuanlisuipian, p.PropCount(EnumProp.yuanlisuipian) + count));
+				pu.propUpdateList.Add(p.SetProp(EnumProp.itemLvupMaterial, p.PropCount(EnumProp.itemLvupMaterial) + count));
 			}
 			return Ok(Proto(pu));
 		}

@@ -185,15 +185,15 @@ namespace GameServerStandIn
 			return Ok(Proto(p.msg.heroGroups), Proto(pu), name);
 		}
 
-		// {2: DictMineLevel id} -> 2 MsgMineLevel (all tiles closed but the entrance), 3 PU (one bread) or the endless levels' countdown.
+		// {2: DictMineLevel id} -> 2 MsgMineLevel (all tiles closed but the entrance), 3 PU (one bread) or the endless levels' countdown (keys left).
 		static OperationResponse CreateMineLevel(Player p, Dictionary<byte, object> param)
 		{
 			int id = (int)param[ParameterCode.value];
 			bool wuxian = id >= Player.wuxianLevelFirstId;
 			long bread = p.PropCount(EnumProp.mianbao);
-			if (!wuxian && bread <= 0)
+			if (wuxian ? p.Cd("wuxianLevel").refreshTimes <= 0 : bread <= 0)
 			{
-				Push(p, EventCode.Tishi, (int)EnumLanguageTextId.mianbaoBuzu, "no bread");
+				Push(p, EventCode.Tishi, (int)(wuxian ? EnumLanguageTextId.yaoshiBuzu : EnumLanguageTextId.mianbaoBuzu), "no bread or key");
 				return new OperationResponse { ReturnCode = 1 };
 			}
 			int entrance = Player.levelWidth / 2;
@@ -202,6 +202,7 @@ namespace GameServerStandIn
 			{
 				tiles[i] = Player.levelTileId;
 			}
+			MsgMineLevel last = p.mineLevel;
 			p.mineLevel = new MsgMineLevel
 			{
 				dictMineLevelId = id,
@@ -211,7 +212,9 @@ namespace GameServerStandIn
 				openedIndexList = new List<int> { entrance },
 				depth = 0,
 			};
-			NewLevel(p, p.mineLevel);
+			NewLevel(p, p.mineLevel, last);
+			// an endless level takes one of the keys (the countdown's refreshTimes)
+			p.timesLeft["wuxianLevel"] -= wuxian ? 1 : 0;
 			object third = wuxian ? Proto(p.Cd("wuxianLevel"))
 				: Proto(new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate> { p.SetProp(EnumProp.mianbao, bread - 1) } });
 			return Ok(Proto(p.mineLevel), third);

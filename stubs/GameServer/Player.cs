@@ -21,8 +21,9 @@ namespace GameServerStandIn
 
 		// What the server's tables would say: the hero each DictHeroPreset id gives, the mine levels' size, the bread cap.
 		public static readonly Dictionary<int, int> presetHeroes = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 } };
-		// Buys a day (DictPlayer.buyJinbiTimes/buyMianbaoTimes): these timers' refreshTimes are the buys left.
-		public static readonly Dictionary<string, int> dailyTimes = new Dictionary<string, int> { { "buyJinbiTimes", 3 }, { "buyMianbaoTimes", 3 } };
+		// Buys a day (DictPlayer.buyJinbiTimes/buyMianbaoTimes) and the endless levels' keys (maxWuxianyaoshiCount):
+		// these timers' refreshTimes are the buys/keys left.
+		public static readonly Dictionary<string, int> dailyTimes = new Dictionary<string, int> { { "buyJinbiTimes", 3 }, { "buyMianbaoTimes", 3 }, { "wuxianLevel", 5 } };
 		public const int levelWidth = 5, levelHeight = 6, levelTileId = 1, wuxianLevelFirstId = 1001, mianbaoMax = 30;
 
 		public readonly string userId;
@@ -83,6 +84,7 @@ namespace GameServerStandIn
 				p.msg.completedPutongLevelList.Add(1);
 				p.msg.openedMaxChapterId = 1;
 				p.msg.unlockArray[EnumUnlockId.OPEN_JINGJI_SYSTEM] = true;
+				p.msg.unlockArray[3] = true;	// DictUnlock 3, the endless levels
 				p.SetProp(EnumProp.xunzhang, 150);
 				p.msg.emailList.Add(new MsgEmail
 				{

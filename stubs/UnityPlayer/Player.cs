@@ -1,5 +1,5 @@
 // Stand-in for Unity's player: boots the game (the boot scene's GameRoot), runs the frame loop and
-// reads typed commands: click <path>, text <path> <value>, wait <seconds>, show, quit.
+// reads typed commands: click <path>, text <path> <value>, touch, wait <seconds>, show, quit.
 // It also starts the game's servers (the GameServer stand-in) on the addresses DebugSetting names.
 using System;
 using System.Collections.Generic;
@@ -17,6 +17,9 @@ namespace UnityPlayer
 
 		readonly TextWriter output;
 		List<string> onScreen = new List<string>();
+		// the windows of the last look, and those that opened since the last command
+		Dictionary<string, Window> lastWindows = new Dictionary<string, Window>();
+		HashSet<string> openedNow = new HashSet<string>();
 		static bool serverRunning;
 
 		static Player()
@@ -154,6 +157,7 @@ namespace UnityPlayer
 				Frame();
 				System.Threading.Thread.Sleep(2);
 			}
+			openedNow.Clear();
 		}
 
 		void Frame()
@@ -162,18 +166,25 @@ namespace UnityPlayer
 			Report();
 		}
 
-		// Prints the windows that opened (+) or closed (-) since the last look.
+		// Prints the windows that opened (+) or closed (-) since the last look; a window that closes
+		// during the command that opened it (a toast) prints its texts first, since no `show` can see it.
 		void Report()
 		{
 			List<string> now = new List<string>();
+			Dictionary<string, Window> wins = new Dictionary<string, Window>();
 			foreach (Window win in Windows())
 			{
 				now.Add(win.name);
+				wins[win.name] = win;
 			}
 			foreach (string name in onScreen)
 			{
 				if (!now.Contains(name))
 				{
+					if (openedNow.Contains(name))
+					{
+						Print(lastWindows[name].contentPane, "  ", "");
+					}
 					output.WriteLine("- " + name);
 				}
 			}
@@ -182,9 +193,11 @@ namespace UnityPlayer
 				if (!onScreen.Contains(name))
 				{
 					output.WriteLine("+ " + name);
+					openedNow.Add(name);
 				}
 			}
 			onScreen = now;
+			lastWindows = wins;
 		}
 
 		static List<Window> Windows()

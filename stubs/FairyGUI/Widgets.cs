@@ -279,7 +279,7 @@ namespace FairyGUI
 				b.selected = false;
 				b.changeStateOnClick = false;
 			}
-			child.onClick.AddCapture(OnClickItemInternal);
+			child.onClick.Add(OnClickItemInternal);
 			Layout();
 			return child;
 		}

@@ -140,6 +140,65 @@ public class FightTests
 		Assert.Equal(1, Count(Level.propDict, EnumProp.Yaoshi));
 	}
 
+	// Home -> the endless level (the only one open) -> its portal -> ChuansongConfirm -> the next one -> its portal, no
+	// next level: the end with the spoils of both -> Home, where both levels are now offered (WuxianGuanqia).
+	[Fact]
+	public void AnEndlessLevelGoesThroughThePortalToTheNextAndEnds()
+	{
+		GameBoot game = new GameBoot();
+		game.Run("wait 10", "click Gonggao/frame/closeButton", "click Login/btn_login", "wait 3");
+		long gold = Count(Self.propDict, EnumProp.gold);
+		int keys = Self.wuxianLevelTimeUp.refreshTimes;
+		Assert.Equal("x" + keys, Player.Find("Zhucheng/zhucheng/zhucheng/btn_wuxianguanqia/text_times").text);
+		string log = game.Run("click Zhucheng/btn_wujin", "wait 1");
+		Assert.True(ui.IsInShow("LevelFight"), log);
+		Assert.Equal(1001, Level.dictMineLevelId);
+		Assert.Equal(keys - 1, Self.wuxianLevelTimeUp.refreshTimes);
+		log = Open(game, 1, 0, 7, 12);
+		Assert.Contains("+ ChuansongConfirm", log);
+		Assert.Equal(1, Self.completedMaxWuxianLevelId);
+		log = game.Run("click ChuansongConfirm/btn_ok", "wait 1");
+		Assert.Equal(1002, Level.dictMineLevelId);
+		Assert.True(ui.IsInShow("LevelFight") && !ui.IsInShow("ChuansongConfirm"), log);
+		Assert.Equal(keys - 2, Self.wuxianLevelTimeUp.refreshTimes);
+		Assert.Equal(50, Count(Level.propDict, EnumProp.gold));
+		log = Open(game, 1, 7, 12);
+		Assert.DoesNotContain("+ ChuansongConfirm", log);
+		Assert.Contains("+ LevelWin", log);
+		Assert.Equal(gold + 50, Count(Self.propDict, EnumProp.gold));
+		Assert.Equal(2, Self.completedMaxWuxianLevelId);
+		log = game.Run("click LevelWin/btn_back", "wait 3", "click Zhucheng/btn_wujin");
+		Assert.Contains("+ WuxianGuanqia", log);
+		Assert.False(ui.IsInShow("LevelFight"));
+	}
+
+	// Yongbing -> Jiegu: a hero out of the lineup let go for its DictHero.convertPropCount upgrade stones.
+	[Fact]
+	public void JieguLetsAHeroGoForUpgradeStones()
+	{
+		UserManager.userId = "player7";
+		try
+		{
+			GameBoot game = new GameBoot();
+			game.Run("wait 10", "click Gonggao/frame/closeButton", "click Login/btn_login", "wait 3", "click Home/btn_yongbing", "wait 1");
+			Assert.Contains("+ Jiegu", game.Run("click Yongbing/list/5"));
+			int heroes = Self.heroDict.Count;
+			long stones = Count(Self.propDict, EnumProp.itemLvupMaterial);
+			string log = game.Run("click Jiegu/list/0", "click Jiegu/btn_jiegu");
+			Assert.Contains("+ JieguConfirm", log);
+			Assert.Equal("10", Player.Find("JieguConfirm/label_convertCount").text);
+			log = game.Run("click JieguConfirm/btn_confirm", "wait 1");
+			Assert.Contains("+ PopupMessage", log);
+			Assert.Equal(heroes - 1, Self.heroDict.Count);
+			Assert.Equal(stones + 10, Count(Self.propDict, EnumProp.itemLvupMaterial));
+			Assert.Equal(1, ((FairyGUI.GList)Player.Find("Jiegu/list")).numItems);
+		}
+		finally
+		{
+			UserManager.userId = "player1";
+		}
+	}
+
 	// The game server stand-in closing every connection, as a server restart would.
 	static void DropConnections()
 	{

@@ -120,7 +120,15 @@ namespace FairyGUI
 			internal set { _displayObject = value; value.gOwner = this; }
 		}
 
-		public bool visible { get { return _visible; } set { _visible = value; } }
+		// a display gear: shown only while gearController is on one of gearPages
+		internal Controller gearController;
+		internal int[] gearPages;
+
+		public bool visible
+		{
+			get { return _visible && (gearController == null || System.Array.IndexOf(gearPages, gearController.selectedIndex) >= 0); }
+			set { _visible = value; }
+		}
 
 		public bool onStage
 		{

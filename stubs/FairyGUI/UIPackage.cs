@@ -6,9 +6,10 @@
 //       base: Component, Button, Label, ProgressBar
 //   then, for that component, in binder index order per kind:
 //   controller <name> <pageCount | page,page,...>
-//   child <type> <name> [size=w,h] [xy=x,y] [item=<component>] [items=<component>,...] [ctrl=<controller> page=<index>] [text=<rest of line>]
+//   child <type> <name> [size=w,h] [xy=x,y] [item=<component>] [items=<component>,...] [ctrl=<controller> page=<index>] [show=<controller>:<pages>] [text=<rest of line>]
 //       type: image, graph, text, richtext, input, group, loader, list, or a component name ("Pkg/Name" for another package)
 //       item = a list's default item; items = the list's preset items; ctrl/page = a button's related controller page
+//       show=<controller>:<page>,... = the child is shown only on those pages (FairyGUI's display gear)
 //   transition <name> <seconds>
 // A string table (SetStringsSource) replaces a child's text by key "<component itemId>-<child name>",
 // for packages added after it, as FairyGUI does.
@@ -37,7 +38,7 @@ namespace FairyGUI
 
 	class ChildDef
 	{
-		public string type, name, text, item, ctrl, page;
+		public string type, name, text, item, ctrl, page, show;
 		public string[] items;
 		public Vector2? size, xy;
 	}
@@ -208,6 +209,7 @@ namespace FairyGUI
 								else if (k == "items") c.items = v.Split(',');
 								else if (k == "ctrl") c.ctrl = v;
 								else if (k == "page") c.page = v;
+								else if (k == "show") c.show = v;
 								else throw new FormatException(w[i]);
 							}
 							cur.children.Add(c);
@@ -335,6 +337,12 @@ namespace FairyGUI
 				{
 					b.relatedPageId = d.page;
 					b.relatedController = com.GetController(d.ctrl);
+				}
+				if (d.show != null)
+				{
+					string[] gear = d.show.Split(':');
+					child.gearController = com.GetController(gear[0]);
+					child.gearPages = Array.ConvertAll(gear[1].Split(','), int.Parse);
 				}
 			}
 			if (com is GProgressBar bar)

@@ -2,6 +2,8 @@
 // (AddListener, RemoveListener, Dispatch); the command binder hears every dispatch through OnDispatch.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace strange.extensions.signal.impl
 {
@@ -26,7 +28,16 @@ namespace strange.extensions.signal.impl
 		protected void Invoke(params object[] args)
 		{
 			foreach (var listener in listeners.ToArray())
-				listener.DynamicInvoke(args);
+			{
+				try
+				{
+					listener.DynamicInvoke(args);
+				}
+				catch (TargetInvocationException e)
+				{
+					ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				}
+			}
 			OnDispatch?.Invoke(this, args);
 		}
 

@@ -182,6 +182,7 @@ namespace GameServerStandIn
 			}
 			p.msg.name = name;
 			var pu = new MsgPlayerUpdate { heroUpdateList = new List<MsgHeroUpdate> { p.AddHero(heroId, 0) } };
+			p.FillEmptyGroups();
 			return Ok(Proto(p.msg.heroGroups), Proto(pu), name);
 		}
 

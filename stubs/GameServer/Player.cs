@@ -86,6 +86,7 @@ namespace GameServerStandIn
 				p.msg.unlockArray[EnumUnlockId.OPEN_JINGJI_SYSTEM] = true;
 				p.msg.unlockArray[3] = true;	// DictUnlock 3, the endless levels
 				p.SetProp(EnumProp.xunzhang, 150);
+				p.FillEmptyGroups();
 				p.msg.emailList.Add(new MsgEmail
 				{
 					id = p.NewId(),
@@ -94,17 +95,28 @@ namespace GameServerStandIn
 					props = new List<MsgProp> { new MsgProp { dictId = EnumProp.zuanshi, number = 100 } },
 				});
 			}
-			// player7 is player1 with two heroes out of the lineup, strengthening stones, and no empty group
+			// player7 is player1 with two heroes out of the lineup, and strengthening stones
 			if (userId == "player7")
 			{
 				p.AddHero(1, -1);
 				p.AddHero(2, -1);
 				p.SetProp(EnumProp.putongshengjishi, 20);
 				p.SetProp(10, 2);	// DictProp 10, the breakthrough stone
-				p.msg.heroGroups.ForEach(g => g.heroIdList = g.heroIdList.Count > 0 ? g.heroIdList : new List<long> { p.msg.heroGroups[0].heroIdList[0] });
 			}
 			Game.InitShop(p);
 			return p;
+		}
+
+		// A lineup is never empty (the client refuses to empty one): an empty group gets group 0's first hero.
+		public void FillEmptyGroups()
+		{
+			foreach (MsgHeroGroup g in msg.heroGroups)
+			{
+				if (g.heroIdList.Count == 0)
+				{
+					g.heroIdList.Add(msg.heroGroups[0].heroIdList[0]);
+				}
+			}
 		}
 
 		public long NewId()

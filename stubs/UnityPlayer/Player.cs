@@ -98,17 +98,25 @@ namespace UnityPlayer
 						output.WriteLine("? no " + (words.Length > 1 ? words[1] : "path"));
 						return true;
 					}
-					if (words[0] == "click")
+					// an exception in the game's handler is logged and play goes on, as in Unity's player
+					try
 					{
-						obj.onClick.Call();
+						if (words[0] == "click")
+						{
+							obj.onClick.Call();
+						}
+						else if (obj is GTextInput input)
+						{
+							input.ReplaceText(words.Length > 2 ? words[2] : string.Empty);
+						}
+						else
+						{
+							obj.text = words.Length > 2 ? words[2] : string.Empty;
+						}
 					}
-					else if (obj is GTextInput input)
+					catch (Exception e)
 					{
-						input.ReplaceText(words.Length > 2 ? words[2] : string.Empty);
-					}
-					else
-					{
-						obj.text = words.Length > 2 ? words[2] : string.Empty;
+						Debug.LogException(e);
 					}
 					break;
 				case "wait":
@@ -131,7 +139,17 @@ namespace UnityPlayer
 					}
 					break;
 				case "touch":
-					if (words.Length < 2 || !Scenes.Touch(line.Trim().Substring(6).Trim()))
+					bool touched = false;
+					try
+					{
+						touched = words.Length > 1 && Scenes.Touch(line.Trim().Substring(6).Trim());
+					}
+					catch (Exception e)
+					{
+						Debug.LogException(e);
+						touched = true;
+					}
+					if (!touched)
 					{
 						output.WriteLine("? touch <x> <y> | touch <object>");
 						return true;

@@ -199,7 +199,7 @@ public class HomeTests
 		game.Run("click Home/btn_zhucheng", "click Zhucheng/btn_shezhi", "click Shezhi/btn_cheats", "click Miji/cheatsList/3", "click Miji/cheatsList/8", "wait 1");
 		game.Run("click Home/btn_beibao");
 		Assert.True(ui.IsInShowTop("Beibao"));
-		Assert.Equal(1, list.numItems);
+		Assert.Equal(2, list.numItems);
 		Assert.Equal(DbManager.Instance.Get<HellWarriorsBase.Table.DictProp>(EnumProp.rmb).name, Text("Beibao/text_name"));
 		Assert.Equal("500", Text("Beibao/list/0/label_prop/text_count"));
 		// resources: medals (150 + 500) and the force shards player1 starts with, by orderId

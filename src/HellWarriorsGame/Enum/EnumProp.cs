@@ -24,12 +24,13 @@ namespace HellWarriors.Enum
 		public const int yuanlichipian = 5;
 		public const int yuanlisuipian = yuanlichipian;
 		public const int YUANLISUIPIAN = yuanlichipian;
-		public const int putongshengjishi = 6;
-		public const int itemLvupMaterial = putongshengjishi;
+		// 6 is the monthly card (ShangchengView's recharge propId == 6)
 		public const int Yaoshi = 7;
 		public const int b101 = 8; // heian
 		public const int b102 = 9; // huoba
-		// first id after the ones above
+		// the first item id: MijiView's cheat adds every prop from it on
 		public const int rmb = 10;
+		public const int putongshengjishi = 11;
+		public const int itemLvupMaterial = putongshengjishi;
 	}
 }

@@ -105,11 +105,12 @@ INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, fl
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (3, '面包', '进入关卡消耗面包', 0, 'icon_mianbao', 1, 3, 3, 'icon_mianbao', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (4, '勋章', '竞技场兑换佣兵', 0, 'icon_xunzhang', 4, 4, 4, 'icon_xunzhang', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (5, '原力碎片', '用于原力召唤', 0, 'icon_yuanlisuipian', 4, 5, 4, 'icon_yuanlisuipian', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (6, '普通升级石', '用于强化佣兵', 0, 'icon_shengjishi', 3, 6, 4, 'icon_shengjishi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (6, '月卡', '30天内每天领取钻石', 0, 'icon_yueka', 1, 6, 4, 'icon_yueka', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (7, '钥匙', '打开关卡中的宝箱', 0, 'icon_yaoshi', 3, 7, 5, 'icon_yaoshi', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (8, '黑暗', '关卡中视野变小', 0, 'icon_heian', 3, 8, 4, 'icon_heian', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (9, '火把', '照亮关卡', 0, 'icon_huoba', 3, 9, 4, 'icon_huoba', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (10, '高级升级石', '用于突破佣兵', 0, 'icon_gaojishengjishi', 3, 10, 4, 'icon_gaojishengjishi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (11, '普通升级石', '用于强化佣兵', 0, 'icon_shengjishi', 3, 11, 4, 'icon_shengjishi', '', '', '');
 
 -- DictUnlock
 INSERT INTO DictUnlock (id, name, descr, unlockDataStr) VALUES (1, '竞技场', '开启第2章后开启竞技场', '0_2');
@@ -153,12 +154,12 @@ INSERT INTO DictHeroLevel (id, name, descr, juexingTimes, level, costGold, attri
 INSERT INTO DictHeroLevel (id, name, descr, juexingTimes, level, costGold, attributeListStr, fight, levelGroupId) VALUES (7020, '', '', 1, 10, 2000, '1_10|5_100', 100, 1);
 
 -- DictHeroQianghua
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (1, '', '', 0, 10, '6_5', 100, '', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7001, '', '', 1, 10, '6_5', 0, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7002, '', '', 2, 10, '6_5', 50, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7003, '', '', 3, 10, '6_5', 50, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7004, '', '', 4, 10, '6_5', 50, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7005, '', '', 5, 10, '6_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (1, '', '', 0, 10, '11_5', 100, '', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7001, '', '', 1, 10, '11_5', 0, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7002, '', '', 2, 10, '11_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7003, '', '', 3, 10, '11_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7004, '', '', 4, 10, '11_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7005, '', '', 5, 10, '11_5', 50, '1_5|5_50', 1);
 
 -- DictMakeName
 INSERT INTO DictMakeName (id, name, descr, xingListStr, mingListStr, feifaListStr) VALUES (1, '', '', '赵_钱_孙_李_周_吴', '铁_刃_风_雷_影', '');
@@ -259,7 +260,7 @@ INSERT INTO DictSkill (id, name, descr, icon, skillId, level, triggerTime, trigg
 INSERT INTO DictSkillCombo (id, name, descr, heroListStr) VALUES (1, '并肩作战', '狂战士+弓箭手', '1_2');
 
 -- DictHeroJuexing
-INSERT INTO DictHeroJuexing (id, name, descr, juexingTimes, startLevel, attributeListStr, fight, costGold, costPropListStr, levelGroupId) VALUES (7001, '', '', 0, 1, '', 0, 500, '6_2', 1);
+INSERT INTO DictHeroJuexing (id, name, descr, juexingTimes, startLevel, attributeListStr, fight, costGold, costPropListStr, levelGroupId) VALUES (7001, '', '', 0, 1, '', 0, 500, '11_2', 1);
 INSERT INTO DictHeroJuexing (id, name, descr, juexingTimes, startLevel, attributeListStr, fight, costGold, costPropListStr, levelGroupId) VALUES (7002, '', '', 1, 1, '1_20|5_200', 50, 0, '', 1);
 
 -- DictHeroTupo
@@ -273,7 +274,7 @@ INSERT INTO DictGroupHeroCount (id, name, descr, heroCount, completedSectionId, 
 INSERT INTO DictGroupHeroCount (id, name, descr, heroCount, completedSectionId, costPropListStr) VALUES (5, '', '开启第5个阵容位置', 5, 0, '2_250');
 
 -- DictShop
-INSERT INTO DictShop (id, name, descr, shopType, propId, propCount, costPropListStr) VALUES (1, '', '', 1, 6, 5, '4_30');
+INSERT INTO DictShop (id, name, descr, shopType, propId, propCount, costPropListStr) VALUES (1, '', '', 1, 11, 5, '4_30');
 INSERT INTO DictShop (id, name, descr, shopType, propId, propCount, costPropListStr) VALUES (2, '', '', 1, 10, 1, '4_80');
 
 -- DictPvpRankAward

@@ -105,11 +105,12 @@ INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, fl
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (3, 'Bread', 'Entering a level costs bread', 0, 'icon_mianbao', 1, 3, 3, 'icon_mianbao', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (4, 'Medal', 'Trades for mercenaries in the arena', 0, 'icon_xunzhang', 4, 4, 4, 'icon_xunzhang', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (5, 'Force shard', 'Pays force summons', 0, 'icon_yuanlisuipian', 4, 5, 4, 'icon_yuanlisuipian', '', '', '');
-INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (6, 'Upgrade stone', 'Enhances mercenaries', 0, 'icon_shengjishi', 3, 6, 4, 'icon_shengjishi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (6, 'Monthly card', 'Diamonds every day for 30 days', 0, 'icon_yueka', 1, 6, 4, 'icon_yueka', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (7, 'Key', 'Opens the chests in a level', 0, 'icon_yaoshi', 3, 7, 5, 'icon_yaoshi', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (8, 'Darkness', 'Narrows the view in a level', 0, 'icon_heian', 3, 8, 4, 'icon_heian', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (9, 'Torch', 'Lights up a level', 0, 'icon_huoba', 3, 9, 4, 'icon_huoba', '', '', '');
 INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (10, 'Great upgrade stone', 'Breaks mercenaries through', 0, 'icon_gaojishengjishi', 3, 10, 4, 'icon_gaojishengjishi', '', '', '');
+INSERT INTO DictProp (id, name, descr, maxCount, icon, propProperty, orderId, flyType, flyIcon, flyAppearSound, flyDisappearSound, flyEffect) VALUES (11, 'Upgrade stone', 'Enhances mercenaries', 0, 'icon_shengjishi', 3, 11, 4, 'icon_shengjishi', '', '', '');
 
 -- DictUnlock
 INSERT INTO DictUnlock (id, name, descr, unlockDataStr) VALUES (1, 'Arena', 'Opens with chapter 2', '0_2');
@@ -153,12 +154,12 @@ INSERT INTO DictHeroLevel (id, name, descr, juexingTimes, level, costGold, attri
 INSERT INTO DictHeroLevel (id, name, descr, juexingTimes, level, costGold, attributeListStr, fight, levelGroupId) VALUES (7020, '', '', 1, 10, 2000, '1_10|5_100', 100, 1);
 
 -- DictHeroQianghua
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (1, '', '', 0, 10, '6_5', 100, '', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7001, '', '', 1, 10, '6_5', 0, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7002, '', '', 2, 10, '6_5', 50, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7003, '', '', 3, 10, '6_5', 50, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7004, '', '', 4, 10, '6_5', 50, '1_5|5_50', 1);
-INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7005, '', '', 5, 10, '6_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (1, '', '', 0, 10, '11_5', 100, '', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7001, '', '', 1, 10, '11_5', 0, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7002, '', '', 2, 10, '11_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7003, '', '', 3, 10, '11_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7004, '', '', 4, 10, '11_5', 50, '1_5|5_50', 1);
+INSERT INTO DictHeroQianghua (id, name, descr, qianghuaTimes, fight, costPropListStr, chenggonglv, attributeListStr, levelGroupId) VALUES (7005, '', '', 5, 10, '11_5', 50, '1_5|5_50', 1);
 
 -- DictMakeName
 INSERT INTO DictMakeName (id, name, descr, xingListStr, mingListStr, feifaListStr) VALUES (1, '', '', 'Iron_Dark_Red_Grim_Swift_Stone', 'wolf_blade_fang_crow_hammer', '');
@@ -259,7 +260,7 @@ INSERT INTO DictSkill (id, name, descr, icon, skillId, level, triggerTime, trigg
 INSERT INTO DictSkillCombo (id, name, descr, heroListStr) VALUES (1, 'Side by Side', 'Berserker + Archer', '1_2');
 
 -- DictHeroJuexing
-INSERT INTO DictHeroJuexing (id, name, descr, juexingTimes, startLevel, attributeListStr, fight, costGold, costPropListStr, levelGroupId) VALUES (7001, '', '', 0, 1, '', 0, 500, '6_2', 1);
+INSERT INTO DictHeroJuexing (id, name, descr, juexingTimes, startLevel, attributeListStr, fight, costGold, costPropListStr, levelGroupId) VALUES (7001, '', '', 0, 1, '', 0, 500, '11_2', 1);
 INSERT INTO DictHeroJuexing (id, name, descr, juexingTimes, startLevel, attributeListStr, fight, costGold, costPropListStr, levelGroupId) VALUES (7002, '', '', 1, 1, '1_20|5_200', 50, 0, '', 1);
 
 -- DictHeroTupo
@@ -273,7 +274,7 @@ INSERT INTO DictGroupHeroCount (id, name, descr, heroCount, completedSectionId, 
 INSERT INTO DictGroupHeroCount (id, name, descr, heroCount, completedSectionId, costPropListStr) VALUES (5, '', 'Opens lineup slot 5', 5, 0, '2_250');
 
 -- DictShop
-INSERT INTO DictShop (id, name, descr, shopType, propId, propCount, costPropListStr) VALUES (1, '', '', 1, 6, 5, '4_30');
+INSERT INTO DictShop (id, name, descr, shopType, propId, propCount, costPropListStr) VALUES (1, '', '', 1, 11, 5, '4_30');
 INSERT INTO DictShop (id, name, descr, shopType, propId, propCount, costPropListStr) VALUES (2, '', '', 1, 10, 1, '4_80');
 
 -- DictPvpRankAward

@@ -65,8 +65,9 @@ namespace FairyGUI
 		public override string icon { get { return url; } set { url = value; } }
 	}
 
-	// Title and icon go to the children named "title" and "icon" when there are any, as in FairyGUI.
-	public class GLabel : GComponent
+	// Title and icon go to the children named "title" and "icon" when there are any, as in FairyGUI
+	// (where GLabel and GButton each have them; one base holds them here).
+	public abstract class GTitledComponent : GComponent
 	{
 		string _title, _icon;
 
@@ -91,9 +92,12 @@ namespace FairyGUI
 		}
 	}
 
-	public class GButton : GComponent
+	public class GLabel : GTitledComponent
 	{
-		string _title, _icon;
+	}
+
+	public class GButton : GTitledComponent
+	{
 		bool _selected;
 		Controller _relatedController;
 		public ButtonMode mode;
@@ -106,26 +110,6 @@ namespace FairyGUI
 		{
 			onChanged = new EventListener(this, "onChanged");
 			onClick.AddCapture(OnClickInternal);
-		}
-
-		public string title
-		{
-			get { GObject t = GetChild("title"); return t != null ? t.text : _title; }
-			set { _title = value; GObject t = GetChild("title"); if (t != null) t.text = value; }
-		}
-
-		public override string text { get { return title; } set { title = value; } }
-
-		public override string icon
-		{
-			get { GObject t = GetChild("icon"); return t != null ? t.icon : _icon; }
-			set { _icon = value; GObject t = GetChild("icon"); if (t != null) t.icon = value; }
-		}
-
-		public Color titleColor
-		{
-			get { GTextField t = GetChild("title") as GTextField; return t != null ? t.color : Color.black; }
-			set { GTextField t = GetChild("title") as GTextField; if (t != null) t.color = value; }
 		}
 
 		// The "button" controller shows the state: page "down" when selected, "up" otherwise.

@@ -21,6 +21,8 @@ namespace GameServerStandIn
 			public Player player;
 			public DateTime cdEnd;
 			public int fightsLeft;
+			// the day (pvpRank renewals) the fights were given for
+			public int day;
 			public List<int> duihuan;
 		}
 
@@ -114,8 +116,9 @@ namespace GameServerStandIn
 		static MsgCountDownTimeUp ArenaRefreshCd(Player p, Rival me)
 		{
 			MsgCountDownTimeUp cd = p.Cd("pvpRank");
-			if (cd.waitingTime >= Player.periods["pvpRank"] - 1)
+			if (cd.refreshTimes != me.day)
 			{
+				me.day = cd.refreshTimes;
 				me.fightsLeft = DictPlayerOf(p.msg.vipLevel).pvpRankFightTimes;
 			}
 			cd.refreshTimes = me.fightsLeft;

@@ -2,9 +2,11 @@
 // Its small level model mirrors the DictMineLevelTile / DictMonster rows of the table db.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ExitGames.Client.Photon;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
+using HellWarriorsBase.Table;
 
 namespace GameServerStandIn
 {
@@ -25,7 +27,7 @@ namespace GameServerStandIn
 		{
 			{ 1, ("goblin", "monster_1", 30, 10) }, { 2, ("ogre", "boss_1", 80, 20) }, { 3, ("dragon", "monster_3", 5000, 500) },
 		};
-		const int heroLife = 100, heroAttack = 25, yaoshiNeeded = 1;
+		const int heroLife = 100, heroAttack = 25, yaoshiNeeded = 1, buffTimes = 3;
 
 		// The tiles, the player's group as fight units and the level's own props of a new level.
 		// Through an endless level's portal (last) the next one keeps the group's life and the spoils, not the keys.
@@ -123,7 +125,9 @@ namespace GameServerStandIn
 					res.levelAttributeUpdateList = new List<MsgAttributeUpdate> { new MsgAttributeUpdate { attributeType = feng, attributeData = data, changedAttributeData = new[] { 1 }, updateMode = (int)EnumDataUpdateMode.add } };
 					break;
 				case buff:
-					res.firstBuffUpdateList = new List<MsgFightBuffUpdate> { new MsgFightBuffUpdate { campType = 1, buffType = (int)EnumSkillBuffType.tile_du, remainTimes = 3, updateMode = (int)EnumDataUpdateMode.add } };
+					// the front unit's power (double attack) and stun immunity, for the next fights
+					MsgFightUnit front = level.fightUnits.Find(u => !u.isDead);
+					res.firstBuffUpdateList = new List<MsgFightBuffUpdate> { SetBuff(front, (int)EnumFightBuff.Power, buffTimes), SetBuff(front, (int)EnumFightBuff.UnStound, buffTimes) };
 					break;
 				case monster:
 				case strongMonster:
@@ -164,8 +168,26 @@ namespace GameServerStandIn
 				res.levelMonsters.Add(new MsgFightUnit { name = f.name, resName = f.resName, maxLife = f.maxLife, curLife = f.curLife, roleEffectId = 1, quality = 1, buffDict = new Dictionary<int, int>() });
 			}
 			var mine = p.mineLevel.fightUnits.FindAll(u => !u.isDead);
-			res.fightProces = Clash(mine, heroAttack, foes, m.attack);
+			MsgFightUnit front = mine[0];
+			res.fightProces = Clash(mine, front.buffDict.ContainsKey((int)EnumFightBuff.Power) ? 2 * heroAttack : heroAttack, foes, m.attack);
 			res.levelResult = mine.Exists(u => !u.isDead) ? (int)EnumLevelResult.has_monster : (int)EnumLevelResult.fail;
+			// the fight uses one time of each of the front unit's buffs (a unit that fell takes its buffs along)
+			if (!front.isDead && front.buffDict.Count > 0)
+			{
+				res.firstBuffUpdateList = new List<KeyValuePair<int, int>>(front.buffDict).ConvertAll(b => SetBuff(front, b.Key, b.Value - 1));
+			}
+		}
+
+		// A buff of the front unit set to its times left (gone at 0), as the update the client applies to its first role.
+		static MsgFightBuffUpdate SetBuff(MsgFightUnit unit, int buffType, int times)
+		{
+			EnumDataUpdateMode mode = times <= 0 ? EnumDataUpdateMode.remove : unit.buffDict.ContainsKey(buffType) ? EnumDataUpdateMode.update : EnumDataUpdateMode.add;
+			unit.buffDict.Remove(buffType);
+			if (times > 0)
+			{
+				unit.buffDict[buffType] = times;
+			}
+			return new MsgFightBuffUpdate { campType = 1, buffType = buffType, remainTimes = times, updateMode = (int)mode };
 		}
 
 		// Front against front, camp 1 striking first, until one camp is gone; the units keep their life.
@@ -208,7 +230,8 @@ namespace GameServerStandIn
 			return new MsgFightAction { attackCampType = attacker, lifeChanges = new List<MsgFightLifeChange> { change } };
 		}
 
-		// The level's gold and heroes go to the player on a win (the level counted as completed); the level is over.
+		// The level's gold and heroes go to the player on a win (the level counted as completed, its chapter open, and the
+		// next chapter once the chapter's last stage is won); the level is over.
 		static MsgMineLevelEnd EndLevel(Player p, bool win)
 		{
 			MsgMineLevel level = p.mineLevel;
@@ -224,9 +247,20 @@ namespace GameServerStandIn
 				{
 					pu.heroUpdateList.Add(p.AddHero(h.dictId, -1));
 				}
-				if (level.levelType == (int)EnumGameLevelType.putong && !p.msg.completedPutongLevelList.Contains(level.dictMineLevelId))
+				pu.gettedHeroGroupAddList = p.GettedHeroGroups();
+				if (level.levelType == (int)EnumGameLevelType.putong)
 				{
-					p.msg.completedPutongLevelList.Add(level.dictMineLevelId);
+					if (!p.msg.completedPutongLevelList.Contains(level.dictMineLevelId))
+					{
+						p.msg.completedPutongLevelList.Add(level.dictMineLevelId);
+					}
+					DictMineLevel won = Tables.Get<DictMineLevel>(level.dictMineLevelId);
+					bool last = won.sectionId == Tables.GetList<DictMineLevel>("select * from DictMineLevel where chapterId = " + won.chapterId).Max(l => l.sectionId);
+					int opened = last && Tables.Get<DictChapter>(won.chapterId + 1) != null ? won.chapterId + 1 : won.chapterId;
+					if (opened > p.msg.openedMaxChapterId)
+					{
+						p.msg.openedMaxChapterId = pu.openedMaxChapterId = opened;
+					}
 				}
 			}
 			var end = new MsgMineLevelEnd { dictMineLevelId = level.dictMineLevelId, maxGroupHeroCount = p.msg.maxGroupHeroCount, playerUpdate = pu };
@@ -234,12 +268,12 @@ namespace GameServerStandIn
 			return end;
 		}
 
-		// {2: tile index, 3: through the portal} -> 2 won, 3 MsgMineLevelEnd. Quitting (no portal) keeps the spoils too.
+		// {2: tile index, 3: through the portal} -> 2 won, 3 MsgMineLevelEnd. Quitting (no portal) is a loss.
 		static OperationResponse OverMineLevel(Player p, Dictionary<byte, object> param)
 		{
 			bool portalOpened = (bool)param[ParameterCode.value2];
 			bool win = portalOpened && p.mineLevel.tileIdArray != null && p.mineLevel.openedIndexList.Exists(i => p.mineLevel.tileIdArray[i] == portal);
-			return Ok(win, Proto(EndLevel(p, true)));
+			return Ok(win, Proto(EndLevel(p, win)));
 		}
 
 		// {2: hero ids} -> 2 PU: the heroes are let go for their DictHero.convertPropCount upgrade stones.

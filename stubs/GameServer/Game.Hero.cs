@@ -257,7 +257,7 @@ namespace GameServerStandIn
 
 		static long[] GroupFights(Player p)
 		{
-			return p.msg.heroGroups.Select(g => g.heroIdList.Sum(id => p.msg.heroDict[id].fight)).ToArray();
+			return p.Groups().Select(g => g.fight).ToArray();
 		}
 	}
 }

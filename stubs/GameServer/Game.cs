@@ -183,7 +183,7 @@ namespace GameServerStandIn
 			p.msg.name = name;
 			var pu = new MsgPlayerUpdate { heroUpdateList = new List<MsgHeroUpdate> { p.AddHero(heroId, 0) } };
 			p.FillEmptyGroups();
-			return Ok(Proto(p.msg.heroGroups), Proto(pu), name);
+			return Ok(Proto(p.Groups()), Proto(pu), name);
 		}
 
 		// {2: DictMineLevel id} -> 2 MsgMineLevel (all tiles closed but the entrance), 3 PU (one bread) or the endless levels' countdown (keys left).

@@ -25,11 +25,12 @@ namespace GameServerStandIn
 		public static string address;
 
 		// loginUrl/resUpdateUrl: the http://127.0.0.1:<port>/ bases the client's settings name; the game server takes a free port.
-		public static void Start(string loginUrl, string resUpdateUrl, string streamingAssets)
+		// The login server keeps its accounts in dataPath.
+		public static void Start(string loginUrl, string resUpdateUrl, string streamingAssets, string dataPath)
 		{
 			streamingAssetsPath = streamingAssets;
 			Game.Reset();
-			LoginServer.Reset();
+			LoginServer.Reset(dataPath);
 			photon = new PhotonServer(appName, Game.OnOperation);
 			photon.onDisconnect = Game.OnDisconnect;
 			address = "127.0.0.1:" + photon.Start();

@@ -1,5 +1,8 @@
-// Stand-in for the login server's getServerState.php / updateServerState.php: the server list and each identifier's logins.
+// Stand-in for the login server's getServerState.php / updateServerState.php: the server list and each identifier's logins,
+// kept in a file of the data folder across starts.
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 
 namespace GameServerStandIn
@@ -8,15 +11,18 @@ namespace GameServerStandIn
 	{
 		class Account
 		{
-			public int lastLoginId;
-			public List<int> loginedIdList = new List<int>();
+			public int lastLoginId { get; set; }
+			public List<int> loginedIdList { get; set; } = new List<int>();
 		}
 
 		static Dictionary<string, Account> accounts;
+		static string file;
 
-		public static void Reset()
+		// The accounts kept in dataPath (none kept when it is null).
+		public static void Reset(string dataPath)
 		{
-			accounts = new Dictionary<string, Account>();
+			file = dataPath == null ? null : Path.Combine(dataPath, "loginServer.json");
+			accounts = file != null && File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, Account>>(File.ReadAllText(file)) : new Dictionary<string, Account>();
 		}
 
 		static Account Get(JsonNode request)
@@ -53,6 +59,10 @@ namespace GameServerStandIn
 			if (!a.loginedIdList.Contains(serverId))
 			{
 				a.loginedIdList.Add(serverId);
+			}
+			if (file != null)
+			{
+				File.WriteAllText(file, JsonSerializer.Serialize(accounts));
 			}
 			return new JsonObject { ["isOk"] = true, ["param"] = State(a, true) };
 		}

@@ -25,6 +25,8 @@ namespace GameServerStandIn
 		// these timers' refreshTimes are the buys/keys left.
 		public static readonly Dictionary<string, int> dailyTimes = new Dictionary<string, int> { { "buyJinbiTimes", 3 }, { "buyMianbaoTimes", 3 }, { "wuxianLevel", 5 } };
 		public const int levelWidth = 5, levelHeight = 6, levelTileId = 1, wuxianLevelFirstId = 1001, mianbaoMax = 30;
+		// Zhenrong offers four teams (btn_team_1..4).
+		public const int groupCount = 4;
 
 		public readonly string userId;
 		public readonly MsgPlayer msg;
@@ -58,7 +60,7 @@ namespace GameServerStandIn
 				rechargeTimesArray = new int[8],
 				tileGuideTimesArray = new int[16],
 			};
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < groupCount; i++)
 			{
 				msg.heroGroups.Add(new MsgHeroGroup { heroIdList = new List<long>(), attributeDict = new Dictionary<int, int[]>() });
 			}
@@ -176,9 +178,47 @@ namespace GameServerStandIn
 			return new MsgCountDownTimeUp { refreshTimes = times, waitingTime = (end - now).TotalSeconds };
 		}
 
+		// The groups as the client reads them: each one's fight (its heroes' fights) and, per hero, its combo skills
+		// active (1) when the group holds every hero group of the skill's DictSkillCombo.
+		public List<MsgHeroGroup> Groups()
+		{
+			foreach (MsgHeroGroup g in msg.heroGroups)
+			{
+				List<int> heroGroupIds = g.heroIdList.ConvertAll(id => DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(msg.heroDict[id].dictId).heroGroupId);
+				g.fight = g.heroIdList.Sum(id => msg.heroDict[id].fight);
+				g.comboSkillActiveState = g.heroIdList.ConvertAll(id => new MsgComboSkillActiveState
+				{
+					activeArray = DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(msg.heroDict[id].dictId).comboSkillArray.Select(skillId =>
+					{
+						var combo = DbManager.Instance.Get<HellWarriorsBase.Table.DictSkillCombo>(HeroUtil.GetDictSkill(skillId, 1).comboId);
+						return combo != null && combo.heroArray.All(heroGroupIds.Contains) ? 1 : 0;
+					}).ToArray(),
+				});
+			}
+			return msg.heroGroups;
+		}
+
+		// The hero groups got: those of the heroes the player owns. Returns the ones new to the list.
+		public List<int> GettedHeroGroups()
+		{
+			var added = new List<int>();
+			foreach (MsgHero hero in msg.heroDict.Values)
+			{
+				int heroGroupId = DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(hero.dictId).heroGroupId;
+				if (!msg.gettedHeroGroupList.Contains(heroGroupId))
+				{
+					msg.gettedHeroGroupList.Add(heroGroupId);
+					added.Add(heroGroupId);
+				}
+			}
+			return added;
+		}
+
 		// The login form: every timer fresh.
 		public MsgPlayer LoginMsg()
 		{
+			Groups();
+			GettedHeroGroups();
 			msg.wuxianLevelTimeUp = Cd("wuxianLevel");
 			msg.yuanliZhaohuanTimeUp = Game.YuanliCd(this);
 			msg.emailRefreshTimeUp = Cd("emailRefresh");

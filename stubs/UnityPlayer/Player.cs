@@ -35,14 +35,14 @@ namespace UnityPlayer
 			UnityHost.Reset();
 			UnityHost.assetsPath = Path.Combine(RepoRoot(), "src", "Assets");
 			StopServers();
+			UnityHost.dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "HellWarriors-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(UnityHost.dataPath);
 			if (servers)
 			{
 				DebugSetting.ChannelConfiguration urls = DebugSetting.Instance.CurChannelConfiguration;
-				GameServer.Start(urls.loginUrl, urls.resUpdateUrl, Path.Combine(UnityHost.assetsPath, "StreamingAssets"));
+				GameServer.Start(urls.loginUrl, urls.resUpdateUrl, Path.Combine(UnityHost.assetsPath, "StreamingAssets"), UnityHost.dataPath);
 				serverRunning = true;
 			}
-			UnityHost.dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "HellWarriors-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(UnityHost.dataPath);
 			Scenes.HookUp();
 			new GameObject("GameRoot").AddComponent<GameRoot>();
 			Settle();

@@ -56,6 +56,7 @@ public class ArenaTests
 		Assert.True(ui.IsInShow("Home") && ui.IsInShow("Jingji"), log);
 		Assert.False(ui.IsInShow("PvpFight"));
 		Assert.Equal("10", Player.Find("Jingji/text_ranking").text);
+		Assert.Equal("4", Player.Find("Jingji/label_remainCount").text);
 	}
 
 	[Fact]

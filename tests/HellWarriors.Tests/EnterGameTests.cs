@@ -57,6 +57,7 @@ public class EnterGameTests : IDisposable
 		Assert.False(ui.IsInShow("Login") || ui.IsInShow("StoryStart"));
 		string screen = game.Run("show");
 		Assert.Contains("text_name: player1", screen);
+		Assert.Contains("label_fight: 33", screen);
 		Assert.Contains("label_gold: 5K", screen);
 		Assert.Contains("label_zuanshi: 200", screen);
 		Assert.Contains("label_mianbao: 20", screen);
@@ -137,6 +138,21 @@ public class EnterGameTests : IDisposable
 		Assert.Equal("Hero7", ui.GetWindow("Zhucheng").contentPane.GetChild("text_name").text);
 		MsgHero hero = player.heroDict[player.heroGroups[0].heroIdList[0]];
 		Assert.Equal(2, hero.dictId);
+	}
+
+	// Winning the first level opens the first chapter.
+	[Fact]
+	public void ANewPlayersFirstWinOpensTheFirstChapter()
+	{
+		GameBoot game = EnterGame("newUser7");
+		game.Run("text Xuanren/text_inputName Hero8", "click Xuanren/btn_start", "wait 3", "click Jiaoxue/frame/closeButton");
+		foreach (int tile in new[] { 1, 7, 12 })
+		{
+			game.Run("touch FightLevelTile " + tile, "wait 8");
+		}
+		string log = game.Run("click LevelWin/btn_back", "wait 3", "click Zhucheng/btn_maoxian", "click Zhangjie/list/0");
+		Assert.Contains("+ Guanqia", log);
+		Assert.Equal(1, player.openedMaxChapterId);
 	}
 
 	// The server's refusal comes as push 103, which its handler shows.

@@ -23,12 +23,12 @@ public class FightTests
 		return props.TryGetValue(id, out p) ? p.number : 0;
 	}
 
-	// Home, chapter 1, its first stage, the tutorial closed.
-	static GameBoot EnterLevel()
+	// Home, chapter 1, its stage (the first by default), the tutorial closed.
+	static GameBoot EnterLevel(int stage = 1)
 	{
 		GameBoot game = new GameBoot();
 		game.Run("wait 10", "click Gonggao/frame/closeButton", "click Login/btn_login", "wait 3",
-			"click Zhucheng/btn_maoxian", "click Zhangjie/list/0", "click Guanqia/list/1", "click Jiaoxue/frame/closeButton", "wait 1");
+			"click Zhucheng/btn_maoxian", "click Zhangjie/list/0", "click Guanqia/list/" + stage, "click Jiaoxue/frame/closeButton", "wait 1");
 		return game;
 	}
 
@@ -78,7 +78,13 @@ public class FightTests
 	public void EachTileKindGivesWhatItHolds()
 	{
 		GameBoot game = EnterLevel();
-		string log = Open(game, 1, 0, 5, 6, 3, 4);
+		string log = Open(game, 1, 0, 5, 6);
+		// the buff tile's power and stun immunity, one time of each used by the next fight
+		Assert.Equal("3", Player.Find("LevelFight/label_gongji").text);
+		Assert.Equal("3", Player.Find("LevelFight/label_du").text);
+		log += Open(game, 3, 4);
+		Assert.Equal("2", Player.Find("LevelFight/label_gongji").text);
+		Assert.Equal("2", Player.Find("LevelFight/label_du").text);
 		Assert.Equal(1, Count(Level.propDict, EnumProp.Yaoshi));
 		Assert.Equal(50, Count(Level.propDict, EnumProp.gold));
 		Assert.Single(Level.heroDict);
@@ -113,10 +119,12 @@ public class FightTests
 		Assert.False(ui.IsInShow("LevelFight"));
 	}
 
+	// The chapter's last stage: the next chapter opens.
 	[Fact]
 	public void ThePortalEndsTheLevelWithItsSpoilsAndBackGoesHome()
 	{
-		GameBoot game = EnterLevel();
+		GameBoot game = EnterLevel(2);
+		Assert.Equal(2, Level.dictMineLevelId);
 		long gold = Count(Self.propDict, EnumProp.gold);
 		string log = Open(game, 1, 0, 3, 7, 12);
 		Assert.Contains("+ LevelWin", log);
@@ -125,6 +133,20 @@ public class FightTests
 		Assert.True(ui.IsInShow("Home") && ui.IsInShow("Zhucheng"), log);
 		Assert.False(ui.IsInShow("LevelFight"));
 		Assert.False(DataManager.Instance.GetData<GameGlobal>().isFighting);
+		Assert.Contains("+ Guanqia", game.Run("click Guanqia/frame/closeButton", "click Zhangjie/list/1"));
+		Assert.Equal(DbManager.Instance.Get<HellWarriorsBase.Table.DictChapter>(2).name, Player.Find("Guanqia/frame").text);
+	}
+
+	// Quitting from the spoils screen ends the level as a loss: the spoils are not kept.
+	[Fact]
+	public void QuittingALevelIsALoss()
+	{
+		GameBoot game = EnterLevel();
+		long gold = Count(Self.propDict, EnumProp.gold);
+		Open(game, 1, 0);
+		string log = game.Run("click LevelFight/btn_prop", "click Zhanlipin/btn_quit", "click QuitConfirm/btn_ok", "wait 5");
+		Assert.Contains("+ LevelLost", log);
+		Assert.Equal(gold, Count(Self.propDict, EnumProp.gold));
 	}
 
 	[Fact]

@@ -182,9 +182,10 @@ public class HeroTests : System.IDisposable
 	public void ZhenrongSwitchesGroups()
 	{
 		GameBoot game = BootToYongbing();
-		game.Run("click Yongbing/list/0", "click Zhenrong/btn_team_2", "wait 1");
-		Assert.Equal(1, P.curGroupIndex);
+		game.Run("click Yongbing/list/0", "click Zhenrong/btn_team_4", "wait 1");
+		Assert.Equal(3, P.curGroupIndex);
 		Assert.StartsWith(Text(EnumLanguageTextId.qiehuanzhi), Popup());
+		Assert.Equal(MathUtil.Simplify1000ToStr(Hero(Group[0]).fight), Player.Find("Home/label_fight").text);
 	}
 
 	[Fact]
@@ -255,5 +256,9 @@ public class HeroTests : System.IDisposable
 		DictHero dict = DbManager.Instance.Get<DictHero>(Hero(Group[0]).dictId);
 		DictSkill skill = HeroUtil.GetDictSkill(dict.skillArray[0], 1);
 		Assert.Contains(skill.name + ":" + skill.descr, game.Run("show"));
+		// the combo with the archer, who is in the lineup too: active, its heroes in the details
+		game.Run("click Zhenrong/label_jineng/btn_skill_2");
+		Assert.Equal(1, ((UI_Zhenrong)ui.GetWindow("Zhenrong").contentPane).m_label_jineng.m_ctrl_combo_state.selectedIndex);
+		Assert.Contains("+ JinengHezuoShuoming", game.Run("click Zhenrong/label_jineng/btn_combo_details"));
 	}
 }

@@ -55,8 +55,9 @@ public class LoginTests
 		Assert.Equal(1, closed);
 	}
 
+	// The server entered last is the one the next start on the same data folder shows.
 	[Fact]
-	public void ChoosingAServerShowsItOnLogin()
+	public void ChoosingAServerShowsItOnLoginAndTheNextStart()
 	{
 		GameBoot game = BootToLogin();
 		UI_Login login = (UI_Login)ui.GetWindow("Login").contentPane;
@@ -64,6 +65,12 @@ public class LoginTests
 		Assert.Contains("- Server", game.Run("click Gonggao/frame/closeButton", "click Login/btn_serverItem", "click Server/server/allList/1"));
 		Assert.Equal(ServerName(2), login.m_btn_serverItem.title);
 		Assert.Contains("btn_serverItem: " + ServerName(2), game.Run("show"));
+		game.Run("click Login/btn_login", "wait 3");
+		System.IO.StringWriter next = new System.IO.StringWriter();
+		Player second = new Player(next, UnityEngine.UnityHost.dataPath);
+		second.Run("wait 10");
+		second.Run("show");
+		Assert.Contains("btn_serverItem: " + ServerName(2), next.ToString());
 	}
 
 	[Fact]

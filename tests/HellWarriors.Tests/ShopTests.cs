@@ -60,7 +60,10 @@ public class ShopTests
 		Assert.Equal(3, label.m_list_yuanli.numItems);
 		var gen = (DictHeroGen)label.m_list_yuanli.GetChildAt(0).data;
 		Assert.Contains("+ ZhaohuanYuanliConfirm", game.Run("click Zhaohuan/label/list_yuanli/0"));
-		Assert.Contains("+ ZhaohuanYongbing", game.Run("click ZhaohuanYuanliConfirm/btn_confirm"));
+		string log = game.Run("click ZhaohuanYuanliConfirm/btn_confirm", "wait 3");
+		Assert.Contains("+ ZhaohuanYongbing", log);
+		// player1 has a hero of each group already: no new hero to show
+		Assert.DoesNotContain("+ YongbingZhanshi", log);
 		Assert.Equal(heroes + 1, player.heroDict.Count);
 		Assert.Equal(fragments - DbManager.Instance.Get<DictHero>(gen.dictHeroId).yuanliZhaohuanCost, Prop(EnumProp.yuanlisuipian));
 		Assert.Equal("2", label.m_text_remainTimes.text);

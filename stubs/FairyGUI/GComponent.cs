@@ -135,23 +135,6 @@ namespace FairyGUI
 				&& child.x + child.width > scrollPane.posX && child.x < scrollPane.posX + width;
 		}
 
-		// The topmost visible, touchable object under a point given in this component's coordinates.
-		internal GObject HitTest(Vector2 pt)
-		{
-			Vector2 inner = scrollPane != null ? new Vector2(pt.x + scrollPane.posX, pt.y + scrollPane.posY) : pt;
-			for (int i = _children.Count - 1; i >= 0; i--)
-			{
-				GObject c = _children[i];
-				if (!c.visible || !c.touchable)
-					continue;
-				Vector2 local = new Vector2((inner.x - c.x) / c.scaleX, (inner.y - c.y) / c.scaleY);
-				GObject hit = c is GComponent com ? com.HitTest(local) : (c.Contains(local) ? c : null);
-				if (hit != null)
-					return hit;
-			}
-			return opaque && Contains(pt) ? this : null;
-		}
-
 		internal override void BroadcastStage(bool added)
 		{
 			base.BroadcastStage(added);

@@ -234,12 +234,7 @@ namespace FairyGUI
 			return (r != null ? r : GRoot.inst).GlobalToLocal(LocalToGlobal(pt));
 		}
 
-		internal bool Contains(Vector2 local)
-		{
-			return local.x >= 0 && local.y >= 0 && local.x < _width && local.y < _height;
-		}
-
-		// Set by the drag manager while it moves this object.
+		// Set from StartDrag to StopDrag.
 		public bool dragging { get; private set; }
 
 		public void StartDrag(int touchId = -1)

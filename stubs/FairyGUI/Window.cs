@@ -246,27 +246,43 @@ namespace FairyGUI
 			soundEnabled = false;
 		}
 
-		// A touch at a screen point, as the input system reports it: the hit object and its parents get
-		// onTouchBegin, or onTouchEnd and then onClick when the touch ends on the object it began on.
+		// A touch on an object at its screen point (nothing is drawn to hit, so the caller names the object the
+		// input system would hit): the object and its parents get onTouchBegin, or onTouchEnd and then onClick
+		// when the touch ends on the object it began on.
 		GObject _downTarget;
 
-		public void Touch(Vector2 screenPos, bool down)
+		public void Touch(GObject target, bool down)
 		{
-			touchPosition = screenPos;
-			touchTarget = GRoot.inst.HitTest(GRoot.inst.GlobalToLocal(screenPos));
-			GObject target = touchTarget != null ? touchTarget : GRoot.inst;
+			touchPosition = target.LocalToGlobal(target.size / 2);
+			touchTarget = target;
 			for (GObject o = target; o != null; o = o.parent)
 				(down ? o.onTouchBegin : o.onTouchEnd).Call();
 			if (down)
 				_downTarget = target;
 			else
 			{
-				if (_downTarget == target && touchTarget != null)
+				if (_downTarget == target)
 					for (GObject o = target; o != null && !(o is GRoot); o = o.parent)
 						o.onClick.Call();
 				_downTarget = null;
 				touchTarget = null;
 			}
+		}
+
+		// The touch moves onto an object: the draggable object it began on (or its nearest draggable parent)
+		// starts its drag, as FairyGUI's does once the touch moves: onDragStart with the touch id, then
+		// StartDrag unless a handler prevented it.
+		public void TouchMove(GObject target)
+		{
+			touchPosition = target.LocalToGlobal(target.size / 2);
+			touchTarget = target;
+			for (GObject o = _downTarget; o != null; o = o.parent)
+				if (o.draggable)
+				{
+					if (!o.dragging && !o.onDragStart.Call(0))
+						o.StartDrag(0);
+					break;
+				}
 		}
 	}
 

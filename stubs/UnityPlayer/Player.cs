@@ -1,5 +1,5 @@
 // Stand-in for Unity's player: boots the game (the boot scene's GameRoot), runs the frame loop and
-// reads typed commands: click <path>, text <path> <value>, touch, wait <seconds>, show, quit.
+// reads typed commands: click <path>, drag <path> <path>, text <path> <value>, touch, wait <seconds>, show, quit.
 // It also starts the game's servers (the GameServer stand-in) on the addresses DebugSetting names.
 using System;
 using System.Collections.Generic;
@@ -103,7 +103,10 @@ namespace UnityPlayer
 					{
 						if (words[0] == "click")
 						{
-							obj.onClick.Call();
+							// a tap: touch begin, a frame, touch end and click
+							Stage.inst.Touch(obj, true);
+							Frame();
+							Stage.inst.Touch(obj, false);
 						}
 						else if (obj is GTextInput input)
 						{
@@ -113,6 +116,28 @@ namespace UnityPlayer
 						{
 							obj.text = words.Length > 2 ? words[2] : string.Empty;
 						}
+					}
+					catch (Exception e)
+					{
+						Debug.LogException(e);
+					}
+					break;
+				case "drag":
+					GObject from = words.Length > 2 ? Find(words[1]) : null, to = words.Length > 2 ? Find(words[2]) : null;
+					if (from == null || to == null)
+					{
+						output.WriteLine("? drag <path> <path>");
+						return true;
+					}
+					// touch begin on the first, a frame, the touch moves onto the second (a draggable object starts
+					// its drag), a frame, touch end there (the drop)
+					try
+					{
+						Stage.inst.Touch(from, true);
+						Frame();
+						Stage.inst.TouchMove(to);
+						Frame();
+						Stage.inst.Touch(to, false);
 					}
 					catch (Exception e)
 					{

@@ -194,13 +194,7 @@ public class HeroTests : System.IDisposable
 		GameBoot game = BootToYongbing();
 		game.Run("click Yongbing/list/0", "click Zhenrong/btn_tiaozheng");
 		List<long> before = new List<long>(Group);
-		GList list = (GList)Player.Find("Zhenrong/list");
-		list.GetChildAt(0).onDragStart.Call(0);
-		GObject target = list.GetChildAt(2);
-		UnityEngine.Vector2 at = target.LocalToGlobal(new UnityEngine.Vector2(target.width / 2, target.height / 2));
-		Stage.inst.Touch(at, true);
-		Stage.inst.Touch(at, false);
-		game.Run("click Zhenrong/btn_tiaozheng", "wait 1");
+		game.Run("drag Zhenrong/list/0 Zhenrong/list/2", "click Zhenrong/btn_tiaozheng", "wait 1");
 		Assert.Equal(new List<long> { before[1], before[2], before[0] }, Group);
 	}
 

@@ -110,7 +110,7 @@ namespace GameServerStandIn
 
 		static MsgCountDownTimeUp ArenaCd(Rival me)
 		{
-			return new MsgCountDownTimeUp { refreshTimes = me.fightsLeft, waitingTime = Math.Max(0, (me.cdEnd - DateTime.UtcNow).TotalSeconds) };
+			return new MsgCountDownTimeUp { refreshTimes = me.fightsLeft, waitingTime = Math.Max(0, (me.cdEnd - GameServer.Now).TotalSeconds) };
 		}
 
 		static MsgCountDownTimeUp ArenaRefreshCd(Player p, Rival me)
@@ -177,7 +177,7 @@ namespace GameServerStandIn
 			int ranking = (int)param[ParameterCode.value];
 			long enemyId = (long)param[ParameterCode.value2];
 			Rival enemy = ranking >= 1 && ranking <= Board.Count ? Board[ranking - 1] : null;
-			if (me.cdEnd > DateTime.UtcNow || me.fightsLeft <= 0 || enemy == null || enemy.id != enemyId || enemy == me)
+			if (me.cdEnd > GameServer.Now || me.fightsLeft <= 0 || enemy == null || enemy.id != enemyId || enemy == me)
 			{
 				return Ok(0, Proto(PvpRankMsg(p)), (int)EnumLanguageTextId.tiaozhancd);
 			}
@@ -194,7 +194,7 @@ namespace GameServerStandIn
 				Board[b] = me;
 			}
 			me.fightsLeft--;
-			me.cdEnd = DateTime.UtcNow.AddSeconds(DictPlayerOf(p.msg.vipLevel).pvpRankCdTime);
+			me.cdEnd = GameServer.Now.AddSeconds(DictPlayerOf(p.msg.vipLevel).pvpRankCdTime);
 			return Ok(1, Proto(fight), Proto(PvpRankMsg(p)));
 		}
 

@@ -82,7 +82,6 @@ namespace GameServerStandIn
 					return Ok(id, Proto(end));
 				case CheatsFilter.CLEAR_PLAYER:
 					p.peer = null;
-					p.emailTimer?.Dispose();
 					players[p.userId] = new Player(p.userId);
 					return Ok(id);
 			}

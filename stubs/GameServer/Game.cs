@@ -1,7 +1,6 @@
 // Stand-in game server's operations: one handler per op code, answering with the keys the client's request reads.
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using ExitGames.Client.Photon;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
@@ -103,7 +102,6 @@ namespace GameServerStandIn
 			if (p != null && p.peer == peer)
 			{
 				p.peer = null;
-				p.emailTimer?.Dispose();
 			}
 		}
 
@@ -142,9 +140,6 @@ namespace GameServerStandIn
 			}
 			peer.state = p;
 			p.peer = peer;
-			p.emailTimer?.Dispose();
-			MsgCountDownTimeUp emailCd = p.Cd("emailRefresh");
-			p.emailTimer = new Timer(_ => EmailRefresh(p, peer), null, TimeSpan.FromSeconds(emailCd.waitingTime), Timeout.InfiniteTimeSpan);
 			OperationResponse res = Ok(Proto(p.LoginMsg()), Proto(p.mineLevel), null, Proto(p.huodong));
 			if (param.ContainsKey(ParameterCode.value2))
 			{
@@ -153,21 +148,24 @@ namespace GameServerStandIn
 			return res;
 		}
 
-		// Push 101 when the mail refresh time comes: a fresh countdown and the mail list.
-		static void EmailRefresh(Player p, ServerPeer peer)
+		// Push 101 to each player online whose mail refresh time has come: a fresh countdown and the mail list.
+		internal static void Tick()
 		{
 			lock (gate)
 			{
-				if (p.peer == peer)
+				foreach (Player p in players.Values)
 				{
-					Push(p, EventCode.EmailRefresh, Proto(p.Cd("emailRefresh")), Proto(p.msg.emailList));
+					if (p.peer != null && p.Due("emailRefresh"))
+					{
+						Push(p, EventCode.EmailRefresh, Proto(p.Cd("emailRefresh")), Proto(p.msg.emailList));
+					}
 				}
 			}
 		}
 
 		static OperationResponse ServerTime(Player p, Dictionary<byte, object> param)
 		{
-			return Ok(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+			return Ok(new DateTimeOffset(GameServer.Now).ToUnixTimeMilliseconds());
 		}
 
 		// {2: name, 3: DictHeroPreset id} -> 2 hero groups, 3 PU (the preset's hero), 4 name. A bad name gets push 103.
@@ -232,16 +230,18 @@ namespace GameServerStandIn
 			return Ok();
 		}
 
-		// -> 2 fresh countdown, 3 PU: one more bread, up to the cap.
+		// -> 2 fresh countdown, 3 PU: one more bread, up to the cap, when the countdown has run out (been renewed).
 		static OperationResponse MianbaoAddCdTimeUp(Player p, Dictionary<byte, object> param)
 		{
 			long bread = p.PropCount(EnumProp.mianbao);
 			var pu = new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate>() };
-			if (bread < Player.mianbaoMax)
+			MsgCountDownTimeUp cd = p.Cd("mianbaoAddCd");
+			if (cd.refreshTimes != p.mianbaoRenewal && bread < Player.mianbaoMax)
 			{
 				pu.propUpdateList.Add(p.SetProp(EnumProp.mianbao, bread + 1));
 			}
-			return Ok(Proto(p.Cd("mianbaoAddCd")), Proto(pu));
+			p.mianbaoRenewal = cd.refreshTimes;
+			return Ok(Proto(cd), Proto(pu));
 		}
 	}
 }

@@ -23,12 +23,17 @@ namespace GameServerStandIn
 
 		// The game server's "host:port", as the server list gives it.
 		public static string address;
+		static DateTime started;
+
+		// Now by the game's clock (the engine's time, which the host's frames advance), from the start's wall clock on.
+		internal static DateTime Now => started.AddSeconds(UnityEngine.Time.realtimeSinceStartupAsDouble);
 
 		// loginUrl/resUpdateUrl: the http://127.0.0.1:<port>/ bases the client's settings name; the game server takes a free port.
 		// The login server keeps its accounts in dataPath.
 		public static void Start(string loginUrl, string resUpdateUrl, string streamingAssets, string dataPath)
 		{
 			streamingAssetsPath = streamingAssets;
+			started = DateTime.UtcNow.AddSeconds(-UnityEngine.Time.realtimeSinceStartupAsDouble);
 			Game.Reset();
 			LoginServer.Reset(dataPath);
 			photon = new PhotonServer(appName, Game.OnOperation);
@@ -41,6 +46,12 @@ namespace GameServerStandIn
 			}
 			http.Start();
 			new Thread(Serve) { IsBackground = true }.Start();
+		}
+
+		// What falls due by the game's clock: the host calls it every frame.
+		public static void Tick()
+		{
+			Game.Tick();
 		}
 
 		public static void Stop()

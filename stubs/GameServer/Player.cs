@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using ExitGames.Client.Photon;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
@@ -33,8 +32,7 @@ namespace GameServerStandIn
 		public MsgMineLevel mineLevel = new MsgMineLevel();
 		public readonly MsgHuodong huodong = new MsgHuodong();
 		public ServerPeer peer;
-		public Timer emailTimer;
-		public int yuanliTimes, yuanliRenewal = -1;
+		public int yuanliTimes, yuanliRenewal = -1, mianbaoRenewal;
 		long lastId;
 		readonly Dictionary<string, DateTime> deadlines = new Dictionary<string, DateTime>();
 		readonly Dictionary<string, int> renewals = new Dictionary<string, int>();
@@ -160,12 +158,19 @@ namespace GameServerStandIn
 			return new MsgPropUpdate { prop = prop, changedCount = number - old, updateMode = (int)mode };
 		}
 
-		// A fresh countdown: the time left to the timer's deadline, renewed when less than a second is left.
+		// Whether the timer's deadline has passed, by the game's clock.
+		public bool Due(string name)
+		{
+			DateTime end;
+			return deadlines.TryGetValue(name, out end) && GameServer.Now >= end;
+		}
+
+		// A fresh countdown: the time left to the timer's deadline, renewed once the deadline has passed.
 		public MsgCountDownTimeUp Cd(string name)
 		{
-			DateTime now = DateTime.UtcNow;
+			DateTime now = GameServer.Now;
 			DateTime end;
-			if (!deadlines.TryGetValue(name, out end) || (end - now).TotalSeconds < 1)
+			if (!deadlines.TryGetValue(name, out end) || now >= end)
 			{
 				deadlines[name] = end = now.AddSeconds(periods[name]);
 				renewals[name] = renewals.TryGetValue(name, out int n) ? n + 1 : 0;

@@ -16,21 +16,27 @@ namespace UnityEngine
 		public static float unscaledTime { get; private set; }
 		/// Unscaled game time: the frame loop's clock, not the wall clock.
 		public static float realtimeSinceStartup => unscaledTime;
+		public static double realtimeSinceStartupAsDouble { get; private set; }
 		public static int frameCount { get; private set; }
+		// the scaled clock, summed in a double as the unscaled one (a float sum drifts over a long run)
+		static double scaledTime;
 
 		internal static void Advance(float frame)
 		{
 			frameCount++;
 			unscaledDeltaTime = frame;
 			deltaTime = frame * timeScale;
-			unscaledTime += frame;
-			time += deltaTime;
+			realtimeSinceStartupAsDouble += frame;
+			scaledTime += deltaTime;
+			unscaledTime = (float)realtimeSinceStartupAsDouble;
+			time = (float)scaledTime;
 		}
 
 		internal static void Reset()
 		{
 			timeScale = 1f;
 			deltaTime = unscaledDeltaTime = time = unscaledTime = 0;
+			realtimeSinceStartupAsDouble = scaledTime = 0;
 			frameCount = 0;
 		}
 	}

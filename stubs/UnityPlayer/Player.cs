@@ -145,13 +145,14 @@ namespace UnityPlayer
 					}
 					break;
 				case "wait":
-					float seconds;
-					if (words.Length < 2 || !float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+					double seconds;
+					if (words.Length < 2 || !double.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
 					{
 						output.WriteLine("? wait <seconds>");
 						return true;
 					}
-					for (float t = 0; t < seconds; t += UnityHost.frameTime)
+					// whole frames, counted (a sum of frame times drifts over a long wait)
+					for (long n = (long)Math.Ceiling(seconds / UnityHost.frameTime - 1e-3); n > 0; n--)
 					{
 						Frame();
 					}
@@ -203,9 +204,14 @@ namespace UnityPlayer
 			openedNow.Clear();
 		}
 
+		// A frame of the game, then of the servers (what falls due by the game's clock).
 		void Frame()
 		{
 			UnityHost.Frame();
+			if (serverRunning)
+			{
+				GameServer.Tick();
+			}
 			Report();
 		}
 

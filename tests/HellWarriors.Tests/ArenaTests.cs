@@ -70,6 +70,7 @@ public class ArenaTests
 		Assert.True(ui.IsInShow("Jingji"));
 	}
 
+	// The cooldown runs by the game's clock, on the client and the server alike.
 	[Fact]
 	public void WhileCoolingDownAChallengeIsRefusedOnTheClient()
 	{
@@ -80,6 +81,9 @@ public class ArenaTests
 		Assert.Contains("+ PopupMessage", log);
 		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.tiaozhancd), Popup());
 		Assert.DoesNotContain("+ FightTransition", log);
+		game.Run("wait 600");
+		Assert.Contains("+ FightTransition", game.Run("click Jingji/list/4/btn_fight", "wait 15"));
+		Assert.Equal(3, Rank.refreshTimeUp.refreshTimes);
 	}
 
 	[Fact]

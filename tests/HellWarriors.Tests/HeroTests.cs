@@ -124,7 +124,12 @@ public class HeroTests : System.IDisposable
 		long id = Group[0];
 		long stones = Prop(EnumProp.putongshengjishi);
 		Assert.Contains("+ YongbingQianghua", game.Run("click YongbingShengji/list/0/btn_qianghua"));
-		string log = game.Run("click YongbingQianghua/btn_qianghua", "wait 3");
+		// a tap on a material shows its intro while the touch is held
+		string log = game.Run("click YongbingQianghua/propList/0");
+		Assert.Contains("+ Intro", log);
+		Assert.Contains("text_title: " + DbManager.Instance.Get<DictProp>(EnumProp.putongshengjishi).name, log);
+		Assert.Contains("- Intro", log);
+		log = game.Run("click YongbingQianghua/btn_qianghua", "wait 3");
 		Assert.Equal(1, Hero(id).qianghuaTimes);
 		Assert.Equal(stones - 5, Prop(EnumProp.putongshengjishi));
 		Assert.Equal(Text(EnumLanguageTextId.qianghuachenggong), Popup());

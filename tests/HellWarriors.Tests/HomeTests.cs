@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.IO;
 using DarkTonic.MasterAudio;
-using ExitGames.Client.Photon;
 using FairyGUI;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
@@ -173,19 +171,18 @@ public class HomeTests
 		Assert.Contains(DbManager.Instance.Get<HellWarriorsBase.Table.DictProp>(EnumProp.zuanshi).name + "x100", Popup(1));
 	}
 
-	// The server's push 101 (its mail refresh time) brings the mail list, which the open Youxiang shows.
+	// The server's push 101, when its mail refresh time comes by the game's clock, brings a fresh countdown and
+	// the mail list, which the open Youxiang shows (here in place of a list the client lost).
 	[Fact]
 	public void MailRefreshPushUpdatesTheList()
 	{
 		GameBoot game = EnterHome();
 		game.Run("click Zhucheng/zhucheng/zhucheng/btn_youjian");
-		List<MsgEmail> mails = new List<MsgEmail>(Self.emailList) { new MsgEmail { id = 99, remainDays = 3, languageTextId = (int)EnumLanguageTextId.duihuanchenggong } };
-		var param = new Dictionary<byte, object> { { 2, ProtocolUtil.Serialize(new MsgCountDownTimeUp { waitingTime = 3600 }) }, { 3, ProtocolUtil.Serialize(mails) } };
-		MessageManager.Instance.OnPushResponse(new EventData { Code = 101, Parameters = param });
-		game.Run("wait 0.1");
-		Assert.Equal(2, ((GList)Player.Find("Youxiang/list")).numItems);
-		Assert.Equal("3", Text("Youxiang/list/1/text_remainDay"));
-		Assert.Equal(LanguageText(EnumLanguageTextId.duihuanchenggong), Text("Youxiang/list/1/text_name"));
+		Self.emailList.Clear();
+		game.Run("wait 3601");
+		Assert.True(Self.emailRefreshTimeUp.waitingTime > 3500, "countdown " + Self.emailRefreshTimeUp.waitingTime);
+		Assert.Equal(1, ((GList)Player.Find("Youxiang/list")).numItems);
+		Assert.Equal("7", Text("Youxiang/list/0/text_remainDay"));
 	}
 
 	[Fact]

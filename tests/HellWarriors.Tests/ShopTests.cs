@@ -69,20 +69,6 @@ public class ShopTests
 		Assert.Equal("2", label.m_text_remainTimes.text);
 	}
 
-	// A new hero shows in YongbingZhanshi; holding a skill button shows the skill (JinengShuoming), letting go closes it.
-	[Fact]
-	public void ANewHerosSkillShowsWhileItsButtonIsHeld()
-	{
-		GameBoot game = BootToHome();
-		UI_Label_Zhaohuan label = Zhaohuan(game);
-		DictHero hero = DbManager.Instance.Get<DictHero>(((DictHeroGen)label.m_list_yuanli.GetChildAt(0).data).dictHeroId);
-		Assert.Contains("+ YongbingZhanshi", game.Run("click Zhaohuan/label/list_yuanli/0", "click ZhaohuanYuanliConfirm/btn_confirm", "wait 5"));
-		string log = game.Run("click YongbingZhanshi/btn_skill_1");
-		Assert.Contains("+ JinengShuoming", log);
-		Assert.Contains("text_name: " + HeroUtil.GetDictSkill(hero.skillArray[0], 1).name, log);
-		Assert.Contains("- JinengShuoming", log);
-	}
-
 	[Fact]
 	public void TheYuanliCountdownRunsOutAndTheServerRestartsIt()
 	{

@@ -189,11 +189,12 @@ namespace GameServerStandIn
 		{
 			foreach (MsgHeroGroup g in msg.heroGroups)
 			{
-				List<int> heroGroupIds = g.heroIdList.ConvertAll(id => DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(msg.heroDict[id].dictId).heroGroupId);
+				var dicts = g.heroIdList.ConvertAll(id => DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(msg.heroDict[id].dictId));
+				List<int> heroGroupIds = dicts.ConvertAll(d => d.heroGroupId);
 				g.fight = g.heroIdList.Sum(id => msg.heroDict[id].fight);
-				g.comboSkillActiveState = g.heroIdList.ConvertAll(id => new MsgComboSkillActiveState
+				g.comboSkillActiveState = dicts.ConvertAll(d => new MsgComboSkillActiveState
 				{
-					activeArray = DbManager.Instance.Get<HellWarriorsBase.Table.DictHero>(msg.heroDict[id].dictId).comboSkillArray.Select(skillId =>
+					activeArray = d.comboSkillArray.Select(skillId =>
 					{
 						var combo = DbManager.Instance.Get<HellWarriorsBase.Table.DictSkillCombo>(HeroUtil.GetDictSkill(skillId, 1).comboId);
 						return combo != null && combo.heroArray.All(heroGroupIds.Contains) ? 1 : 0;

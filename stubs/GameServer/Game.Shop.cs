@@ -242,7 +242,7 @@ namespace GameServerStandIn
 						yuekaTimeUp = new MsgCountDownTimeUp { refreshTimes = r.propCount, waitingTime = p.Cd("yueka").waitingTime },
 						wuxianLevelTimeUp = p.Cd("wuxianLevel"),
 						yuanlizhaohuanTimeUp = YuanliCd(p),
-						pvpRankTimpUp = p.Cd("pvpRank"),
+						pvpRankTimpUp = ArenaRefreshCd(p, RivalOf(p)),
 					};
 				}
 				else

@@ -47,6 +47,7 @@ namespace GameServerStandIn
 				id = Math.Abs((long)userId.GetHashCode()),
 				name = string.Empty,
 				maxGroupHeroCount = 3,
+				openedMaxChapterId = 1,	// every player starts with chapter 1 opened
 				propDict = new Dictionary<long, MsgProp>(),
 				heroDict = new Dictionary<long, MsgHero>(),
 				heroGroups = new List<MsgHeroGroup>(),
@@ -82,7 +83,6 @@ namespace GameServerStandIn
 				p.SetProp(EnumProp.zuanshi, 200);
 				p.SetProp(EnumProp.mianbao, 20);
 				p.msg.completedPutongLevelList.Add(1);
-				p.msg.openedMaxChapterId = 1;
 				p.msg.unlockArray[EnumUnlockId.OPEN_JINGJI_SYSTEM] = true;
 				p.msg.unlockArray[3] = true;	// DictUnlock 3, the endless levels
 				p.SetProp(EnumProp.xunzhang, 150);

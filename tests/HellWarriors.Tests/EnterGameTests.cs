@@ -140,19 +140,15 @@ public class EnterGameTests : IDisposable
 		Assert.Equal(2, hero.dictId);
 	}
 
-	// Winning the first level opens the first chapter.
+	// A new player has the first chapter opened from the start: quitting the first level, the gold box reads it.
 	[Fact]
-	public void ANewPlayersFirstWinOpensTheFirstChapter()
+	public void ANewPlayerHasTheFirstChapterOpened()
 	{
 		GameBoot game = EnterGame("newUser7");
-		game.Run("text Xuanren/text_inputName Hero8", "click Xuanren/btn_start", "wait 3", "click Jiaoxue/frame/closeButton");
-		foreach (int tile in new[] { 1, 7, 12 })
-		{
-			game.Run("touch FightLevelTile " + tile, "wait 8");
-		}
-		string log = game.Run("click LevelWin/btn_back", "wait 3", "click Zhucheng/btn_maoxian", "click Zhangjie/list/0");
-		Assert.Contains("+ Guanqia", log);
-		Assert.Equal(1, player.openedMaxChapterId);
+		game.Run("text Xuanren/text_inputName Hero8", "click Xuanren/btn_start", "wait 3", "click Jiaoxue/btn_tile_confirm");
+		game.Run("click LevelFight/btn_pause", "click Zhanlipin/btn_quit", "click QuitConfirm/btn_ok", "wait 3", "click LevelLost/btn_back", "wait 3");
+		Assert.Contains("+ MaiJinbiConfirm", game.Run("click Home/label_gold/btn_buy"));
+		Assert.Contains("text_desc: Buy 10K gold for", game.Run("show"));
 	}
 
 	// The server's refusal comes as push 103, which its handler shows.

@@ -256,7 +256,7 @@ namespace GameServerStandIn
 					}
 					DictMineLevel won = Tables.Get<DictMineLevel>(level.dictMineLevelId);
 					bool last = won.sectionId == Tables.GetList<DictMineLevel>("select * from DictMineLevel where chapterId = " + won.chapterId).Max(l => l.sectionId);
-					int opened = last && Tables.Get<DictChapter>(won.chapterId + 1) != null ? won.chapterId + 1 : won.chapterId;
+					int opened = last ? NextChapter(won.chapterId) : won.chapterId;
 					if (opened > p.msg.openedMaxChapterId)
 					{
 						p.msg.openedMaxChapterId = pu.openedMaxChapterId = opened;
@@ -266,6 +266,12 @@ namespace GameServerStandIn
 			var end = new MsgMineLevelEnd { dictMineLevelId = level.dictMineLevelId, maxGroupHeroCount = p.msg.maxGroupHeroCount, playerUpdate = pu };
 			p.mineLevel = new MsgMineLevel();
 			return end;
+		}
+
+		// The chapter opened when the given chapter's last stage is won: the next one, where the tables hold it.
+		static int NextChapter(int chapterId)
+		{
+			return Tables.Get<DictChapter>(chapterId + 1) != null ? chapterId + 1 : chapterId;
 		}
 
 		// {2: tile index, 3: through the portal} -> 2 won, 3 MsgMineLevelEnd. Quitting (no portal) is a loss.

@@ -9,10 +9,6 @@ namespace GameServerStandIn
 {
 	static partial class Game
 	{
-		// What the server's tables say (DictBuyJinbi/DictBuyMianbao costs by buy index, DictChapter.buyJinbiCount, DictBuyMianbao.mianbaoCount).
-		static readonly int[] jinbiCosts = { 10, 20, 30 }, mianbaoCosts = { 20, 40, 60 };
-		const int jinbiPerChapter = 10000, mianbaoPerBuy = 10, levelsPerChapter = 5;
-
 		// Redeem codes the stand-in accepts, once per player: the mail's props.
 		static readonly Dictionary<string, int[][]> codes = new Dictionary<string, int[][]>
 		{
@@ -21,12 +17,13 @@ namespace GameServerStandIn
 
 		static OperationResponse BuyJinbi(Player p, Dictionary<byte, object> param)
 		{
-			return Buy(p, "buyJinbiTimes", jinbiCosts, EnumProp.gold, jinbiPerChapter * System.Math.Max(1, p.msg.openedMaxChapterId));
+			int count = Tables.Get<DictChapter>(p.msg.openedMaxChapterId).buyJinbiCount;
+			return Buy(p, "buyJinbiTimes", EnumProp.gold, Tables.GetList<DictBuyJinbi>("select * from DictBuyJinbi order by id").ConvertAll(b => new[] { b.costZuanshi, count }));
 		}
 
 		static OperationResponse BuyMianbao(Player p, Dictionary<byte, object> param)
 		{
-			return Buy(p, "buyMianbaoTimes", mianbaoCosts, EnumProp.mianbao, mianbaoPerBuy);
+			return Buy(p, "buyMianbaoTimes", EnumProp.mianbao, Tables.GetList<DictBuyMianbao>("select * from DictBuyMianbao order by id").ConvertAll(b => new[] { b.costZuanshi, b.mianbaoCount }));
 		}
 
 		static OperationResponse Refuse(Player p, EnumLanguageTextId text, string log)
@@ -36,21 +33,23 @@ namespace GameServerStandIn
 		}
 
 		// {} -> 2 PU (diamonds taken, goods added), 3 the buy times' countdown (refreshTimes = buys left).
-		static OperationResponse Buy(Player p, string timer, int[] costs, int goods, long count)
+		// rows: {diamonds, goods} by buy index, from the buy's table.
+		static OperationResponse Buy(Player p, string timer, int goods, List<int[]> rows)
 		{
 			int left = p.Cd(timer).refreshTimes;
 			if (left <= 0)
 			{
 				return Refuse(p, EnumLanguageTextId.goumaiCishuBuzu, timer + " used up");
 			}
-			int cost = costs[System.Math.Min(Player.dailyTimes[timer] - left, costs.Length - 1)];
+			int[] row = rows[System.Math.Min(Player.dailyTimes[timer] - left, rows.Count - 1)];
+			int cost = row[0];
 			long zuanshi = p.PropCount(EnumProp.zuanshi);
 			if (zuanshi < cost)
 			{
 				return Refuse(p, EnumLanguageTextId.zuanshiBuzu, "too few diamonds");
 			}
 			p.timesLeft[timer] = left - 1;
-			var pu = new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate> { p.SetProp(goods, p.PropCount(goods) + count), p.SetProp(EnumProp.zuanshi, zuanshi - cost) } };
+			var pu = new MsgPlayerUpdate { propUpdateList = new List<MsgPropUpdate> { p.SetProp(goods, p.PropCount(goods) + row[1]), p.SetProp(EnumProp.zuanshi, zuanshi - cost) } };
 			return Ok(Proto(pu), Proto(p.Cd(timer)));
 		}
 
@@ -68,17 +67,17 @@ namespace GameServerStandIn
 					}
 					return Ok(id, Proto(pu));
 				case CheatsFilter.PASS_LEVEL:
-					int chapter = System.Math.Max(1, p.msg.openedMaxChapterId);
-					int last = chapter * levelsPerChapter;
-					for (int level = 1; level <= last; level++)
+					int last = 0;
+					foreach (DictMineLevel level in Tables.GetList<DictMineLevel>("select * from DictMineLevel where chapterId <= " + p.msg.openedMaxChapterId + " and levelType = " + (int)EnumGameLevelType.putong))
 					{
-						if (!p.msg.completedPutongLevelList.Contains(level))
+						last = System.Math.Max(last, level.id);
+						if (!p.msg.completedPutongLevelList.Contains(level.id))
 						{
-							p.msg.completedPutongLevelList.Add(level);
+							p.msg.completedPutongLevelList.Add(level.id);
 						}
 					}
-					p.msg.openedMaxChapterId = chapter + 1;
-					var end = new MsgMineLevelEnd { dictMineLevelId = last, maxGroupHeroCount = p.msg.maxGroupHeroCount, playerUpdate = new MsgPlayerUpdate { openedMaxChapterId = chapter + 1 } };
+					p.msg.openedMaxChapterId = NextChapter(p.msg.openedMaxChapterId);
+					var end = new MsgMineLevelEnd { dictMineLevelId = last, maxGroupHeroCount = p.msg.maxGroupHeroCount, playerUpdate = new MsgPlayerUpdate { openedMaxChapterId = p.msg.openedMaxChapterId } };
 					return Ok(id, Proto(end));
 				case CheatsFilter.CLEAR_PLAYER:
 					p.peer = null;

@@ -42,7 +42,7 @@ namespace GameServerStandIn
 		// A new player's event chests and resources: those of the first chapter, each once.
 		internal static void InitShop(Player p)
 		{
-			int chapter = Math.Max(1, p.msg.openedMaxChapterId);
+			int chapter = p.msg.openedMaxChapterId;
 			p.huodong.buyBaoxiangIdList = Tables.GetList<DictHuodongBaoxiang>("select * from DictHuodongBaoxiang where dictChapterId = " + chapter).ConvertAll(b => b.id);
 			p.huodong.buyZiyuanIdList = Tables.GetList<DictHuodongZiyuan>("select * from DictHuodongZiyuan where dictChapterId = " + chapter).ConvertAll(z => z.id);
 			p.huodong.buyBaoxiangRemainTimesArray = Enumerable.Repeat(1, 8).ToArray();
@@ -60,7 +60,7 @@ namespace GameServerStandIn
 			if (cd.refreshTimes != p.yuanliRenewal)
 			{
 				DictPlayer dictPlayer = DictPlayerOf(p.msg.vipLevel);
-				DictChapter chapter = Tables.Get<DictChapter>(Math.Max(1, p.msg.openedMaxChapterId));
+				DictChapter chapter = Tables.Get<DictChapter>(p.msg.openedMaxChapterId);
 				p.yuanliRenewal = cd.refreshTimes;
 				p.yuanliTimes = dictPlayer.maxYuanliZhaohuanTimes;
 				List<int> gens = p.msg.yuanliZhaohuanHeroGenList = new List<int>();

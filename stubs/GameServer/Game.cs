@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using ExitGames.Client.Photon;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
+using HellWarriorsBase.Table;
 
 namespace GameServerStandIn
 {
@@ -172,14 +173,14 @@ namespace GameServerStandIn
 		static OperationResponse SetNewPlayer(Player p, Dictionary<byte, object> param)
 		{
 			string name = ((string)param[ParameterCode.value] ?? string.Empty).Trim();
-			int heroId;
-			if (name.Length == 0 || !string.IsNullOrEmpty(p.msg.name) || !Player.presetHeroes.TryGetValue((int)param[ParameterCode.value2], out heroId))
+			DictHeroPreset preset = Tables.Get<DictHeroPreset>((int)param[ParameterCode.value2]);
+			if (name.Length == 0 || !string.IsNullOrEmpty(p.msg.name) || preset == null)
 			{
 				Push(p, EventCode.Tishi, (int)EnumLanguageTextId.nameBuhefa, "SetNewPlayer refused: " + name);
 				return new OperationResponse { ReturnCode = 1 };
 			}
 			p.msg.name = name;
-			var pu = new MsgPlayerUpdate { heroUpdateList = new List<MsgHeroUpdate> { p.AddHero(heroId, 0) } };
+			var pu = new MsgPlayerUpdate { heroUpdateList = new List<MsgHeroUpdate> { p.AddHero(preset.dictHeroId, 0) } };
 			p.FillEmptyGroups();
 			return Ok(Proto(p.Groups()), Proto(pu), name);
 		}

@@ -18,8 +18,7 @@ namespace GameServerStandIn
 			{ "huodongBaoxiang", 86400 }, { "huodongZiyuan", 86400 }, { "pvpRank", 86400 }, { "pvpRankCd", 600 },
 		};
 
-		// What the server's tables would say: the hero each DictHeroPreset id gives, the mine levels' size, the bread cap.
-		public static readonly Dictionary<int, int> presetHeroes = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 3 } };
+		// What the server's tables would say: the mine levels' size, the bread cap.
 		// Buys a day (DictPlayer.buyJinbiTimes/buyMianbaoTimes) and the endless levels' keys (maxWuxianyaoshiCount):
 		// these timers' refreshTimes are the buys/keys left.
 		public static readonly Dictionary<string, int> dailyTimes = new Dictionary<string, int> { { "buyJinbiTimes", 3 }, { "buyMianbaoTimes", 3 }, { "wuxianLevel", 5 } };

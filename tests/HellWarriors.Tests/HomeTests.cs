@@ -131,9 +131,10 @@ public class HomeTests
 		game.Run("click Miji/cheatsList/0", "wait 1");
 		Assert.Equal(505000, Count(EnumProp.gold));
 		Assert.Equal("505K", Text("Home/label_gold"));
-		game.Run("click Miji/cheatsList/5", "wait 1");
+		// pressed twice: the tables hold no chapter 3, so chapter 2 stays the last opened
+		game.Run("click Miji/cheatsList/5", "wait 1", "click Miji/cheatsList/5", "wait 1");
 		Assert.Equal(2, Self.openedMaxChapterId);
-		Assert.Contains(5, Self.completedPutongLevelList);
+		Assert.Contains(2, Self.completedPutongLevelList);
 		game.Run("click Home/label_gold/btn_buy");
 		Assert.Contains("20K", Text("MaiJinbiConfirm/text_desc"));
 		game.Run("click MaiJinbiConfirm/btn_canel");

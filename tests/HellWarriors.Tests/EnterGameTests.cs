@@ -215,7 +215,7 @@ public class EnterGameTests : IDisposable
 	}
 
 	// The game server stand-in closing every connection, as a server restart would.
-	static void DropConnections()
+	internal static void DropConnections()
 	{
 		const BindingFlags flags = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
 		object photon = typeof(GameServerStandIn.GameServer).GetField("photon", flags).GetValue(null);

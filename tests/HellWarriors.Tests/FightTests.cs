@@ -1,5 +1,3 @@
-using System.Collections;
-using System.Reflection;
 using HellWarriors.Enum;
 using HellWarriorsBase.Message;
 using UnityEngine;
@@ -154,7 +152,7 @@ public class FightTests
 	{
 		GameBoot game = EnterLevel();
 		Open(game, 1);
-		DropConnections();
+		EnterGameTests.DropConnections();
 		string log = game.Run("wait 5");
 		Assert.Contains("+ FightTransition", log);
 		Assert.True(ui.IsInShow("LevelFight"), log);
@@ -218,17 +216,6 @@ public class FightTests
 		finally
 		{
 			UserManager.userId = "player1";
-		}
-	}
-
-	// The game server stand-in closing every connection, as a server restart would.
-	static void DropConnections()
-	{
-		const BindingFlags flags = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
-		object photon = typeof(GameServerStandIn.GameServer).GetField("photon", flags).GetValue(null);
-		foreach (object peer in new ArrayList((IList)photon.GetType().GetField("peers", flags).GetValue(photon)))
-		{
-			((System.IDisposable)peer.GetType().GetField("client", flags).GetValue(peer)).Dispose();
 		}
 	}
 }

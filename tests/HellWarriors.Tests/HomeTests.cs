@@ -34,11 +34,6 @@ public class HomeTests
 		return kind == 1 ? popup.m_label_message_1.title : popup.m_label_message_2.title;
 	}
 
-	static string LanguageText(EnumLanguageTextId id)
-	{
-		return DbManager.Instance.Get<HellWarriorsBase.Table.DictLanguageText>((int)id).name;
-	}
-
 	// From the start, default user, to Home with Zhucheng.
 	static GameBoot EnterHome()
 	{
@@ -107,7 +102,7 @@ public class HomeTests
 		bool chinese = Chinese;
 		string other = chinese ? "english" : "chinese";
 		Assert.Contains("+ ConfirmBox", game.Run("click Shezhi/btn_" + other));
-		Assert.Equal(LanguageText(EnumLanguageTextId.switchLanguage), Text("ConfirmBox/text_desc"));
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.switchLanguage), Text("ConfirmBox/text_desc"));
 		game.Run("click ConfirmBox/btn_confirm");
 		Assert.True(UnityHost.quitRequested);
 		Assert.Equal(other, PlayerPrefs.GetString("language"));
@@ -116,7 +111,7 @@ public class HomeTests
 		string data = UnityHost.dataPath;
 		new Player(new StringWriter(), data).Run("wait 10");
 		Assert.Equal(other, PlayerPrefs.GetString("language"));
-		Assert.Equal(chinese ? "Not enough diamonds" : "钻石不足", LanguageText(EnumLanguageTextId.zuanshiBuzu));
+		Assert.Equal(chinese ? "Not enough diamonds" : "钻石不足", LanguageUtil.GetText(EnumLanguageTextId.zuanshiBuzu));
 		Assert.Equal(chinese ? "Gold" : "金币", DbManager.Instance.Get<HellWarriorsBase.Table.DictProp>(EnumProp.gold).name);
 	}
 
@@ -151,7 +146,7 @@ public class HomeTests
 		Assert.Contains("+ Duihuanma", game.Run("click Zhucheng/btn_duihuanma"));
 		string log = game.Run("text Duihuanma/text_code HELLWARRIORS", "click Duihuanma/btn_send", "wait 1");
 		Assert.Contains("- Duihuanma", log);
-		Assert.Equal(LanguageText(EnumLanguageTextId.duihuanchenggong), Popup(1));
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.duihuanchenggong), Popup(1));
 		Assert.Equal(mails + 1, Self.emailList.Count);
 		Assert.Equal(50, Self.emailList[mails].props.Find(p => p.dictId == EnumProp.zuanshi).number);
 	}
@@ -219,7 +214,7 @@ public class HomeTests
 		Assert.Equal(140, Count(EnumProp.zuanshi));
 		string log = game.Run("click Home/label_gold/btn_buy");
 		Assert.DoesNotContain("+ MaiJinbiConfirm", log);
-		Assert.Equal(LanguageText(EnumLanguageTextId.goumaiCishuBuzu), Popup(1));
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.goumaiCishuBuzu), Popup(1));
 	}
 
 	[Fact]
@@ -239,7 +234,7 @@ public class HomeTests
 		GameBoot game = EnterHome();
 		int mails = Self.emailList.Count;
 		game.Run("click Zhucheng/btn_duihuanma", "click Duihuanma/btn_send", "wait 1");
-		Assert.Equal(LanguageText(EnumLanguageTextId.unableToRepeatBuy), Popup(1));
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.unableToRepeatBuy), Popup(1));
 		Assert.Equal(mails, Self.emailList.Count);
 	}
 }

@@ -17,11 +17,6 @@ public class ShopTests
 		return PlayerUtil.GetPropCount(player.propDict, id);
 	}
 
-	static string Text(EnumLanguageTextId id)
-	{
-		return DbManager.Instance.Get<DictLanguageText>((int)id).name;
-	}
-
 	static string Popup { get { return ((Common.UI_PopupMessage)ui.GetWindow("PopupMessage").contentPane).m_label_message_1.title; } }
 
 	// A push comes on its own time: run frames, a little wall time each, until it has come.
@@ -133,7 +128,7 @@ public class ShopTests
 		string log = game.Run("click Shangcheng/list/0/btn_buy", "wait 1");
 		Assert.Contains("+ MessageBox", log);
 		Assert.False(ui.IsInShow("Waiting"));
-		Assert.Contains(Text(EnumLanguageTextId.rechargeCheckFail), game.Run("show"));
+		Assert.Contains(LanguageUtil.GetText(EnumLanguageTextId.rechargeCheckFail), game.Run("show"));
 		Assert.Equal(zuanshi, Prop(EnumProp.zuanshi));
 	}
 
@@ -150,7 +145,7 @@ public class ShopTests
 		{
 			game.Run("click Shangcheng/list/0/btn_buy");
 			WaitFor(game, () => Prop(EnumProp.zuanshi) == zuanshi + recharge.propCount + recharge.firstAddCount);
-			Assert.Equal(Text(EnumLanguageTextId.rechargeSuccessful), ((Common.UI_PopupMessage)ui.GetWindow("PopupMessage").contentPane).m_label_message_2.title);
+			Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.rechargeSuccessful), ((Common.UI_PopupMessage)ui.GetWindow("PopupMessage").contentPane).m_label_message_2.title);
 			Assert.Equal(0, item.m_ctrl_firstBuy.selectedIndex);
 			game.Run("click Shangcheng/list/0/btn_buy");
 			WaitFor(game, () => Prop(EnumProp.zuanshi) == zuanshi + 2 * recharge.propCount + recharge.firstAddCount);
@@ -234,7 +229,7 @@ public class ShopTests
 			game.Run("click Zhaohuan/label/list_yuanli/0", "click ZhaohuanYuanliConfirm/btn_confirm");
 		}
 		Assert.Equal(heroes + 2, player.heroDict.Count);
-		Assert.Equal(Text(EnumLanguageTextId.yuanlisuipianBuzu), Popup);
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.yuanlisuipianBuzu), Popup);
 	}
 
 	[Fact]
@@ -244,7 +239,7 @@ public class ShopTests
 		game.Run("click Zhucheng/btn_huodong", "click Huodong/huodong/list_ziyuan/1", "click MaiZiyuanConfirm/btn_confirm");
 		Assert.Contains("+ PopupMessage", game.Run("click Huodong/huodong/list_ziyuan/1"));
 		Assert.False(ui.IsInShow("MaiZiyuanConfirm"));
-		Assert.Equal(Text(EnumLanguageTextId.unableToRepeatBuy), Popup);
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.unableToRepeatBuy), Popup);
 		game.Run("click Huodong/frame/closeButton");
 		UI_Label_Zhaohuan label = Zhaohuan(game);
 		int heroes = player.heroDict.Count;
@@ -254,6 +249,6 @@ public class ShopTests
 		}
 		Assert.Equal(heroes + 3, player.heroDict.Count);
 		Assert.Equal("0", label.m_text_remainTimes.text);
-		Assert.Equal(Text(EnumLanguageTextId.zhaohuanCishuBuzu), Popup);
+		Assert.Equal(LanguageUtil.GetText(EnumLanguageTextId.zhaohuanCishuBuzu), Popup);
 	}
 }

@@ -1,11 +1,9 @@
-using System.Text.Json;
+using Newtonsoft.Json;
 
 public static class JsonUtil
 {
-	static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
-
 	public static T Deserialize<T>(string json)
 	{
-		return JsonSerializer.Deserialize<T>(json, options);
+		return JsonConvert.DeserializeObject<T>(json);
 	}
 }

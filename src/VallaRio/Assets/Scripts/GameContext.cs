@@ -36,7 +36,6 @@ public class GameContext : BaseContext
 		injectionBinder.Bind<ChangeHomeTabStateSignal>().ToSingleton();
 		injectionBinder.Bind<ChangeLanguageSignal>().ToSingleton();
 		injectionBinder.Bind<CloseAboveHomeSignal>().ToSingleton();
-		injectionBinder.Bind<ConfirmBoxSignal>().ToSingleton();
 		injectionBinder.Bind<EmailStateChangeSignal>().ToSingleton();
 		injectionBinder.Bind<EnterMineLevelSignal>().ToSingleton();
 		injectionBinder.Bind<EnterPvpRankSignal>().ToSingleton();
@@ -51,9 +50,6 @@ public class GameContext : BaseContext
 		injectionBinder.Bind<GetRechargeSignal>().ToSingleton();
 		injectionBinder.Bind<JieAlertSignal>().ToSingleton();
 		injectionBinder.Bind<JieguSignal>().ToSingleton();
-		injectionBinder.Bind<LoadingAsyncSignal>().ToSingleton();
-		injectionBinder.Bind<LoadingProgressChangedSignal>().ToSingleton();
-		injectionBinder.Bind<MessageBoxSignal>().ToSingleton();
 		injectionBinder.Bind<MineLevelFightSignal>().ToSingleton();
 		injectionBinder.Bind<MovePlayerToTileSignal>().ToSingleton();
 		injectionBinder.Bind<OpenLevelTileFightSignal>().ToSingleton();
@@ -63,13 +59,9 @@ public class GameContext : BaseContext
 		injectionBinder.Bind<OpenLevelTileGetHeroSignal>().ToSingleton();
 		injectionBinder.Bind<OpenLevelTileGetPropSignal>().ToSingleton();
 		injectionBinder.Bind<OpenLevelTileLifeChangeSignal>().ToSingleton();
-		injectionBinder.Bind<OpenLevelTileMoveSignal>().ToSingleton();
 		injectionBinder.Bind<OpenLevelTileRequestCallbackSignal>().ToSingleton();
 		injectionBinder.Bind<OpenLevelTileUnitDeadSignal>().ToSingleton();
-		injectionBinder.Bind<PopupMessageSignal>().ToSingleton();
 		injectionBinder.Bind<PvpFightSignal>().ToSingleton();
-		injectionBinder.Bind<PvpRankLostSignal>().ToSingleton();
-		injectionBinder.Bind<PvpRankWinSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshHuodongBaoxiangCountDownSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshHuodongBaoxiangSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshHuodongZiyuanCountDownSignal>().ToSingleton();
@@ -79,7 +71,6 @@ public class GameContext : BaseContext
 		injectionBinder.Bind<RefreshPvpRankSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshWuxianLevelCountDownSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshWuxianLevelSignal>().ToSingleton();
-		injectionBinder.Bind<RefreshWuxianyaoshiSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshYongbingZhaohuanSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshYuanliZhaohuanCountDownSignal>().ToSingleton();
 		injectionBinder.Bind<RefreshYuanliZhaohuanSignal>().ToSingleton();
@@ -88,12 +79,10 @@ public class GameContext : BaseContext
 		injectionBinder.Bind<RongheSignal>().ToSingleton();
 		injectionBinder.Bind<SelectServerSignal>().ToSingleton();
 		injectionBinder.Bind<ServerStateChangedSignal>().ToSingleton();
-		injectionBinder.Bind<SwitchHomeTabSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateBuffRemainTimesSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateCompletedPutongLevelSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateCompletedWuxianLevelSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateFightSignal>().ToSingleton();
-		injectionBinder.Bind<UpdateFirstPlayerLifeSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateHeianRemainTimesSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateHuobaRemainTimesSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateLevelDepthSignal>().ToSingleton();
@@ -102,7 +91,6 @@ public class GameContext : BaseContext
 		injectionBinder.Bind<UpdateLevelGetPropsSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateLevelPowerSignal>().ToSingleton();
 		injectionBinder.Bind<UpdatePlayerNameSignal>().ToSingleton();
-		injectionBinder.Bind<UpdatePowerSignal>().ToSingleton();
 		injectionBinder.Bind<UpdatePropsSignal>().ToSingleton();
 		injectionBinder.Bind<UpdatePvpRankSignal>().ToSingleton();
 		injectionBinder.Bind<UpdateRechargeSignal>().ToSingleton();

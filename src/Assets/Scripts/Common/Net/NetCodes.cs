@@ -69,5 +69,4 @@ public static class EventCode
 	public const byte EmailRefresh = 101;
 	public const byte Recharge = 102;
 	public const byte Tishi = 103;
-	public const byte PlayerUpdate = 104;
 }

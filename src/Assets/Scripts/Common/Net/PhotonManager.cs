@@ -23,7 +23,7 @@ public class PhotonManager
 		if (mono == null)
 		{
 			var obj = new GameObject("PhotonManager");
-			UnityEngine.Object.DontDestroyOnLoad(obj);
+			DontDestroyOnLoadManager.Instance.AddDontDestroyGameObject(obj);
 			mono = obj.AddComponent<PhotonManagerMono>();
 		}
 	}

@@ -1,10 +1,10 @@
 namespace HellWarriors.Enum
 {
-	// Page of a Zhangjie item's m_state
-	public enum Chapter
-	{
-		open,
-		finished,
-		locked,
-	}
+    // Page of a Zhangjie item's m_state
+    public enum Chapter
+    {
+        open,
+        finished,
+        locked,
+    }
 }

@@ -1,9 +1,9 @@
 namespace HellWarriors.Enum
 {
-	// Fight camp; first is the player
-	public enum EnumFightCampType
-	{
-		first = 1,
-		second,
-	}
+    // Fight camp; first is the player
+    public enum EnumFightCampType
+    {
+        first = 1,
+        second,
+    }
 }

@@ -1,9 +1,9 @@
 namespace HellWarriors.Enum
 {
-	// DictMineLevel.levelType
-	public enum EnumGameLevelType
-	{
-		putong = 1,
-		wuxian = 2,
-	}
+    // DictMineLevel.levelType
+    public enum EnumGameLevelType
+    {
+        putong = 1,
+        wuxian = 2,
+    }
 }

@@ -1,12 +1,12 @@
 namespace HellWarriors.Enum
 {
-	// DictProp.flyType
-	public enum EnumIconFlyType
-	{
-		jinbi = 1,
-		zuanshi,
-		mianbao,
-		prop,
-		yaoshi,
-	}
+    // DictProp.flyType
+    public enum EnumIconFlyType
+    {
+        jinbi = 1,
+        zuanshi,
+        mianbao,
+        prop,
+        yaoshi,
+    }
 }

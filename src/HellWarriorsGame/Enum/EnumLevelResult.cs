@@ -1,10 +1,10 @@
 namespace HellWarriors.Enum
 {
-	// MsgOpenLevelTile.levelResult; 0 the level goes on
-	public enum EnumLevelResult
-	{
-		success = 1,
-		fail,
-		has_monster,
-	}
+    // MsgOpenLevelTile.levelResult; 0 the level goes on
+    public enum EnumLevelResult
+    {
+        success = 1,
+        fail,
+        has_monster,
+    }
 }

@@ -1,11 +1,11 @@
 namespace HellWarriors.Enum
 {
-	// DictProp.propProperty
-	public enum EnumPropProperty
-	{
-		Normal = 1,
-		King,
-		beibaoProp,
-		beibaoRes,
-	}
+    // DictProp.propProperty
+    public enum EnumPropProperty
+    {
+        Normal = 1,
+        King,
+        beibaoProp,
+        beibaoRes,
+    }
 }

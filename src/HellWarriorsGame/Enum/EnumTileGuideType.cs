@@ -1,8 +1,8 @@
 namespace HellWarriors.Enum
 {
-	// DictMineLevelTileGuide ids
-	public enum EnumTileGuideType
-	{
-		jie = 10,
-	}
+    // DictMineLevelTileGuide ids
+    public enum EnumTileGuideType
+    {
+        jie = 10,
+    }
 }

@@ -1,5 +1,5 @@
 // Base sorting order of fight sprites
 public enum OrderInLayer
 {
-	Role = 1,
+    Role = 1,
 }

@@ -1,8 +1,8 @@
 namespace HellWarriors.Enum
 {
-	// Scene names, through ToString()
-	public enum SceneType
-	{
-		FightPvpRank,
-	}
+    // Scene names, through ToString()
+    public enum SceneType
+    {
+        FightPvpRank,
+    }
 }

@@ -3,7 +3,7 @@ using HellWarriorsBase.Message;
 // A screen showing a hero's skills through HeroJinengObject.
 public interface IJinengMaster
 {
-	MsgHero SelectedHero { get; }
-	void ShowJinengHezuoShuoming(int skillComboId);
-	void ShowYongbingTianfu();
+    MsgHero SelectedHero { get; }
+    void ShowJinengHezuoShuoming(int skillComboId);
+    void ShowYongbingTianfu();
 }

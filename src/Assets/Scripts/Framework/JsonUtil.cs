@@ -2,8 +2,8 @@ using Newtonsoft.Json;
 
 public static class JsonUtil
 {
-	public static T Deserialize<T>(string json)
-	{
-		return JsonConvert.DeserializeObject<T>(json);
-	}
+    public static T Deserialize<T>(string json)
+    {
+        return JsonConvert.DeserializeObject<T>(json);
+    }
 }

@@ -1,8 +1,8 @@
 // Context lookup for code outside BaseMono
 public static class Manager
 {
-	public static T GetInstance<T>()
-	{
-		return BaseContext.GetInstance<T>();
-	}
+    public static T GetInstance<T>()
+    {
+        return BaseContext.GetInstance<T>();
+    }
 }

@@ -3,12 +3,12 @@ using UnityEngine;
 
 public class BaseContext : MVCSContext
 {
-	public BaseContext(MonoBehaviour view) : base(view)
-	{
-	}
+    public BaseContext(MonoBehaviour view) : base(view)
+    {
+    }
 
-	public static T GetInstance<T>()
-	{
-		return ((MVCSContext)Context.firstContext).injectionBinder.GetInstance<T>();
-	}
+    public static T GetInstance<T>()
+    {
+        return ((MVCSContext)Context.firstContext).injectionBinder.GetInstance<T>();
+    }
 }

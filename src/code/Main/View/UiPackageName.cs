@@ -1,5 +1,5 @@
 // FairyGUI package names, for GetIconUrl.
 public static class UiPackageName
 {
-	public const string Home = "Home";
+    public const string Home = "Home";
 }

@@ -2,8 +2,8 @@ using strange.extensions.mediation.impl;
 
 public class BaseMediator<T> : Mediator where T : BaseUiView
 {
-	[Inject]
-	public T view { get; set; }
+    [Inject]
+    public T view { get; set; }
 
-	protected FGUIManager ui { get { return FGUIManager.Instance; } }
+    protected FGUIManager ui { get { return FGUIManager.Instance; } }
 }

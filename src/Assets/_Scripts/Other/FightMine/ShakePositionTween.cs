@@ -4,7 +4,7 @@ using System;
 [Serializable]
 public class ShakePositionTween
 {
-	public float duration = 0.2f;
-	public float strength = 0.1f;
-	public int loops = 10;
+    public float duration = 0.2f;
+    public float strength = 0.1f;
+    public int loops = 10;
 }

@@ -16,7 +16,6 @@ namespace FairyGUI
 	public class EventContext
 	{
 		public EventDispatcher sender { get; internal set; }
-		public string type { get; internal set; }
 		public object data;
 		bool _defaultPrevented;
 
@@ -31,7 +30,6 @@ namespace FairyGUI
 	public class EventListener
 	{
 		readonly EventDispatcher _owner;
-		readonly string _type;
 		EventCallback0 _callback0;
 		EventCallback1 _callback1;
 		EventCallback1 _capture; // the library's own handlers: run first, not removed by Clear()
@@ -39,10 +37,8 @@ namespace FairyGUI
 		public EventListener(EventDispatcher owner, string type)
 		{
 			_owner = owner;
-			_type = type;
 		}
 
-		public string type { get { return _type; } }
 		public bool isEmpty { get { return _callback0 == null && _callback1 == null && _capture == null; } }
 
 		public void Add(EventCallback1 callback)
@@ -73,6 +69,11 @@ namespace FairyGUI
 			_callback0 -= callback;
 		}
 
+		internal void RemoveCapture(EventCallback1 callback)
+		{
+			_capture -= callback;
+		}
+
 		public void Set(EventCallback1 callback)
 		{
 			Clear();
@@ -96,7 +97,6 @@ namespace FairyGUI
 		{
 			EventContext context = new EventContext();
 			context.sender = _owner;
-			context.type = _type;
 			context.data = data;
 			if (_capture != null)
 				_capture(context);

@@ -11,7 +11,6 @@ namespace FairyGUI
 		internal readonly List<GObject> _children = new List<GObject>();
 		internal readonly List<Controller> _controllers = new List<Controller>();
 		internal readonly List<Transition> _transitions = new List<Transition>();
-		public bool opaque;
 
 		public ScrollPane scrollPane { get; internal set; }
 		public EventListener onDrop { get; private set; }
@@ -22,7 +21,6 @@ namespace FairyGUI
 		}
 
 		public int numChildren { get { return _children.Count; } }
-		public List<Controller> Controllers { get { return _controllers; } }
 
 		public GObject AddChild(GObject child)
 		{
@@ -115,11 +113,6 @@ namespace FairyGUI
 			return _controllers[index];
 		}
 
-		public Transition GetTransition(string name)
-		{
-			return _transitions.Find(t => t.name == name);
-		}
-
 		public Transition GetTransitionAt(int index)
 		{
 			return _transitions[index];
@@ -207,11 +200,6 @@ namespace FairyGUI
 			get { return _selectedIndex < 0 ? null : _selectedIndex.ToString(); }
 			set { selectedIndex = int.Parse(value); }
 		}
-
-		public string GetPageName(int index)
-		{
-			return _pageNames[index];
-		}
 	}
 
 	// A transition is a named timeline of a known duration; playing it only takes that time.
@@ -219,7 +207,6 @@ namespace FairyGUI
 	{
 		public string name;
 		public float duration;
-		public GComponent owner { get; internal set; }
 		bool _playing;
 		PlayCompleteCallback _onComplete;
 
@@ -280,7 +267,6 @@ namespace FairyGUI
 			onScrollEnd = new EventListener(this, "onScrollEnd");
 		}
 
-		public GComponent owner { get { return _owner; } }
 		public float viewWidth { get { return _owner.width; } }
 		public float viewHeight { get { return _owner.height; } }
 

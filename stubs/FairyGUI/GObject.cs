@@ -71,7 +71,6 @@ namespace FairyGUI
 		public bool touchable = true;
 		public bool grayed;
 		public bool draggable;
-		public float alpha = 1;
 		public float rotation;
 		public IFilter filter;
 
@@ -83,8 +82,6 @@ namespace FairyGUI
 		public EventListener onClick { get; private set; }
 		public EventListener onTouchBegin { get; private set; }
 		public EventListener onTouchEnd { get; private set; }
-		public EventListener onRollOver { get; private set; }
-		public EventListener onRollOut { get; private set; }
 		public EventListener onAddedToStage { get; private set; }
 		public EventListener onRemovedFromStage { get; private set; }
 		public EventListener onDragStart { get; private set; }
@@ -97,8 +94,6 @@ namespace FairyGUI
 			onClick = new EventListener(this, "onClick");
 			onTouchBegin = new EventListener(this, "onTouchBegin");
 			onTouchEnd = new EventListener(this, "onTouchEnd");
-			onRollOver = new EventListener(this, "onRollOver");
-			onRollOut = new EventListener(this, "onRollOut");
 			onAddedToStage = new EventListener(this, "onAddedToStage");
 			onRemovedFromStage = new EventListener(this, "onRemovedFromStage");
 			onDragStart = new EventListener(this, "onDragStart");
@@ -167,19 +162,11 @@ namespace FairyGUI
 			_height = hv < 0 ? 0 : hv;
 		}
 
-		public float scaleX { get { return _scaleX; } set { _scaleX = value; } }
-		public float scaleY { get { return _scaleY; } set { _scaleY = value; } }
-		public Vector2 scale { get { return new Vector2(_scaleX, _scaleY); } set { SetScale(value.x, value.y); } }
-
 		public void SetScale(float wv, float hv)
 		{
 			_scaleX = wv;
 			_scaleY = hv;
 		}
-
-		public float pivotX { get { return _pivotX; } }
-		public float pivotY { get { return _pivotY; } }
-		public Vector2 pivot { get { return new Vector2(_pivotX, _pivotY); } set { SetPivot(value.x, value.y); } }
 
 		public void SetPivot(float xv, float yv, bool asAnchor = false)
 		{
@@ -192,16 +179,6 @@ namespace FairyGUI
 		public virtual string icon { get { return null; } set { } }
 
 		public GComponent asCom { get { return this as GComponent; } }
-		public GButton asButton { get { return this as GButton; } }
-		public GLabel asLabel { get { return this as GLabel; } }
-		public GList asList { get { return this as GList; } }
-		public GTextField asTextField { get { return this as GTextField; } }
-
-		public void Center()
-		{
-			GComponent r = _parent != null ? _parent : GRoot.inst;
-			SetXY((int)((r.width - _width) / 2), (int)((r.height - _height) / 2));
-		}
 
 		// Global = screen point; the root scales the design area by GRoot.contentScaleFactor.
 		public Vector2 LocalToGlobal(Vector2 pt)

@@ -30,7 +30,7 @@ namespace FairyGUI
 		internal string baseType;
 		internal Vector2 size;
 		internal ButtonMode mode;
-		internal bool opaque, scroll;
+		internal bool scroll;
 		internal readonly List<KeyValuePair<string, string[]>> controllers = new List<KeyValuePair<string, string[]>>();
 		internal readonly List<ChildDef> children = new List<ChildDef>();
 		internal readonly List<KeyValuePair<string, float>> transitions = new List<KeyValuePair<string, float>>();
@@ -99,8 +99,8 @@ namespace FairyGUI
 		public static string GetItemURL(string pkgName, string resName)
 		{
 			UIPackage pkg = GetByName(pkgName);
-			PackageItem pi;
-			return pkg != null && pkg._itemsByName.TryGetValue(resName, out pi) ? "ui://" + pkg.id + pi.id : null;
+			PackageItem pi = pkg != null ? pkg.GetItemByName(resName) : null;
+			return pi != null ? "ui://" + pkg.id + pi.id : null;
 		}
 
 		public static PackageItem GetItemByURL(string url)
@@ -108,8 +108,7 @@ namespace FairyGUI
 			if (url == null || !url.StartsWith("ui://") || url.Length < 13)
 				return null;
 			UIPackage pkg = GetById(url.Substring(5, 8));
-			PackageItem pi;
-			return pkg != null && pkg._itemsById.TryGetValue(url.Substring(13), out pi) ? pi : null;
+			return pkg != null ? pkg.GetItem(url.Substring(13)) : null;
 		}
 
 		public PackageItem GetItem(string itemId)
@@ -177,11 +176,9 @@ namespace FairyGUI
 									cur.size = ParseVec(w[i].Substring(5));
 								else if (w[i].StartsWith("mode="))
 									cur.mode = (ButtonMode)Enum.Parse(typeof(ButtonMode), w[i].Substring(5));
-								else if (w[i] == "opaque")
-									cur.opaque = true;
 								else if (w[i] == "scroll")
 									cur.scroll = true;
-								else
+								else if (w[i] != "opaque") // FairyGUI's hit-test flag: nothing here is hit-tested
 									throw new FormatException(w[i]);
 							}
 							pkg._itemsById.Add(cur.id, cur);
@@ -288,7 +285,6 @@ namespace FairyGUI
 			GComponent com = obj as GComponent;
 			if (com == null)
 				return obj;
-			com.opaque = pi.opaque;
 			if (pi.scroll && com.scrollPane == null)
 				com.scrollPane = new ScrollPane(com);
 			foreach (KeyValuePair<string, string[]> cd in pi.controllers)
@@ -326,7 +322,7 @@ namespace FairyGUI
 					bc.selectedIndex = 0;
 			}
 			foreach (KeyValuePair<string, float> td in pi.transitions)
-				com._transitions.Add(new Transition { name = td.Key, duration = td.Value, owner = com });
+				com._transitions.Add(new Transition { name = td.Key, duration = td.Value });
 			for (int i = 0; i < pi.children.Count; i++)
 			{
 				ChildDef d = pi.children[i];

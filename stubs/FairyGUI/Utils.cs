@@ -30,11 +30,6 @@ namespace FairyGUI.Utils
 			return a != null ? a.Value : defValue;
 		}
 
-		public void SetAttribute(string attrName, string value)
-		{
-			_e.SetAttributeValue(attrName, value);
-		}
-
 		public List<XML> Elements(string selector = null)
 		{
 			List<XML> list = new List<XML>();

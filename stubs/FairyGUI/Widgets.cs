@@ -135,7 +135,7 @@ namespace FairyGUI
 			set
 			{
 				if (_relatedController != null)
-					_relatedController.onChanged.Remove(OnControllerChanged);
+					_relatedController.onChanged.RemoveCapture(OnControllerChanged);
 				_relatedController = value;
 				if (value != null)
 				{
@@ -192,7 +192,6 @@ namespace FairyGUI
 		public string defaultItem;
 		public ListItemRenderer itemRenderer;
 		public float lineGap;
-		bool _virtual;
 		readonly Dictionary<string, Stack<GObject>> _pool = new Dictionary<string, Stack<GObject>>();
 
 		public EventListener onClickItem { get; private set; }
@@ -203,11 +202,8 @@ namespace FairyGUI
 			scrollPane = new ScrollPane(this);
 		}
 
-		public bool isVirtual { get { return _virtual; } }
-
 		public void SetVirtual()
 		{
-			_virtual = true;
 		}
 
 		public GObject GetFromPool(string url = null)
@@ -328,9 +324,10 @@ namespace FairyGUI
 			}
 			set
 			{
-				ClearSelection();
 				if (value >= 0 && value < _children.Count)
 					AddSelection(value, false);
+				else
+					ClearSelection();
 			}
 		}
 
@@ -341,12 +338,6 @@ namespace FairyGUI
 				b.selected = true;
 			if (scrollItToView)
 				ScrollToView(index);
-		}
-
-		public void RemoveSelection(int index)
-		{
-			if (_children[index] is GButton b)
-				b.selected = false;
 		}
 
 		public void ClearSelection()

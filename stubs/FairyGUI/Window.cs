@@ -46,7 +46,7 @@ namespace FairyGUI
 			set
 			{
 				if (_closeButton != null)
-					_closeButton.onClick.Remove(CloseEventHandler);
+					_closeButton.onClick.RemoveCapture(CloseEventHandler);
 				_closeButton = value;
 				if (value != null)
 					value.onClick.AddCapture(CloseEventHandler);
@@ -170,11 +170,6 @@ namespace FairyGUI
 				win.y = 0;
 		}
 
-		public void HideWindow(Window win)
-		{
-			win.Hide();
-		}
-
 		public void HideWindowImmediately(Window win)
 		{
 			if (win.parent == this)
@@ -234,16 +229,13 @@ namespace FairyGUI
 
 		public GObject touchTarget { get; private set; }
 		public Vector2 touchPosition { get; private set; }
-		public bool soundEnabled { get; private set; } = true;
 
 		public void EnableSound()
 		{
-			soundEnabled = true;
 		}
 
 		public void DisableSound()
 		{
-			soundEnabled = false;
 		}
 
 		// A touch on an object at its screen point (nothing is drawn to hit, so the caller names the object the
@@ -355,11 +347,6 @@ namespace FairyGUI
 		public void CallLater(TimerCallback callback, object callbackParam = null)
 		{
 			Add(0.001f, 1, callback, callbackParam);
-		}
-
-		public bool Exists(TimerCallback callback)
-		{
-			return _items.Exists(i => i.callback == callback && !i.deleted);
 		}
 
 		public void Remove(TimerCallback callback)

@@ -28,7 +28,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress => isDone ? 1f : 0f;
 	}
 
 	public class ResourceRequest : AsyncOperation
@@ -41,7 +40,6 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> running = new List<Coroutine>();
 
 		readonly MonoBehaviour owner;
-		readonly IEnumerator routine;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		readonly List<Coroutine> waiters = new List<Coroutine>();
 		bool done, atEnd, onChild;
@@ -52,7 +50,6 @@ namespace UnityEngine
 		Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			this.routine = routine;
 			stack.Push(routine);
 		}
 
@@ -69,10 +66,10 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopAll(MonoBehaviour owner, IEnumerator routine)
+		internal static void StopAll(MonoBehaviour owner)
 		{
 			foreach (var c in running.ToArray())
-				if (c.owner == owner && (routine == null || c.routine == routine)) c.Stop();
+				if (c.owner == owner) c.Stop();
 		}
 
 		internal void Stop()

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
 		/// Unscaled game time: the frame loop's clock, not the wall clock.
-		public static float realtimeSinceStartup => unscaledTime;
 		public static double realtimeSinceStartupAsDouble { get; private set; }
 		public static int frameCount { get; private set; }
 		// the scaled clock, summed in a double as the unscaled one (a float sum drifts over a long run)
@@ -43,34 +42,26 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 640;
-		public static int height { get; private set; } = 1136;
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			Screen.width = width;
-			Screen.height = height;
-		}
+		public static int width => 640;
+		public static int height => 1136;
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
 	public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
 	public static class Application
 	{
-		public static RuntimePlatform platform =>
-			OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
+		/// The headless player is a Linux player, whatever the host OS (its bundles and data are Linux's).
+		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 		public static bool isEditor => false;
 		public static bool isMobilePlatform => false;
 		public static bool isWebPlayer => false;
 		public static string absoluteURL => "";
-		public static string dataPath => UnityHost.assetsPath;
 		public static string streamingAssetsPath => UnityHost.assetsPath + "/StreamingAssets";
 		public static string persistentDataPath => UnityHost.dataPath;
 		public static string version => System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString(2) ?? "1.0";
 		public static bool runInBackground { get; set; }
-		public static int targetFrameRate { get; set; } = -1;
 
 		/// From the process's UI culture.
 		public static SystemLanguage systemLanguage
@@ -119,21 +110,8 @@ namespace UnityEngine
 		public static bool HasKey(string key) => Prefs.ContainsKey(key);
 		public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string v ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 		public static void SetInt(string key, int value) => Set(key, 'i', value.ToString(CultureInfo.InvariantCulture));
-		public static float GetFloat(string key, float defaultValue = 0) => Get(key, 'f') is string v ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-		public static void SetFloat(string key, float value) => Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture));
 		public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
 		public static void SetString(string key, string value) => Set(key, 's', value ?? "");
-
-		public static void DeleteKey(string key)
-		{
-			if (Prefs.Remove(key)) Save();
-		}
-
-		public static void DeleteAll()
-		{
-			Prefs.Clear();
-			Save();
-		}
 
 		public static void Save()
 		{
@@ -152,6 +130,6 @@ namespace UnityEngine
 
 	public static class GUIUtility
 	{
-		public static string systemCopyBuffer { get; set; } = "";
+		public static string systemCopyBuffer => "";
 	}
 }

@@ -1,5 +1,5 @@
 // The host's handle on the engine stand-in (not Unity API): the frame loop that plays Unity's player loop
-// (Start, Update, coroutines and Invoke, LateUpdate, end of frame, destroys, scene load), and Reset.
+// (Start, Update, coroutines, LateUpdate, end of frame, destroys, scene load), and Reset.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,7 +26,6 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<MonoBehaviour> starts = new List<MonoBehaviour>();
 		internal static readonly List<(Object obj, float time)> destroys = new List<(Object, float)>();
-		internal static readonly List<(MonoBehaviour owner, MethodInfo method, float time)> invokes = new List<(MonoBehaviour, MethodInfo, float)>();
 		internal static string sceneToLoad;
 
 		/// One frame of the player loop.
@@ -46,16 +45,6 @@ namespace UnityEngine
 			}
 			Each("Update");
 			Coroutine.Tick(false);
-			for (int i = 0; i < invokes.Count; i++)
-			{
-				var (owner, method, time) = invokes[i];
-				if (owner.destroyed) invokes.RemoveAt(i--);
-				else if (Time.time >= time)
-				{
-					invokes.RemoveAt(i--);
-					Call(owner, method);
-				}
-			}
 			Each("LateUpdate");
 			Coroutine.Tick(true);
 			for (int i = 0; i < destroys.Count; i++)
@@ -80,7 +69,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (Coroutine.running.Count > 0 || invokes.Count > 0 || destroys.Count > 0 || sceneToLoad != null) return true;
+				if (Coroutine.running.Count > 0 || destroys.Count > 0 || sceneToLoad != null) return true;
 				foreach (var b in starts)
 					if (b.isActiveAndEnabled) return true;
 				foreach (var check in busyChecks)
@@ -100,17 +89,13 @@ namespace UnityEngine
 			behaviours.Clear();
 			starts.Clear();
 			destroys.Clear();
-			invokes.Clear();
 			Coroutine.running.Clear();
 			sceneToLoad = null;
 			quitRequested = false;
 			SceneManagement.SceneManager.active = "";
 			Time.Reset();
-			Screen.SetResolution(640, 1136, false);
 			Application.runInBackground = false;
-			Application.targetFrameRate = -1;
 			PlayerPrefs.cache = null;
-			GUIUtility.systemCopyBuffer = "";
 			Random.rnd = new System.Random(0);
 			onReset?.Invoke();
 		}

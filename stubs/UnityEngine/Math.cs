@@ -110,7 +110,6 @@ namespace UnityEngine
 				else { ay = Math.Atan2(-m20, m00); az = 0; }
 				return new Vector3(Deg(ax), Deg(ay), Deg(az));
 			}
-			set => this = Euler(value);
 		}
 
 		static float Deg(double r)
@@ -182,17 +181,11 @@ namespace UnityEngine
 		public Vector3 origin, direction;
 
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-
-		public Vector3 GetPoint(float distance) => origin + direction * distance;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
-
-		public Transform transform => collider != null ? collider.transform : null;
 	}
 
 	public static class Mathf

@@ -82,8 +82,6 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
-		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent != null ? transform.parent.gameObject.activeInHierarchy : !asset);
 
 		public void SetActive(bool value)
@@ -124,12 +122,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 
 		public T[] GetComponents<T>() => components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
-
-		public T GetComponentInChildren<T>(bool includeInactive = false)
-		{
-			var all = GetComponentsInChildren<T>(includeInactive);
-			return all.Length > 0 ? all[0] : default;
-		}
 
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
@@ -201,7 +193,7 @@ namespace UnityEngine
 
 		GameObject CloneTree(Dictionary<object, object> map)
 		{
-			var copy = new GameObject(name, true) { tag = tag, layer = layer, active = active };
+			var copy = new GameObject(name, true) { tag = tag, active = active };
 			map[this] = copy;
 			map[transform] = copy.transform;
 			copy.transform.localPosition = transform.localPosition;
@@ -297,21 +289,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine);
 
-		public void StopCoroutine(Coroutine routine) => routine?.Stop();
-
-		public void StopCoroutine(IEnumerator routine) => Coroutine.StopAll(this, routine);
-
-		public void StopAllCoroutines() => Coroutine.StopAll(this, null);
-
-		/// Calls the named method (public or not) after time seconds of game time.
-		public void Invoke(string methodName, float time)
-		{
-			var m = UnityHost.FindMethod(GetType(), methodName);
-			if (m == null) Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
-			else UnityHost.invokes.Add((this, m, Time.time + time));
-		}
-
-		public static void print(object message) => Debug.Log(message);
+		public void StopAllCoroutines() => Coroutine.StopAll(this);
 	}
 
 	/// Copies what Unity serializes (public or [SerializeField] fields) from a component to its clone,

@@ -79,7 +79,7 @@ namespace UnityEngine
 					if (t >= 0 && t < best)
 					{
 						best = t;
-						hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t), distance = t };
+						hitInfo = new RaycastHit { collider = c };
 					}
 				}
 			return hitInfo.collider != null;

@@ -4,22 +4,15 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get; internal set; }
-		public int buildIndex { get; internal set; }
 	}
 
 	public static class SceneManager
 	{
-		/// The scenes in the build, by build index.
+		/// The scenes in the build.
 		static readonly string[] scenes = { "Logo", "Update", "Login", "Home", "FightMineLevel", "FightPvpRank" };
 		internal static string active = "";
 
-		public static Scene GetActiveScene() => new Scene { name = active, buildIndex = System.Array.IndexOf(scenes, active) };
-
-		public static void LoadScene(int sceneBuildIndex)
-		{
-			if (sceneBuildIndex >= 0 && sceneBuildIndex < scenes.Length) UnityHost.sceneToLoad = scenes[sceneBuildIndex];
-			else Debug.LogError("Cannot load scene: Invalid scene index " + sceneBuildIndex);
-		}
+		public static Scene GetActiveScene() => new Scene { name = active };
 
 		public static void LoadScene(string sceneName)
 		{

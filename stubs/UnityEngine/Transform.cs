@@ -12,11 +12,7 @@ namespace UnityEngine
 		public Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = Vector3.one;
 
-		public Transform parent
-		{
-			get => parentT;
-			set => SetParent(value);
-		}
+		public Transform parent => parentT;
 
 		public int childCount => children.Count;
 
@@ -32,12 +28,6 @@ namespace UnityEngine
 		{
 			get => parentT == null ? localRotation : parentT.rotation * localRotation;
 			set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
-		}
-
-		public Vector3 eulerAngles
-		{
-			get => rotation.eulerAngles;
-			set => rotation = Quaternion.Euler(value);
 		}
 
 		public Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
@@ -93,17 +83,6 @@ namespace UnityEngine
 				if (t == null) return null;
 			}
 			return t;
-		}
-
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-		public void SetSiblingIndex(int index)
-		{
-			var list = parentT != null ? parentT.children : null;
-			if (list == null) return;
-			list.Remove(this);
-			list.Insert(System.Math.Clamp(index, 0, list.Count), this);
 		}
 	}
 }

@@ -307,7 +307,7 @@ namespace UnityPlayer
 	{
 		static int Main(string[] args)
 		{
-			string data = Path.Combine(Path.GetTempPath(), "HellWarriors");
+			string data = UnityHost.dataPath;
 			TextReader input = Console.In;
 			for (int i = 0; i < args.Length; i++)
 			{

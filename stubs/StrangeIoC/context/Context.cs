@@ -37,12 +37,9 @@ namespace strange.extensions.context.impl
 
 		static Context() => UnityHost.onReset += () => { firstContext = null; waiting.Clear(); };
 
-		public object contextView { get; set; }
-
 		public Context(object view)
 		{
 			if (firstContext == null) firstContext = this;
-			contextView = view;
 			if (view is ContextView cv) cv.context = this;
 			addCoreComponents();
 			mapBindings();
@@ -66,8 +63,8 @@ namespace strange.extensions.context.impl
 			context = context ?? firstContext;
 			if (context == null)
 			{
-				if (add && !waiting.Contains(view)) waiting.Add(view);
-				else waiting.Remove(view);
+				if (!add) waiting.Remove(view);
+				else if (!waiting.Contains(view)) waiting.Add(view);
 			}
 			else if (add) context.AddView(view);
 			else context.RemoveView(view);

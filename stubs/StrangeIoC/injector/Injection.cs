@@ -1,19 +1,12 @@
 // Stand-in for StrangeIoC's [Inject] and injection binder (strange.extensions.injector): written from the game's
-// [Inject] properties and the start code's Bind<T>().ToSingleton()/.To<U>()/.ToValue(o) and GetInstance<T>().
+// [Inject] properties and the start code's Bind<T>().ToSingleton()/.To<U>() and GetInstance<T>().
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 
 /// Marks a public property to be set by the injection binder.
 [AttributeUsage(AttributeTargets.Property)]
-public class Inject : Attribute
-{
-	public object name;
-
-	public Inject() { }
-
-	public Inject(object name) { this.name = name; }
-}
+public class Inject : Attribute { }
 
 namespace strange.extensions.injector.impl
 {
@@ -21,7 +14,7 @@ namespace strange.extensions.injector.impl
 	{
 		internal Type type;
 		internal object value;
-		internal bool singleton, injected;
+		internal bool singleton;
 
 		/// GetInstance creates a U.
 		public InjectionBinding To<U>()
@@ -33,14 +26,6 @@ namespace strange.extensions.injector.impl
 		/// GetInstance creates one instance, on first use, and keeps it.
 		public InjectionBinding ToSingleton()
 		{
-			singleton = true;
-			return this;
-		}
-
-		/// GetInstance returns o (injected on first use).
-		public InjectionBinding ToValue(object o)
-		{
-			value = o;
 			singleton = true;
 			return this;
 		}
@@ -67,11 +52,7 @@ namespace strange.extensions.injector.impl
 				var o = Activator.CreateInstance(b.type);
 				if (!b.singleton) return injectInto(o);
 				b.value = o;
-			}
-			if (!b.injected)
-			{
-				b.injected = true;
-				injectInto(b.value);
+				injectInto(o);
 			}
 			return b.value;
 		}

@@ -75,14 +75,8 @@ namespace DG.Tweening
 			if (!UnityHost.busyChecks.Contains(busy)) UnityHost.busyChecks.Add(busy);
 		}
 
-		/// Kills every tween (no callbacks); destroy also removes the tween engine's object.
-		public static void Clear(bool destroy = false)
-		{
-			tweens.Clear();
-			if (!destroy || runner == null) return;
-			UnityEngine.Object.Destroy(runner);
-			runner = null;
-		}
+		/// Kills every tween (no callbacks).
+		public static void Clear(bool destroy = false) => tweens.Clear();
 
 		class Runner : MonoBehaviour
 		{

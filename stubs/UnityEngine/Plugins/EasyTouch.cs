@@ -26,15 +26,5 @@ namespace HedgehogTeam.EasyTouch
 			Fire(On_TouchDown, screenPos);
 			Fire(On_TouchUp, screenPos);
 		}
-
-		/// The host's (not EasyTouch API): a drag through the screen points, from the first to the last.
-		public static void FireDrag(params Vector2[] points)
-		{
-			Fire(On_TouchDown, points[0]);
-			Fire(On_DragStart, points[0]);
-			for (int i = 1; i < points.Length; i++) Fire(On_Drag, points[i]);
-			Fire(On_DragEnd, points[points.Length - 1]);
-			Fire(On_TouchUp, points[points.Length - 1]);
-		}
 	}
 }

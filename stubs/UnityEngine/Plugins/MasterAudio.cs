@@ -5,10 +5,7 @@ using UnityEngine;
 
 namespace DarkTonic.MasterAudio
 {
-	public class PlaySoundResult
-	{
-		public bool SoundPlayed;
-	}
+	public class PlaySoundResult { }
 
 	public class GroupBus
 	{
@@ -19,16 +16,10 @@ namespace DarkTonic.MasterAudio
 	public class MasterAudio : MonoBehaviour
 	{
 		static readonly Dictionary<string, GroupBus> buses = new Dictionary<string, GroupBus>();
-		/// The host's record of the sounds played, in order (not MasterAudio API).
-		public static readonly List<string> played = new List<string>();
 
 		static MasterAudio()
 		{
-			UnityHost.onReset += () =>
-			{
-				buses.Clear();
-				played.Clear();
-			};
+			UnityHost.onReset += () => buses.Clear();
 		}
 
 		// The sound prefab's groups sit on buses by name: music_* on "music", sound_ui_* on "ui", the rest on "sound".
@@ -39,9 +30,8 @@ namespace DarkTonic.MasterAudio
 			if (string.IsNullOrEmpty(sType)) return null;
 			var bus = BusOf(sType);
 			float volume = volumePercentage * (GrabBusByName(bus)?.volume ?? 1f);
-			played.Add(sType);
 			Debug.Log("sound " + sType + " (" + bus + " " + volume + ")");
-			return new PlaySoundResult { SoundPlayed = volume > 0 };
+			return new PlaySoundResult();
 		}
 
 		public static void SetBusVolumeByName(string busName, float newVolume)

@@ -30,19 +30,24 @@ class RequestOpenMineLevelTile : MessageRequest
 
 	protected override void GetOperationResponse(int returnCode, Dictionary<byte, object> param)
 	{
-		openLevelTile = ProtocolUtil.Deserialize<MsgOpenLevelTile>((byte[])param[(byte)2]);
-		int tileIndex = openLevelTile.tileIndex;
-
-		MsgPlayer player = dm.GetData<MsgPlayer>();
-		MsgMineLevel mineLevel = dm.GetData<MsgMineLevel>();
-		mineLevel.tileIndex = tileIndex;
-
 		if (returnCode == 100)
 		{
 			RequestLoginServerAgain requestLogin = new RequestLoginServerAgain();
 			requestLogin.Request();
 			return;
 		}
+
+		if (returnCode != 0)
+		{
+			return;
+		}
+
+		openLevelTile = ProtocolUtil.Deserialize<MsgOpenLevelTile>((byte[])param[(byte)2]);
+		int tileIndex = openLevelTile.tileIndex;
+
+		MsgPlayer player = dm.GetData<MsgPlayer>();
+		MsgMineLevel mineLevel = dm.GetData<MsgMineLevel>();
+		mineLevel.tileIndex = tileIndex;
 
 		GetInstance<OpenLevelTileRequestCallbackSignal>().Dispatch(tileIndex, OnRequestCallback);
 	}

@@ -76,7 +76,7 @@ public class RequestServerState : MessageRequest {
             jsonSend);
         if (!jsonReceive.isOk) {
             Debug.Log("GetServerState fail!!");
-            GetServerState();
+            ui.CloseWindow(WinNames.Waiting);
             return;
         }
         ui.CloseWindow(WinNames.Waiting);

@@ -19,7 +19,6 @@ public class RequestUpdateServerState : MessageRequest {
             jsonSend);
         if (!jsonReceive.isOk) {
             Debug.Log("GetServerState fail!! ");
-            Request(serverId);
             return;
         }
     }

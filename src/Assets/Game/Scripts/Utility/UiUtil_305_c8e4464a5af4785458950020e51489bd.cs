@@ -84,7 +84,7 @@ public class UiUtil
         goTrans.localRotation = Quaternion.identity;
         goTrans.localScale = Vector3.one;
 
-        return assetTransform;
+        return goTrans;
     }
 
     public static Transform LoadGameobjectFromPool(string poolName, string transName, GGraph root, Vector3 pos)
@@ -104,7 +104,7 @@ public class UiUtil
         goTrans.position = pos;
         goTrans.localRotation = Quaternion.identity;
         goTrans.localScale = Vector3.one;
-        return assetTransform;
+        return goTrans;
     }
 
     public static Vector2 WorldToUiPoint(Vector3 pos)

@@ -92,7 +92,8 @@ public class BeibaoView : BaseUiView
         label.m_text_count.text = "" + PlayerUtil.GetPropCount(self.propDict, prop.dictId);
         if (index == defaultIndex)
         {
-            m_main.m_list.AddSelection(defaultIndex, false);
+            defaultIndex = -1;
+            m_main.m_list.AddSelection(index, false);
             OnSelectedBeibaoPropItem();
         }
     }

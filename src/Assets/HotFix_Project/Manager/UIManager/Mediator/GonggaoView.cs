@@ -91,6 +91,11 @@ public class GonggaoView : BaseUiView
         }
         else
         {
+            for (int i = m_main.m_list.numChildren - 1; i >= 0; i--)
+            {
+                if (m_main.m_list.GetChildAt(i) is Login.UI_Label_GonggaoContent)
+                    m_main.m_list.RemoveChildToPoolAt(i);
+            }
             for (int i = 0; i < m_main.m_list.numChildren; i++)
             {
                 var item = m_main.m_list.GetChildAt(i) as Login.UI_Label_GonggaoTitle;
@@ -105,7 +110,7 @@ public class GonggaoView : BaseUiView
             var content = m_main.m_list.AddItemFromPool() as Login.UI_Label_GonggaoContent;
             content.m_ctrl_state.selectedIndex = 1;
             content.m_text_content.text = GetEmailList()[index].content;
-            m_main.m_list.RemoveChildrenToPool(index + 1, m_main.m_list.numChildren - 1);
+            m_main.m_list.SetChildIndex(content, index + 1);
         }
     }
 }

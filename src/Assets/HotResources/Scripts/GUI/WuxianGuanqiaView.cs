@@ -99,7 +99,11 @@ public class WuxianGuanqiaView : BaseUiView
 
     private void OnClickWuxianLevelItem(EventContext context)
     {
-        GButton guanqiaItem = (GButton)context.sender;
+        GButton guanqiaItem = context.sender as GButton;
+        if (guanqiaItem == null)
+        {
+            return;
+        }
         DictMineLevel mineLevel = (DictMineLevel)guanqiaItem.data;
 
         MsgPlayer player = dm.GetData<MsgPlayer>();

@@ -75,6 +75,8 @@ public class YongbingJuexingView : BaseUiView
         int oldAttack = HeroUtil.GetGongji(hero.attributeDict, hero.grow);
         m_main.m_label_attack.m_text_value.text = MathUtil.Simplify1000ToStr(oldAttack);
 
+        isGoldReady = false;
+        isConditionReady = false;
         if (isUpgradeFull == false)
         {
             DictHeroJuexing dictHeroJuexing = HeroUtil.GetDictHeroJuexing(hero.juexingTimes, dictHero.upgradeGroupId);
@@ -213,7 +215,7 @@ public class YongbingJuexingView : BaseUiView
         obj.Content = string.Format(dictBuyJinbi.descr, MathUtil.Simplify1000ToStr(chapter.buyJinbiCount));
         obj.onOk = () =>
         {
-            if (PlayerUtil.IsPropReady(player.propDict, EnumProp.Power, dictBuyJinbi.costZuanshi) == false)
+            if (PlayerUtil.IsPropReady(player.propDict, EnumProp.Zuanshi, dictBuyJinbi.costZuanshi) == false)
             {
                 ConfirmBoxObject obj_buy = new ConfirmBoxObject();
                 obj_buy.onOk = () =>

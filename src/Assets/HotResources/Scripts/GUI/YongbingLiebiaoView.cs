@@ -95,7 +95,7 @@ public class YongbingLiebiaoView : BaseUiView, IJinengMaster
 
         UiUtil.SetHeroIcon(label.m_icon, hero, EnumYongbingShowType.fight);
 
-        if (index == defaultIndex)
+        if (index == defaultIndex && curHeroIndex == -1)
         {
             m_main.m_list.AddSelection(defaultIndex, false);
             OnSelectedHeroItem();

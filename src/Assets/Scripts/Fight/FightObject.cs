@@ -113,10 +113,12 @@ public class FightObject
     }
 
     private MsgFightActionGroup curHitGroup;
+    private bool hitComeEnded;
 
     private void SetNextCurHitGroup()
     {
         curHitGroup = null;
+        hitComeEnded = false;
         if (fightHitGroupList.Count == 0)
         {
             FightEnd();
@@ -135,6 +137,10 @@ public class FightObject
         {
             HitComeProcess(playerCamp, monsterCamp, fightHit.fightHitDistance, fightHit.comeCurveDistance, fightHit.comeCurve, fightHit.comeCurveSpeed, true, OnHitCompleteCheckEnd);
         }
+        else if (monsterCamp.IsBeixuanyun())
+        {
+            CoroutineManager.Delay(0f, OnHitCompleteCheckEnd);
+        }
     }
 
     private void SetMonsterCampHit()
@@ -144,11 +150,17 @@ public class FightObject
         {
             HitComeProcess(monsterCamp, playerCamp, fightHit.fightHitDistance, fightHit.comeCurveDistance, fightHit.comeCurve, fightHit.comeCurveSpeed, false, OnHitCompleteCheckEnd);
         }
+        else if (playerCamp.IsBeixuanyun())
+        {
+            CoroutineManager.Delay(0f, OnHitCompleteCheckEnd);
+        }
     }
 
     private void OnHitCompleteCheckEnd()
     {
         if (splineMove.SplineMovesCount > 0) return;
+        if (hitComeEnded) return;
+        hitComeEnded = true;
         float centerDistance = (playerCamp.SplineDistance + monsterCamp.SplineDistance) * 0.5f;
         OnHitComeEnd(centerDistance);
     }

@@ -22,6 +22,8 @@ public class UpdateManager
 
     private static UpdateManagerMonoBehaviour managerMono;
 
+    private static bool loadFileFailed;
+
     public static string persistentDataPath
     {
         get
@@ -253,9 +255,18 @@ public class UpdateManager
                     {
                         onPrepareRes(updateData);
                     }
+                    loadFileFailed = false;
                     for (var i = 0; i < updateList.Count; i++)
                     {
                         yield return managerMono.StartCoroutine(LoadingFileToPersistent(WWWStreamingAssetsPath, updateList[i], updateData));
+                    }
+                    if (loadFileFailed)
+                    {
+                        if (onServerClose != null)
+                        {
+                            onServerClose();
+                        }
+                        yield break;
                     }
 
                     var removeList = new List<string>(oldVersion.Keys);
@@ -270,7 +281,9 @@ public class UpdateManager
                     FileHelper.WriteAllText(persistentDataPath + versionName, streamingAssetsJson);
                 }
 
-                if (persistentVersion.minorVersion < serverVersion.minorVersion)
+                if (persistentVersion.majorVersion < serverVersion.majorVersion
+                    || (persistentVersion.majorVersion == serverVersion.majorVersion
+                        && persistentVersion.minorVersion < serverVersion.minorVersion))
                 {
                     Dictionary<string, Version.BundleInfo> newVersion = serverVersion.bundleDict;
                     Dictionary<string, Version.BundleInfo> oldVersion = persistentVersion.bundleDict;
@@ -311,9 +324,18 @@ public class UpdateManager
                     {
                         onUpdateRes(updateData);
                     }
+                    loadFileFailed = false;
                     for (var i = 0; i < updateList.Count; i++)
                     {
                         yield return managerMono.StartCoroutine(LoadingFileToPersistent(serverPath, updateList[i], updateData));
+                    }
+                    if (loadFileFailed)
+                    {
+                        if (onServerClose != null)
+                        {
+                            onServerClose();
+                        }
+                        yield break;
                     }
 
                     var removeList = new List<string>(oldVersion.Keys);
@@ -369,8 +391,9 @@ public class UpdateManager
         if (!string.IsNullOrEmpty(www.error))
         {
             Debug.Log("loadFileError[" + loadPath + fileName + "] error :" + www.error);
+            loadFileFailed = true;
         }
-        if (www.isDone)
+        else if (www.isDone)
         {
             FileHelper.WriteAllBytes(persistentDataPath + fileName, www.bytes);
             if (www.assetBundle != null) www.assetBundle.Unload(false);

@@ -143,7 +143,7 @@ public class MathUtil
 
     /// <summary>
     /// 除
-    /// 可被当作向上取整，计算未知
+    /// 可被当作向下取整，计算未知
     /// </summary>
     public static int Div(int a, int b)
     {
@@ -152,7 +152,7 @@ public class MathUtil
             return a / b;
         }
 
-        var n = a / b + 1;
+        var n = -a / b + 1;
         return (a + n * b) / b - n;
     }
 

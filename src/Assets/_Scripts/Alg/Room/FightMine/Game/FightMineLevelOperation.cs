@@ -351,11 +351,11 @@ public class FightMineLevelOperation : BaseMono {
 					AddOpenTile (curTileIndex, tileIndex, downLineName);
 					isAllowOpenTile = true;
 				}
-				else if (IsLeftTile (curTileIndex, tileIndex)) {
+				else if (IsLeftTile (curTileIndex, tileIndex) && curTileIndex / levelWidth == tileIndex / levelWidth) {
 					AddOpenTile (curTileIndex, tileIndex, leftLineName);
 					isAllowOpenTile = true;
 				}
-				else if (IsRightTile (curTileIndex, tileIndex)) {
+				else if (IsRightTile (curTileIndex, tileIndex) && curTileIndex / levelWidth == tileIndex / levelWidth) {
 					AddOpenTile (curTileIndex, tileIndex, rightLineName);
 					isAllowOpenTile = true;
 				}

@@ -14,6 +14,7 @@ public class ServerView : BaseUiView
 
     public Signal<MsgGameServer> clickServerItemSignal = new Signal<MsgGameServer>();
     private Dictionary<int, PingInfo> pingDict = new Dictionary<int, PingInfo>();
+    private const float PingTimeoutSeconds = 2f;
 
     class PingInfo{
         public string hostname { get; set; }
@@ -110,15 +111,26 @@ public class ServerView : BaseUiView
             }
             if (string.IsNullOrEmpty(info.ip))
             {
-                info.ip = System.Net.Dns.GetHostAddresses(info.hostname)[0].ToString();
+                var dnsTask = System.Net.Dns.GetHostAddressesAsync(info.hostname);
+                while (!dnsTask.IsCompleted)
+                {
+                    yield return null;
+                }
+                if (dnsTask.IsFaulted || dnsTask.IsCanceled || dnsTask.Result.Length == 0)
+                {
+                    info.time = -1;
+                    continue;
+                }
+                info.ip = dnsTask.Result[0].ToString();
             }
             info.ping = new Ping(info.ip);
+            float pingStart = Time.unscaledTime;
             do
             {
                 yield return null;
-            } while (!info.ping.isDone);
+            } while (!info.ping.isDone && Time.unscaledTime - pingStart < PingTimeoutSeconds);
 
-            info.time = info.ping.time;
+            info.time = info.ping.isDone ? info.ping.time : -1;
         }
         UpdateServersPingTime(m_main.m_server.m_allList);
         UpdateServersPingTime(m_main.m_server.m_loginedList);

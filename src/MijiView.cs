@@ -31,6 +31,8 @@ public class MijiView : BaseUiView
 
     private void Init()
     {
+        for (int i = 0; i < m_main.m_cheatsList.numChildren; i++)
+            m_main.m_cheatsList.GetChildAt(i).onClick.Clear();
         m_main.m_cheatsList.RemoveChildrenToPool();
         var list = m_main.m_cheatsList;
         var item = (UI_Btn_Yellow)list.AddItemFromPool();

@@ -133,6 +133,11 @@ public class HomeTests
 		game.Run("click Home/label_gold/btn_buy");
 		Assert.Contains("20K", Text("MaiJinbiConfirm/text_desc"));
 		game.Run("click MaiJinbiConfirm/btn_canel");
+		// reopened, each button does its own cheat only: gold +500 keeps the player
+		long gold = Count(EnumProp.gold);
+		string reopened = game.Run("click Miji/frame/closeButton", "click Shezhi/btn_cheats", "click Miji/cheatsList/4", "wait 1");
+		Assert.DoesNotContain("- Home", reopened);
+		Assert.Equal(gold + 500, Count(EnumProp.gold));
 		string log = game.Run("click Miji/cheatsList/6", "wait 10");
 		Assert.Contains("- Home", log);
 		Assert.Contains("+ Login", log);

@@ -510,6 +510,7 @@ public partial class FightMineLevel : BaseMono
         }
         dynamicTileDict.Clear();
         tileDict.Clear();
+        topIndex = bottomIndex = leftIndex = rightIndex = -1;
 
         role.Release();
         operation.Release();

@@ -206,7 +206,7 @@ public class UGUIManager : MonoBehaviour
         }
         var view = viewDict[typeof(T)];
         int index = viewStack.LastIndexOf(view);
-        if (viewStack.Count > index + 1)
+        if (index >= 0 && viewStack.Count > index + 1)
         {
             return CloseAndAboveInStack(viewStack[index + 1]);
         }

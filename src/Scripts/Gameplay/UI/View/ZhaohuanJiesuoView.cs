@@ -70,6 +70,7 @@ public class ZhaohuanJiesuoView : BaseUiView
                 ui_item.filter = new ColorFilter();
             }
             var colorFilter = (ColorFilter)ui_item.filter;
+            colorFilter.Reset();
             if (dictChapter.id <= player.openedMaxChapterId)
             {
                 colorFilter.AdjustSaturation(0);

@@ -68,7 +68,7 @@ public class YongbingXuanzeView : BaseUiView, IJinengMaster {
 		UI_Btn_YongbingListItem hero_item = (UI_Btn_YongbingListItem)obj;
 		MsgHero hero = heroList [index];
 		UiUtil.SetHeroIcon (hero_item.m_icon, hero, showType);
-		if (index == defaultIndex) {
+		if (index == defaultIndex && curHeroIndex == -1) {
 			m_main.m_list.AddSelection (defaultIndex, false);
 			OnSelectedHeroItem ();
 		}
@@ -84,8 +84,8 @@ public class YongbingXuanzeView : BaseUiView, IJinengMaster {
 	}
 
 	private void OnClickOk(){
-		var curHero = heroList [curHeroIndex];
-		if (callbackAfterSelectedHero != null) {
+		var curHero = SelectedHero;
+		if (curHero != null && callbackAfterSelectedHero != null) {
 			callbackAfterSelectedHero (curHero);
 		}
 		ui.CloseWindow ("YongbingXuanze");

@@ -126,6 +126,7 @@ public class YongbingShengjiView : BaseUiView
         MsgPlayer player = dm.GetData<MsgPlayer>();
 
         MsgHero hero = player.heroDict[heroIdList[index]];
+        item.data = hero;
         DictHero dictHero = db.Get<DictHero>(hero.dictId);
 
 

@@ -63,7 +63,7 @@ public class RongheView : BaseUiView
         m_main.m_btn_first.m_ctrl_hero_exist.selectedIndex = firstHero == null ? 0 : 1;
         m_main.m_btn_second.m_ctrl_hero_exist.selectedIndex = secondHero == null ? 0 : 1;
         m_main.m_ctrl_state.selectedIndex = 0;
-        
+        CheckCondition();
     }
 
     //点击融合说明按钮
@@ -135,8 +135,8 @@ public class RongheView : BaseUiView
     //点击继续
     private void OnClickJixu()
     {
-        AddFirstHero(firstHero);
         secondHero = null;
+        AddFirstHero(firstHero);
         m_main.m_btn_first.m_ctrl_hero_exist.selectedIndex = firstHero == null ? 0 : 1;
         m_main.m_btn_second.m_ctrl_hero_exist.selectedIndex = secondHero == null ? 0 : 1;
         m_main.m_ctrl_state.selectedIndex = 0;

@@ -24,7 +24,7 @@ public class FGUITouchHoldManager
 		_downward = downward;
 		_showName = showName;
 		obj.onTouchBegin.Clear();
-		obj.onTouchBegin.Add(OnTouchBegin);
+		obj.onTouchBegin.Add((EventContext context) => { _target = target; _downward = downward; _showName = showName; OnTouchBegin(context); });
 		GRoot.inst.onTouchEnd.Clear();
 		GRoot.inst.onTouchEnd.Add(OnTouchEnd);
 		obj.data = args;

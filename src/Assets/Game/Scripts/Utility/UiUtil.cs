@@ -68,8 +68,6 @@ public class UiUtil
 
     public static Transform LoadGameobjectFromPool(string poolName, string transName, GGraph root)
     {
-        Transform assetTransform = null;
-
         if (!PathologicalGames.PoolManager.Pools[poolName].prefabs.ContainsKey(transName))
         {
             return null;
@@ -89,8 +87,6 @@ public class UiUtil
 
     public static Transform LoadGameobjectFromPool(string poolName, string transName, GGraph root, Vector3 pos)
     {
-        Transform assetTransform = null;
-
         if (!PathologicalGames.PoolManager.Pools[poolName].prefabs.ContainsKey(transName))
         {
             return null;

@@ -60,6 +60,7 @@ public class FightTests
 	{
 		GameBoot game = new GameBoot();
 		game.Run("wait 10", "click Gonggao/frame/closeButton", "click Login/btn_login", "wait 3", "click Zhucheng/btn_maoxian", "click Zhangjie/list/0");
+		Assert.Equal(DbManager.Instance.Get<HellWarriorsBase.Table.DictChapter>(1).name, Player.Find("Guanqia/list/0").text);
 		long bread = Count(Self.propDict, EnumProp.mianbao);
 		string log = game.Run("click Guanqia/list/1");
 		Assert.Contains("+ FightTransition", log);

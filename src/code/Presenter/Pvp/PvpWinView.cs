@@ -19,7 +19,7 @@ public class PvpWinView : BaseUiView
         m_main = (UI_PvpWin)ui.RegisiterWindow<MaskWindow>(this, true, WinNames.TranslucentMask);
         m_main.m_btn_back.onClick.Add(() =>
         {
-            ui.CloseWindow(WinNames.LevelWin);
+            ui.CloseWindow(WinNames.PvpWin);
             this.backSignal.Dispatch();
         });
     }

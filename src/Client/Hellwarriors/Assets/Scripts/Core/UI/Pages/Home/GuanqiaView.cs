@@ -37,11 +37,11 @@ public class GuanqiaView : BaseUiView
 		if (m_main.m_list.numItems > 1)
 		{
 			m_main.m_list.RemoveChildrenToPool(1, m_main.m_list.numItems - 1);
-
-			UI_Label_Guanqia_Background background = (UI_Label_Guanqia_Background)m_main.m_list.GetChildAt(0);
-			background.icon = ui.GetIconUrl("Home", chapter.backgroundRes);
-			background.title = chapter.name;
 		}
+
+		UI_Label_Guanqia_Background background = (UI_Label_Guanqia_Background)m_main.m_list.GetChildAt(0);
+		background.icon = ui.GetIconUrl("Home", chapter.backgroundRes);
+		background.title = chapter.name;
 	}
 
 	public override void OnShown()
